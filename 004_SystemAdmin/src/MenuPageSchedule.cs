@@ -1,0 +1,177 @@
+using Lorvolin.Bus.AdminConsole.AcDocument;
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace SystemAdmin
+{
+  /// <summary>
+  /// This is the recorder list page. Selecting a recorder passes it to the scheduling wizard page.
+  /// </summary>
+  public class MenuPageSchedule : CommonMenuPage
+  {
+    private IContainer components;
+    private ListView lstVwRecorder;
+
+    public MenuPageSchedule()
+    {
+      this.InitializeComponent();
+      CommonControl.UpdateFontAll((Control) this, MainApp.StdFontFaceName, MainApp.StdFontSize);
+    }
+
+    /// <summary>
+    /// Returns null when nothing is selected. MultiSelect is off, so at most one item is selected.
+    /// </summary>
+    public PropRecorder GetSelectedRecorder()
+    {
+      if (0 >= this.lstVwRecorder.SelectedItems.Count)
+        return (PropRecorder) null;
+      return (PropRecorder) this.lstVwRecorder.SelectedItems[0].Tag;
+    }
+
+    private void MenuPageSchedule_Load(object sender, EventArgs e)
+    {
+      // With null change info this only empties the list.
+      this.UpdateMenuPage(CommonDefine.eUpdateRecTypes.REC_APPLY_ALL, (object) null);
+    }
+
+    private void lstVwRecorder_SelectedIndexChanged(object sender, EventArgs e)
+    {
+      // This event also fires when the selection is cleared, which leaves zero selected items.
+      if (0 >= this.lstVwRecorder.SelectedItems.Count)
+        return;
+      ListViewItem lstVwItt = this.lstVwRecorder.SelectedItems[0];
+      if (lstVwItt == null)
+        return;
+      WizardScheduleUserCtrl wizardPage = (WizardScheduleUserCtrl) MainApp.MainForm.WizardPageInfo.GetWizardPage(3);
+      if (wizardPage == null)
+        return;
+      wizardPage.ChangedSelectRecorder((PropRecorder) lstVwItt.Tag);
+      this.FirstShown = false;
+    }
+
+    public override void Shown()
+    {
+      int count = this.lstVwRecorder.Items.Count;
+      PropRecorder tag = (PropRecorder) null;
+      for (int index1 = 0; index1 < count; ++index1)
+      {
+        // Every item's Tag is a PropRecorder set by AddRecorderTree, so the cast needs no null
+        // check.
+        tag = (PropRecorder) this.lstVwRecorder.Items[index1].Tag;
+        int recorderIconIndex = CommonMenuPage.GetRecorderIconIndex((int) tag.ModelNo, tag.CreateType, tag.DeviceStatus);
+        this.lstVwRecorder.Items[index1].ImageIndex = recorderIconIndex;
+      }
+      WizardScheduleUserCtrl wizardPage = (WizardScheduleUserCtrl) MainApp.MainForm.WizardPageInfo.GetWizardPage(3);
+      // BeginInvoke queues the wizard refresh to run after Shown returns, rather than inside it.
+      wizardPage.BeginInvoke((Delegate) new CommonWizardUserControl.DelegateUpdateWizardPage(wizardPage.UpdateWizardPage), new object[2]{ (object) CommonDefine.eUpdateRecTypes.UpdateRecorder, null });
+    }
+
+    public override void Clear()
+    {
+      this.lstVwRecorder.Clear();
+    }
+
+    public override void UpdateMenuPage(CommonDefine.eUpdateRecTypes updtTyp, object chgInfo)
+    {
+      PropRecorder tag = (PropRecorder) null;
+      if (CommonDefine.eUpdateRecTypes.NEW_REC == updtTyp)
+      {
+        PropRecorder recPropRec = (PropRecorder) chgInfo;
+        this.AddRecorderTree(recPropRec);
+        CommonMenuPage.SelectListTopRecorder(this.lstVwRecorder);
+      }
+      else if (CommonDefine.eUpdateRecTypes.DeleteRecorder == updtTyp)
+      {
+        int count = this.lstVwRecorder.Items.Count;
+        PropRecorder recPropRec = (PropRecorder) chgInfo;
+        int index = 0;
+        while (index < count)
+        {
+          if (recPropRec.Equals((object) (PropRecorder) this.lstVwRecorder.Items[index].Tag))
+          {
+            // Only the first matching recorder is removed. The break is needed because removing an
+            // item shrinks the list, so count no longer matches.
+            this.lstVwRecorder.Items.Remove(this.lstVwRecorder.Items[index]);
+            break;
+          }
+          ++index;
+        }
+        CommonMenuPage.SelectListTopRecorder(this.lstVwRecorder);
+      }
+      else if (CommonDefine.eUpdateRecTypes.UpdateRecorder == updtTyp)
+      {
+        CommonMenuPage.SelectListTopRecorder(this.lstVwRecorder);
+      }
+      else
+      {
+        if (CommonDefine.eUpdateRecTypes.REC_APPLY_ALL != updtTyp)
+          return;
+        // The list is emptied even when chgInfo is null, so null leaves an empty list.
+        this.lstVwRecorder.Items.Clear();
+        if (chgInfo == null)
+          return;
+        this.lstVwRecorder.SmallImageList = MainApp.MainForm.CmnImageList;
+        List<PropRecorder> propRecorderList = (List<PropRecorder>) chgInfo;
+        int count = propRecorderList.Count;
+        for (int index = 0; index < count; ++index)
+        {
+          tag = propRecorderList[index];
+          // Null entries are skipped instead of failing.
+          if (tag != null)
+            this.AddRecorderTree(tag);
+        }
+        CommonMenuPage.SelectListTopRecorder(this.lstVwRecorder);
+      }
+    }
+
+    private bool AddRecorderTree(PropRecorder propRec)
+    {
+      // A recorder whose model number is -1 is never listed.
+      if (-1 == (int) propRec.ModelNo)
+        return false;
+      int recorderIconIndex = CommonMenuPage.GetRecorderIconIndex((int) propRec.ModelNo, propRec.CreateType, propRec.DeviceStatus);
+      string name = CommonControl.ConvertRecModelIPName(propRec.ModelNo, propRec.IpAddrInfo);
+      ListViewItem lstVwItt = new ListViewItem(name, recorderIconIndex);
+      lstVwItt.Tag = (object) propRec;
+      this.lstVwRecorder.Items.Add(lstVwItt);
+      return true;
+    }
+
+    protected override void Dispose(bool disposing)
+    {
+      if (disposing && this.components != null)
+        this.components.Dispose();
+      base.Dispose(disposing);
+    }
+
+    private void InitializeComponent()
+    {
+      this.lstVwRecorder = new ListView();
+      this.SuspendLayout();
+      this.lstVwRecorder.BackColor = Color.FromArgb(183, 199, 219);
+      this.lstVwRecorder.Dock = DockStyle.Fill;
+      this.lstVwRecorder.FullRowSelect = true;
+      this.lstVwRecorder.HideSelection = false;
+      this.lstVwRecorder.Location = new Point(0, 0);
+      this.lstVwRecorder.Margin = new Padding(0);
+      this.lstVwRecorder.MultiSelect = false;
+      this.lstVwRecorder.Name = "lstVwRecorder";
+      this.lstVwRecorder.Size = new Size(253, 381);
+      this.lstVwRecorder.TabIndex = 0;
+      this.lstVwRecorder.UseCompatibleStateImageBehavior = false;
+      this.lstVwRecorder.View = View.List;
+      this.lstVwRecorder.SelectedIndexChanged += new EventHandler(this.lstVwRecorder_SelectedIndexChanged);
+      this.AutoScaleMode = AutoScaleMode.Inherit;
+      this.BackColor = Color.FromArgb(183, 199, 219);
+      this.BorderStyle = BorderStyle.Fixed3D;
+      this.Controls.Add((Control) this.lstVwRecorder);
+      this.Name = nameof (MenuPageSchedule);
+      this.Size = new Size(253, 381);
+      this.Load += new EventHandler(this.MenuPageSchedule_Load);
+      this.ResumeLayout(false);
+    }
+  }
+}
