@@ -1,0 +1,15 @@
+namespace Lorvolin.Bus.AdminConsole.AcCommon.SystemAdmin
+{
+	/// <summary>
+	///     向け先（営業地域）。
+	/// </summary>
+	public enum CountryDestinationTypes
+	{
+		/// <summary>日本</summary>
+		Japan = 0,
+		/// <summary>中国</summary>
+		China = 1,
+		/// <summary>欧州</summary>
+		Europe = 2,
+	}
+}
