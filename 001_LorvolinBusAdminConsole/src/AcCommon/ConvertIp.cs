@@ -1,0 +1,32 @@
+using System;
+
+namespace Lorvolin.Bus.AdminConsole.AcCommon
+{
+	/// <summary>
+	///     IP アドレスの表記を変換します。
+	/// </summary>
+	public static class ConvertIp
+	{
+		#region パブリック メソッド
+		/// <summary>
+		///     "a.b.c.d" を整数（a が最下位バイト）へ変換します。
+		/// </summary>
+		/// <returns>変換した値。形式が不正な時は 0</returns>
+		public static int ToInt(string strIpAddr)
+		{
+			string[] parts = (strIpAddr ?? string.Empty).Split('.');
+			if (parts.Length != 4)
+				return 0;
+			int nValue = 0;
+			for (int i = 0; i < 4; i++)
+			{
+				byte b;
+				if (!byte.TryParse(parts[i], out b))
+					return 0;
+				nValue |= b << (8 * i);
+			}
+			return nValue;
+		}
+		#endregion
+	}
+}
