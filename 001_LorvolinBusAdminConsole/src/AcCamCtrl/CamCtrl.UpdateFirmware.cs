@@ -12,6 +12,7 @@ using ProtocolHttp = Lorvolin.Bus.AdminConsole.AcProtocol.ProtocolHttp;
 using HttpContent = Lorvolin.Bus.AdminConsole.AcProtocol.HttpContent;
 using WebResult = Lorvolin.Bus.AdminConsole.AcProtocol.WebResult;
 using Lorvolin.Bus.AdminConsole.AcFileIO;
+using SystemAdmin = Lorvolin.Bus.AdminConsole.AcCommon.SystemAdmin;
 
 namespace Lorvolin.Bus.AdminConsole.AcCamCtrl
 {

@@ -8,7 +8,6 @@ using System.Threading;
 using System.Runtime.InteropServices;
 using System.Net;
 using Lorvolin.Bus.AdminConsole.AcCommon;
-using Lorvolin.Bus.AdminConsole.AcSettingCtrl;
 using Lorvolin.Bus.AdminConsole.AcProtocol;
 using Lorvolin.Bus.AdminConsole.AcRecCamCtrl;
 
@@ -210,8 +209,8 @@ namespace Lorvolin.Bus.AdminConsole.AcCamCtrl
                 Debug.WriteLine(string.Format("IP:{0} Now Sending... new firmware data! Send timeout:{1}", ipString, time));
                 // The multipart body has the firmware file under "pics" followed by a text part
                 // "initial" with value 0.
-                contents.Add(new HttpContent(ProtocolHttp.ContentType.Pic, "pics", strExtentionFile, ProtocolHttp.EncryptType.None));
-                contents.Add(new HttpContent(ProtocolHttp.ContentType.Text, "initial", 0, ProtocolHttp.EncryptType.None));
+                contents.Add(new HttpContent(ProtocolHttp.ContentType.FILE, "pics", strExtentionFile, ProtocolHttp.EncryptType.NONE));
+                contents.Add(new HttpContent(ProtocolHttp.ContentType.STRING, "initial", 0, ProtocolHttp.EncryptType.NONE));
 
                 string ipStrKmsInstall = AcCommon.ConvertIp.ToString(iPAddr.GetAddressBytes());
 
@@ -351,11 +350,11 @@ namespace Lorvolin.Bus.AdminConsole.AcCamCtrl
                 // 対象のカメラにファームウェアファイルを送信する
                 Debug.WriteLine(string.Format("IP:{0} Now Sending... new Application file! Send timeout:{1}", ipString, time));
 
-                contents.Add(new HttpContent(ProtocolHttp.ContentType.Text, "methodName", "installApplication", ProtocolHttp.EncryptType.None));
+                contents.Add(new HttpContent(ProtocolHttp.ContentType.STRING, "methodName", "installApplication", ProtocolHttp.EncryptType.NONE));
 
                 // Only the file name is sent in the part header. The full path is passed
                 // separately so the file contents can be read from disk.
-                contents.Add(new HttpContent(ProtocolHttp.ContentType.Pic, "applicationPackage", Path.GetFileName(strExtentionFile), ProtocolHttp.EncryptType.None));
+                contents.Add(new HttpContent(ProtocolHttp.ContentType.FILE, "applicationPackage", Path.GetFileName(strExtentionFile), ProtocolHttp.EncryptType.NONE));
 
                 string ipStrKmsInstall = AcCommon.ConvertIp.ToString(iPAddr.GetAddressBytes());
                 AcCommon.SharedInstance.AppLog.Write(string.Format("IP:{0} before /cgi-bin/adam.cgi?methodName=installApplication&applicationPackage=", ipStrKmsInstall));

@@ -80,6 +80,12 @@ namespace Lorvolin.Bus.AdminConsole.AcCommon
 
 		/// <summary>起動したアプリケーションのバージョン</summary>
 		public static string AppVersion { get; set; }
+
+		/// <summary>ファーム更新後のカメラ状態(cam_evr)読み込みの回数</summary>
+		public static int CamEvrCount { get; set; } = 10;
+
+		/// <summary>ファーム更新後のカメラ状態(cam_evr)読み込みの間隔（秒）</summary>
+		public static int CamEvrInterval { get; set; } = 6;
 		#endregion
 	}
 }

@@ -4,7 +4,6 @@ using System.IO;
 using System.Net;
 using System.Runtime.CompilerServices;
 
-using Lorvolin.Bus.AdminConsole.AcComLib;
 using Lorvolin.Bus.AdminConsole.AcCommon;
 using Lorvolin.Bus.AdminConsole.AcProtocol;
 
@@ -651,7 +650,7 @@ namespace Lorvolin.Bus.AdminConsole.AcRecCamCtrl
             {
                 // The lock is released around the update and taken again afterwards, even if the
                 // update fails. The update result is checked only after the lock is restored.
-                AcCamCtrl cam_cls = new AcCamCtrl();
+                AcCamCtrl.CamCtrl cam_cls = new AcCamCtrl.CamCtrl();
                 //寝ているかもしれないので復帰させる
                 Lock(LockKids.ExecutiveParallel, false);
                 // アプリケーションS2更新処理を行う
