@@ -14,7 +14,7 @@ namespace Lorvolin.Bus.AdminConsole.AcRecCamCtrl
     //--------------------------------------------------------
     /// <summary>
     /// デバイス制御クラス（共通部: 戻り値、ロック、情報取得、再起動待ち、応答の解析）。
-    /// 戻り値は上位16ビットが種別、下位16ビットが詳細で、両者が等しい時が成功です（例 0、5000/5000）。
+    /// 戻り値は上位16ビットが種別、下位16ビットが詳細で、成功は ERR_NONE(0) です。
     /// </summary>
     /// <remarks>
     /// 機器が返すページ（行ごとに "キー=値"）:
@@ -148,15 +148,15 @@ namespace Lorvolin.Bus.AdminConsole.AcRecCamCtrl
 
         #region 戻り値
         /// <summary>
-        /// 種別と詳細から戻り値を作ります。
+        /// 種別と詳細から戻り値を作ります。種別と詳細が等しいのはその種別の正常終了（5000/5000 など）で、ERR_NONE(0) になります。
         /// </summary>
         public static int MakeDllRetCode(int nKind, int nDetail)
         {
-            return (nKind << 16) | (nDetail & 0xFFFF);
+            return (nKind == nDetail) ? (int)AcCommon.eErrorKind.ERR_NONE : (nKind << 16) | (nDetail & 0xFFFF);
         }
 
         /// <summary>
-        /// 成功か（種別と詳細が等しい）。
+        /// 成功か（種別と詳細が等しい。通常は 0）。
         /// </summary>
         public static bool IsSuccess(int nRet)
         {
