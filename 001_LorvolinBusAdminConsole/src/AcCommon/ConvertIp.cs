@@ -1,4 +1,5 @@
 using System;
+using System.Net;
 
 namespace Lorvolin.Bus.AdminConsole.AcCommon
 {
@@ -26,6 +27,22 @@ namespace Lorvolin.Bus.AdminConsole.AcCommon
 				nValue |= b << (8 * i);
 			}
 			return nValue;
+		}
+
+		/// <summary>
+		///     アドレスのバイト列を文字列にします（IPv4 は "a.b.c.d"）。
+		/// </summary>
+		public static string ToString(byte[] addr)
+		{
+			return new IPAddress(addr).ToString();
+		}
+
+		/// <summary>
+		///     アドレス文字列をバイト列にします。
+		/// </summary>
+		public static byte[] ToByteArray(string strAddr)
+		{
+			return IPAddress.Parse(strAddr).GetAddressBytes();
 		}
 		#endregion
 	}
