@@ -34,7 +34,7 @@ namespace SystemAdmin
 			}
 			else
 			{
-				s = SADeviceProperty.GetModelName(eSaDeviceKinds.CAMERA, this.m_propCam.ModelNo);
+				s = SADeviceProperty.GetModelName(eSaDeviceKinds.Camera, this.m_propCam.ModelNo);
 			}
 			// The "s" specifier has no effect on strings, so the text is "<ip> - <model>".
 			string format = "{0:s} - {1:s}";

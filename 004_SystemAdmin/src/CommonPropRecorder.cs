@@ -95,7 +95,7 @@ namespace SystemAdmin
             SADeviceProperty deviceProperty = null; // 生成したデバイスプロパティの格納先
             // Builds an empty recorder property with timeout 0. The saControl instance is not used
             // after this.
-            SADeviceProperty.CreateInstance(eSaDeviceKinds.DVR, // レコーダのプロパティを生成する
+            SADeviceProperty.CreateInstance(eSaDeviceKinds.Recorder, // レコーダのプロパティを生成する
                                             0, // タイムアウト値
                                             ref deviceProperty);// 参照渡しで生成したデバイスプロパティを受け取る
             // The cast only works if CreateInstance gives a PropRecorder for the DVR kind.

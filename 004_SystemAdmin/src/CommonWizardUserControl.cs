@@ -223,7 +223,7 @@ namespace SystemAdmin
                     int result;
                     // A camera model that cannot be resolved to a property set counts as having no
                     // audio.
-                    result = SADeviceProperty.CreateInstance(AcCommon.SystemAdmin.eSaDeviceKinds.SADK_CAMERA, CAMmodel, out prop);
+                    result = SADeviceProperty.CreateInstance(AcCommon.SystemAdmin.eSaDeviceKinds.Camera, CAMmodel, out prop);
                     if (SADeviceProperty.IsSuccess(result) == false)
                     {
                         return false;

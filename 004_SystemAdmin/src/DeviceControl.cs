@@ -984,10 +984,10 @@ namespace SystemAdmin
                 // for duplicate check
                 List<InfoIpAddr> tmpList = null;
                 DeviceProperty.UpdatedRecorderFlag updatedFlag = MainApp.DevicePropertyCtrl.UpdateRecordingProperties(ref tmpList);
-                if ((DeviceProperty.UpdatedRecorderFlag.QuotaError == (DeviceProperty.UpdatedRecorderFlag.QuotaError & updatedFlag))
-                    || (DeviceProperty.UpdatedRecorderFlag.Updated == (DeviceProperty.UpdatedRecorderFlag.Updated & updatedFlag)))
-                {	// If quota error, message will be display
-                    // Shown when the recording update reports a quota error or any update.
+                if ((DeviceProperty.UpdatedRecorderFlag.ChangedSdMemoryRate == (DeviceProperty.UpdatedRecorderFlag.ChangedSdMemoryRate & updatedFlag))
+                    || (DeviceProperty.UpdatedRecorderFlag.RemovedRegistCamera == (DeviceProperty.UpdatedRecorderFlag.RemovedRegistCamera & updatedFlag)))
+                {	// If the SD memory rate changed, message will be display
+                    // Shown when the recording update changed a rate or removed a registered camera.
                     MainApp.MainForm.ShowErrMsg((int)eWordID.ErrMsgConfirmRecorderProperties,
                                                     (int)eWordID.ErrTitleInvalidDevice);
                 }
@@ -1022,7 +1022,7 @@ namespace SystemAdmin
                 // Worker threads also set m_bNeedUpdateView, so it is read only after the join
                 // loop above.
                 if (m_bNeedUpdateView ||
-                    DeviceProperty.UpdatedRecorderFlag.Updated == (DeviceProperty.UpdatedRecorderFlag.Updated & updatedFlag))
+                    DeviceProperty.UpdatedRecorderFlag.RemovedRegistCamera == (DeviceProperty.UpdatedRecorderFlag.RemovedRegistCamera & updatedFlag))
                 {
                     MainApp.MainForm.UpdateAllWizardPages(CommonDefine.eUpdateRecTypes.REC_APPLY_ALL, MainApp.DevicePropertyCtrl.DependencyPropertyCollectionRecorder);
                     // 追加理由：全てのウィザードページは未知デバイスでも動作する予定だから

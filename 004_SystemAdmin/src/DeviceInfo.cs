@@ -13,7 +13,7 @@ namespace SystemAdmin
             {
                 // The device kind is always CradleHead here, so the name comes from that kind's
                 // table whatever DeviceType holds.
-                return Lorvolin.Bus.AdminConsole.AcDocument.SADeviceProperty.GetModelName(Lorvolin.Bus.AdminConsole.AcCommon.SystemAdmin.eSaDeviceKinds.CradleHead, ModelNo);
+                return Lorvolin.Bus.AdminConsole.AcDocument.SADeviceProperty.GetModelName(Lorvolin.Bus.AdminConsole.AcCommon.SystemAdmin.eSaDeviceKinds.Camera, ModelNo);
             }
         }
 

@@ -81,7 +81,7 @@ namespace SystemAdmin
             //機種名
             if (-1 == newPropRec.ModelNo)
             {
-                newPropRec.DeviceStatus = SADeviceProperty.DeviceStates.Unsupport;
+                newPropRec.DeviceStatus = SADeviceProperty.DeviceStates.NotSupport;
             }
             else
             {
@@ -153,7 +153,7 @@ namespace SystemAdmin
             //機種名
             if (-1 == newPropDecoder.ModelNo)
             {
-                newPropDecoder.DeviceStatus = SADeviceProperty.DeviceStates.Unsupport;
+                newPropDecoder.DeviceStatus = SADeviceProperty.DeviceStates.NotSupport;
             }
             else
             {
@@ -201,7 +201,7 @@ namespace SystemAdmin
             //機種名
             if (-1 == newPropUnknown.ModelNo)
             {
-                newPropUnknown.DeviceStatus = SADeviceProperty.DeviceStates.Unsupport;
+                newPropUnknown.DeviceStatus = SADeviceProperty.DeviceStates.NotSupport;
             }
             else
             {
@@ -209,7 +209,7 @@ namespace SystemAdmin
             }
             //2015.12.24 Proxy対応 Start =========================================== //
             String key = CreatePropertyKeyString(
-                                    eSaDeviceKinds.Invalid, newPropUnknown);
+                                    eSaDeviceKinds.Unknown, newPropUnknown);
             //2015.12.24 Proxy対応 End   =========================================== //
             if (m_PropUnknownHash.ContainsKey(key))
             {
@@ -250,7 +250,7 @@ namespace SystemAdmin
             //機種名
             if (-1 == newPropMNO.ModelNo)
             {
-                newPropMNO.DeviceStatus = SADeviceProperty.DeviceStates.Unsupport;
+                newPropMNO.DeviceStatus = SADeviceProperty.DeviceStates.NotSupport;
             }
             else
             {
@@ -475,7 +475,7 @@ namespace SystemAdmin
             for (; 0 <= nDevices; nDevices--)
             {
                 tempProp = MainApp.DevicePropertyCtrl.GetDeviceProperty(eSaDeviceKinds.Camera, nDevices);
-                if (SADeviceProperty.DeviceStates.Unsupport == tempProp.DeviceStatus)
+                if (SADeviceProperty.DeviceStates.NotSupport == tempProp.DeviceStatus)
                 {
                     if (!tempHash.ContainsKey(tempProp.SameSubnet.IpAddr))
                     {
@@ -489,7 +489,7 @@ namespace SystemAdmin
             for (; 0 <= nDevices; nDevices--)
             {
                 tempProp = MainApp.DevicePropertyCtrl.GetDeviceProperty(eSaDeviceKinds.Decoder, nDevices);
-                if (SADeviceProperty.DeviceStates.Unsupport == tempProp.DeviceStatus)
+                if (SADeviceProperty.DeviceStates.NotSupport == tempProp.DeviceStatus)
                 {
                     if (!tempHash.ContainsKey(tempProp.SameSubnet.IpAddr))
                     {
@@ -510,7 +510,7 @@ namespace SystemAdmin
             {
                 tempProp = MainApp.DevicePropertyCtrl.GetDeviceProperty(eSaDeviceKinds.Recorder, nDevices);
                 // 対応外またはレコーダーＨＤ系なら
-                if ((SADeviceProperty.DeviceStates.Unsupport == tempProp.DeviceStatus) ||
+                if ((SADeviceProperty.DeviceStates.NotSupport == tempProp.DeviceStatus) ||
                      MainApp.DeviceControl.IsModelRecorderHDSeries(tempProp.ModelNo))
                 {
                     if (!tempHash.ContainsKey(tempProp.SameSubnet.IpAddr))

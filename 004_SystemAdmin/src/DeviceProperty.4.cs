@@ -4,9 +4,6 @@ using System.Collections.Generic;
 using Lorvolin.Bus.AdminConsole.AcDocument;
 using Lorvolin.Bus.AdminConsole.AcCommon.SystemAdmin;
 using Lorvolin.Bus.AdminConsole.AcCommon;
-using Lorvolin.Bus.AdminConsole.AcCommon.SystemAdmin.V3100B;
-using Lorvolin.Bus.AdminConsole.AcCommon.SystemAdmin.EDA;
-using Lorvolin.Bus.AdminConsole.AcDocument.SystemAdmin;
 using AcCommon = Lorvolin.Bus.AdminConsole.AcCommon;
 
 namespace SystemAdmin
@@ -75,7 +72,7 @@ namespace SystemAdmin
         /// </summary>
         public void UpdatePropertyKeyCamera(PropCamera propCam, ePropKey kindKey, object newKey)
         {
-            if (kindKey != ePropKey.IPAddr && kindKey != ePropKey.Mac && kindKey != ePropKey.ModelNo)
+            if (kindKey != ePropKey.IPv4Addr && kindKey != ePropKey.Mac && kindKey != ePropKey.ModelNo)
             {
                 return;
             }
@@ -90,13 +87,13 @@ namespace SystemAdmin
                 PropRecorder propRec = null;
 
                 //レコーダの登録カメラ情報を更新する
-                int iRecCnt = this.GetDevicePropertyCount(eSaDeviceKinds.RECORDER);    // 登録数
+                int iRecCnt = this.GetDevicePropertyCount(eSaDeviceKinds.Recorder);    // 登録数
                 // This must run before propCam is changed. Channels are matched on the camera's
                 // current IP address and model number, so once those change the recorder entries
                 // would no longer be found.
                 for (int iLoop = 0; iLoop < iRecCnt; iLoop++)
                 {
-                    propRec = (PropRecorder)this.GetDeviceProperty(eSaDeviceKinds.RECORDER, iLoop);
+                    propRec = (PropRecorder)this.GetDeviceProperty(eSaDeviceKinds.Recorder, iLoop);
                     iChCount = propRec.RegistCamera.Length;
                     for (i = 0; i < iChCount; i++)
                     {
@@ -148,7 +145,7 @@ namespace SystemAdmin
                         // may be touched.
                         if (FindPropertyCamera(propCam.IpAddrInfo.IpAddr, (iChIdx + n), out keyPropCam) == true)
                         {
-                            strKey = CreatePropertyKeyString(eSaDeviceKinds.CAMERA,keyPropCam);
+                            strKey = CreatePropertyKeyString(eSaDeviceKinds.Camera,keyPropCam);
                             if (m_PropCamHash.ContainsKey(strKey))
                             {
                                 RemovePropertyCamHash(strKey);
@@ -158,7 +155,7 @@ namespace SystemAdmin
                 }
                 else
                 {
-                    strKey = CreatePropertyKeyString(eSaDeviceKinds.CAMERA,propCam);
+                    strKey = CreatePropertyKeyString(eSaDeviceKinds.Camera,propCam);
                     if (m_PropCamHash.ContainsKey(strKey))
                     {
                         RemovePropertyCamHash(strKey);
@@ -176,7 +173,7 @@ namespace SystemAdmin
                 else if (ePropKey.ModelNo == kindKey)
                 { // 既存インスタンスでは対応不可
                     SADeviceProperty sadevice = null;
-                    int iRet = SADeviceProperty.CreateInstance(eSaDeviceKinds.CAMERA, (int)newKey, out sadevice);
+                    int iRet = SADeviceProperty.CreateInstance(eSaDeviceKinds.Camera, (int)newKey, out sadevice);
                     if (SADeviceProperty.IsSuccess(iRet) == false)
                     {
                         // If creation fails, the old keys have already been removed at this point
@@ -206,14 +203,14 @@ namespace SystemAdmin
                     {
                         if (FindPropertyCamera(propCam.IpAddrInfo.IpAddr, (iChIdx+n), out propCamMAC) == true)
                         {
-                            strKey = CreatePropertyKeyString(eSaDeviceKinds.CAMERA, propCamMAC);
+                            strKey = CreatePropertyKeyString(eSaDeviceKinds.Camera, propCamMAC);
                             AddPropertyCamHash(strKey, propCamMAC);
                         }
                     }
                 }
                 else
                 {
-                    strKey = CreatePropertyKeyString(eSaDeviceKinds.CAMERA,propCam);
+                    strKey = CreatePropertyKeyString(eSaDeviceKinds.Camera,propCam);
                     AddPropertyCamHash(strKey, propCam);
                 }
             }
@@ -238,7 +235,7 @@ namespace SystemAdmin
         /// </summary>
         public void UpdatePropertyKeyDecoder(PropDecoder propDec, ePropKey kindKey, object newKey)
         {
-            if (kindKey != ePropKey.IPAddr && kindKey != ePropKey.Mac && kindKey != ePropKey.ModelNo)
+            if (kindKey != ePropKey.IPv4Addr && kindKey != ePropKey.Mac && kindKey != ePropKey.ModelNo)
             {
                 return;
             }
@@ -258,7 +255,7 @@ namespace SystemAdmin
                 }
 
                 // デコーダキーリストからキー情報を削除する
-                strKey = CreatePropertyKeyString(eSaDeviceKinds.DECODER,propDec);
+                strKey = CreatePropertyKeyString(eSaDeviceKinds.Decoder,propDec);
                 // The unlocked check is a quick skip. The check is repeated inside the lock
                 // because the table may have changed in between.
                 if (m_PropDecHash.ContainsKey(strKey) == true)
@@ -282,7 +279,7 @@ namespace SystemAdmin
                 else if (ePropKey.ModelNo == kindKey)
                 { // 既存インスタンスでは対応不可
                     SADeviceProperty sadevice = null;
-                    int iRet = SADeviceProperty.CreateInstance(eSaDeviceKinds.DECODER, (int)newKey, out sadevice);
+                    int iRet = SADeviceProperty.CreateInstance(eSaDeviceKinds.Decoder, (int)newKey, out sadevice);
                     if (SADeviceProperty.IsSuccess(iRet) == false)
                     {
                         return;
@@ -290,15 +287,15 @@ namespace SystemAdmin
                     PropDecoder propDecNew = (PropDecoder)sadevice;
                     propDecNew.SetValue(propDec);
                     propDecNew.DeviceStatus = propDec.DeviceStatus;
-                    RemoveDeviceProperty(eSaDeviceKinds.DECODER, propDec);
-                    AddDeviceProperty(eSaDeviceKinds.DECODER, propDecNew);
+                    RemoveDeviceProperty(eSaDeviceKinds.Decoder, propDec);
+                    AddDeviceProperty(eSaDeviceKinds.Decoder, propDecNew);
                     return;
                 }
                 strKey = MainApp.DevicePropertyCtrl.ConvertMacString(propDec.IpAddrInfo.MacAddr);
                 AddPropertyMacHash(strKey, propDec);
 
                 // デコーダキーリストへキー情報を追加する
-                strKey = CreatePropertyKeyString(eSaDeviceKinds.DECODER,propDec);
+                strKey = CreatePropertyKeyString(eSaDeviceKinds.Decoder,propDec);
                 // If Add throws, the unlock below is skipped and the catch blocks only log the
                 // error.
                 LockMemberProperties(true);
@@ -394,7 +391,7 @@ namespace SystemAdmin
             SADeviceProperty propResult = null;
             switch (deviceType)
             {
-                case eSaDeviceKinds.RECORDER:
+                case eSaDeviceKinds.Recorder:
                     if (m_DependencyPropertyCollectionRecorder == null)
                     {
                         return null;
@@ -405,9 +402,7 @@ namespace SystemAdmin
                     }
                     break;
 
-                // CAMERATEMP reads the same list as CAMERA.
-                case eSaDeviceKinds.CAMERA:
-                case eSaDeviceKinds.CAMERATEMP:
+                case eSaDeviceKinds.Camera:
                     if (m_DependencyPropertyCollectionCamera == null)
                     {
                         return null;
@@ -418,7 +413,7 @@ namespace SystemAdmin
                     }
                     break;
 
-                case eSaDeviceKinds.DECODER:
+                case eSaDeviceKinds.Decoder:
                     if (m_DependencyPropertyCollectionDecoder == null)
                     {
                         return null;
@@ -428,7 +423,7 @@ namespace SystemAdmin
                         propResult = m_DependencyPropertyCollectionDecoder[nIdx];
                     }
                     break;
-                case eSaDeviceKinds.MNO:
+                case eSaDeviceKinds.MultiCamera:
                     if (m_DependencyPropertyCollectionMNO == null)
                     {
                         return null;
@@ -484,7 +479,7 @@ namespace SystemAdmin
 
             switch (deviceType)
             {
-                case eSaDeviceKinds.RECORDER: 
+                case eSaDeviceKinds.Recorder: 
                     if (m_DependencyPropertyCollectionRecorder == null)
                     {
                         return 0;
@@ -495,8 +490,7 @@ namespace SystemAdmin
                     }
                     break;
 
-                case eSaDeviceKinds.CAMERA: 
-                case eSaDeviceKinds.CAMERATEMP: 
+                case eSaDeviceKinds.Camera: 
                     if (m_DependencyPropertyCollectionCamera == null)
                     {
                         return 0;
@@ -507,7 +501,7 @@ namespace SystemAdmin
                     }
                     break;
 
-                case eSaDeviceKinds.DECODER:
+                case eSaDeviceKinds.Decoder:
                     if (m_DependencyPropertyCollectionDecoder == null)
                     {
                         return 0;
@@ -518,7 +512,7 @@ namespace SystemAdmin
                     }
                     break;
 
-                case eSaDeviceKinds.MNO:
+                case eSaDeviceKinds.MultiCamera:
                     if (m_DependencyPropertyCollectionMNO == null)
                     {
                         return 0;
@@ -666,8 +660,8 @@ namespace SystemAdmin
             propRec.SummerTime = MainApp.DevicePropertyCtrl.CommonDeviceProperty.SummerTimeSwitchCollection;
             propRec.TimeZone = MainApp.DevicePropertyCtrl.CommonDeviceProperty.TimeZone;
             propRec.UserAcc = MainApp.DevicePropertyCtrl.CommonDeviceProperty.RecorderUserAcctCollection;
-            propRec.AdminUserAcct.UserName = MainApp.DevicePropertyCtrl.CommonDeviceProperty.AdminUserAccount.m_strUserName;
-            propRec.AdminUserAcct.Password = MainApp.DevicePropertyCtrl.CommonDeviceProperty.AdminUserAccount.m_strPassword;
+            propRec.AdminUserAcct.UserName = MainApp.DevicePropertyCtrl.CommonDeviceProperty.AdminUserAccount.UserName;
+            propRec.AdminUserAcct.Password = MainApp.DevicePropertyCtrl.CommonDeviceProperty.AdminUserAccount.Password;
 
             int iCount; // proprec配列カウンタ
 
@@ -675,7 +669,7 @@ namespace SystemAdmin
             PropRecorder keyPropRec = null;
             // The first lookup uses the full key. When it fails, the lookup is repeated with the
             // MAC bytes zeroed, which is the key form of a recorder registered by IP address
-            // alone. A match from this second lookup is used only if its CreateType is BY_IP;
+            // alone. A match from this second lookup is used only if its CreateType is ManualAdd;
             // otherwise nothing past the shared settings is copied.
             if (false == this.FindPropRecorderExt(propRec.SameSubnet, out keyPropRec))
             {
@@ -692,7 +686,7 @@ namespace SystemAdmin
                 {
                     return;
                 }
-                if (SADeviceProperty.CreateTypes.BY_IP != keyPropRec.CreateType)
+                if (SADeviceProperty.CreateTypes.ManualAdd != keyPropRec.CreateType)
                 {
                     return;
                 }

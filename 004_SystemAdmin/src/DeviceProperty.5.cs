@@ -1,11 +1,7 @@
 using System;
 using System.Collections.Generic;
-using Lorvolin.OSS.IO.Char;
-using Lorvolin.OSS.IO.FileAccess;
 using Lorvolin.Bus.AdminConsole.AcCommon.SystemAdmin;
 using Lorvolin.Bus.AdminConsole.AcCommon;
-using Lorvolin.Bus.AdminConsole.AcProtocol.SystemAdmin;
-using Lorvolin.Bus.AdminConsole.SysAdmin;
 using Lorvolin.Bus.AdminConsole.AcDocument;
 
 namespace SystemAdmin
@@ -82,10 +78,10 @@ namespace SystemAdmin
             // for every kind except recorders. For example, IP 1234 with model 56 gives
             // "<mac>123456". There is no separator, so IP 12345 with model 6 gives the same text.
             // A type mismatch returns an empty string, and an unlisted kind returns null.
-            if ( eSaDeviceKinds.REC == devKind )
+            if ( eSaDeviceKinds.Recorder == devKind )
             {
                 SADeviceProperty dev = prop;
-                if ( eSaDeviceKinds.REC != dev.DeviceType )
+                if ( eSaDeviceKinds.Recorder != dev.DeviceType )
                 {
                     return string.Empty;
                 }
@@ -96,10 +92,10 @@ namespace SystemAdmin
                 return (MainApp.DevicePropertyCtrl.ConvertMacString(propRec.SameSubnet.MacAddr) + propRec.SameSubnet.IpAddr.ToString());
 
             }
-            else if ( eSaDeviceKinds.CAM ==  devKind )
+            else if ( eSaDeviceKinds.Camera ==  devKind )
             {
                 SADeviceProperty dev = prop;
-                if ( eSaDeviceKinds.CAM != dev.DeviceType )
+                if ( eSaDeviceKinds.Camera != dev.DeviceType )
                 {
                     return string.Empty;
                 }
@@ -110,21 +106,21 @@ namespace SystemAdmin
                 return (MainApp.DevicePropertyCtrl.ConvertMacString(propCam.IpAddrInfo.MacAddr) + propCam.IpAddrInfo.IpAddr.ToString() + propCam.ModelNo.ToString());
 
             }
-            else if ( eSaDeviceKinds.MON == devKind )
+            else if ( eSaDeviceKinds.Decoder == devKind )
             {
                 // デコーダー登録鍵追加	MAC Addr + IP Addr + Model No.
                 PropDecoder propDec = (PropDecoder)prop;
                 return (MainApp.DevicePropertyCtrl.ConvertMacString(propDec.IpAddrInfo.MacAddr) + propDec.IpAddrInfo.IpAddr.ToString() + propDec.ModelNo.ToString());
 
             }
-            else if( eSaDeviceKinds.MOB == devKind )
+            else if( eSaDeviceKinds.MultiCamera == devKind )
             {
                 // モバイル機器登録鍵追加	MAC Addr + IP Addr + Model No.
                 SADeviceProperty dev = prop;
                 return (MainApp.DevicePropertyCtrl.ConvertMacString(dev.SameSubnet.MacAddr) + dev.SameSubnet.IpAddr.ToString() + dev.ModelNo.ToString());
 
             }
-            else if ( eSaDeviceKinds.None == devKind )
+            else if ( eSaDeviceKinds.Unknown == devKind )
             {
                 //Misc情報
                 SADeviceProperty dev = prop;
@@ -156,9 +152,9 @@ namespace SystemAdmin
                 {
                     return;
                 }
-                // An entry found without a MAC is used only when its CreateType is CreateTypeUSP;
+                // An entry found without a MAC is used only when its CreateType is ManualAdd;
                 // any other entry ends the copy here.
-                if (SADeviceProperty.CreateTypes.CreateTypeUSP != plus1Cam.CreateType)
+                if (SADeviceProperty.CreateTypes.ManualAdd != plus1Cam.CreateType)
                     return;
             }
             else
@@ -222,7 +218,7 @@ namespace SystemAdmin
         public DeviceInfo ConvertCamProperty2DeviceInfo(PropCamera propCam)
         {
             DeviceInfo deviceInfo = new DeviceInfo();
-            deviceInfo.DeviceType = (int)eSaDeviceKinds.CAM;
+            deviceInfo.DeviceType = (int)eSaDeviceKinds.Camera;
             deviceInfo.IpAddrInfo = propCam.IpAddrInfo;
             deviceInfo.ModelNo = propCam.ModelNo;
             deviceInfo.UserName = propCam.LoginAdminUserName;
@@ -242,28 +238,28 @@ namespace SystemAdmin
             List<DeviceInfo> list = new List<DeviceInfo>();
 
             PropRecorder recProp = null;
-            int cnt = GetDevicePropertyCount(eSaDeviceKinds.REC);
+            int cnt = GetDevicePropertyCount(eSaDeviceKinds.Recorder);
             for (i = 0; i < cnt; i++)
             {
 
-                recProp = (PropRecorder)GetDeviceProperty(eSaDeviceKinds.REC, i);
+                recProp = (PropRecorder)GetDeviceProperty(eSaDeviceKinds.Recorder, i);
                 list.Add(ConvertDeviceProperty2DeviceInfo(recProp));
             }
             PropCamera camProp = null;
-            cnt = GetDevicePropertyCount(eSaDeviceKinds.CAM);
+            cnt = GetDevicePropertyCount(eSaDeviceKinds.Camera);
             for (i = 0; i < cnt; i++)
             {
 
-                camProp = (PropCamera)GetDeviceProperty(eSaDeviceKinds.CAM, i);
+                camProp = (PropCamera)GetDeviceProperty(eSaDeviceKinds.Camera, i);
                 list.Add(ConvertDeviceProperty2DeviceInfo(camProp));
             }
 
             PropDecoder decProp = null;
-            cnt = GetDevicePropertyCount(eSaDeviceKinds.MON);
+            cnt = GetDevicePropertyCount(eSaDeviceKinds.Decoder);
             for ( i = 0; i < cnt; i++ )
             {
 
-                decProp = (PropDecoder)GetDeviceProperty(eSaDeviceKinds.MON, i );
+                decProp = (PropDecoder)GetDeviceProperty(eSaDeviceKinds.Decoder, i );
                 list.Add(ConvertDeviceProperty2DeviceInfo(decProp));
             }
             return list.ToArray();
@@ -350,10 +346,10 @@ namespace SystemAdmin
 			int				id ;
             PropRecorder     propRec	= null ;
 
-			id  = GetDevicePropertyCount( eSaDeviceKinds.REC ) ;
+			id  = GetDevicePropertyCount( eSaDeviceKinds.Recorder ) ;
 			for( int i = 0 ; i < id ; i ++ )
 			{
-				propRec = ( PropRecorder )GetDeviceProperty( eSaDeviceKinds.REC, i ) ;
+				propRec = ( PropRecorder )GetDeviceProperty( eSaDeviceKinds.Recorder, i ) ;
 				// Both address slots of each recorder are checked. The first recorder in index
 				// order that matches either slot is returned.
 				if( propRec.IpAddrInfo[0].IpAddr == nIpAddr )
@@ -376,7 +372,7 @@ namespace SystemAdmin
         public bool FindPropRecorderExtByIpModel(int nIpAddr, int nModelNo,
 												ref PropRecorder foundPropRec )
 		{
-			int		id = GetDevicePropertyCount( eSaDeviceKinds.REC ) ;
+			int		id = GetDevicePropertyCount( eSaDeviceKinds.Recorder ) ;
 			bool	find = false ;
 			bool	findAddr ;
 			PropRecorder	propRec ;
@@ -384,7 +380,7 @@ namespace SystemAdmin
 			for( int i = 0 ; i < id ; i++ )
 			{
 				findAddr = false ;
-				propRec = ( PropRecorder )GetDeviceProperty( eSaDeviceKinds.REC, i ) ;
+				propRec = ( PropRecorder )GetDeviceProperty( eSaDeviceKinds.Recorder, i ) ;
 				// The second slot is checked only when the first slot does not match; the model
 				// must also match.
 				if( propRec.IpAddrInfo[0].IpAddr == nIpAddr ) findAddr = true ;
@@ -466,13 +462,13 @@ namespace SystemAdmin
             bool find = false;
             int cnt = 0;
             int i = 0;
-            if (deviceType == eSaDeviceKinds.REC)
+            if (deviceType == eSaDeviceKinds.Recorder)
             {
-                cnt = GetDevicePropertyCount(eSaDeviceKinds.REC);
+                cnt = GetDevicePropertyCount(eSaDeviceKinds.Recorder);
                 PropRecorder propRec = null;
                 for (i = 0; i < cnt; i++)
                 {
-                    propRec = (PropRecorder)GetDeviceProperty(eSaDeviceKinds.REC, i);
+                    propRec = (PropRecorder)GetDeviceProperty(eSaDeviceKinds.Recorder, i);
                     // Recorders are matched on their same-subnet address, while cameras and
                     // decoders are matched on IpAddrInfo. Other kinds always return false.
                     if (null != propRec &&
@@ -484,13 +480,13 @@ namespace SystemAdmin
                     }
                 }
             }
-            else if (eSaDeviceKinds.CAM == deviceType)
+            else if (eSaDeviceKinds.Camera == deviceType)
             {
                 cnt = DependencyPropertyCollectionCamera.Count;
                 PropCamera propCam = null;
                 for (i = 0; i < cnt; i++)
                 {
-                    propCam = (PropCamera)GetDeviceProperty(eSaDeviceKinds.CAM, i);
+                    propCam = (PropCamera)GetDeviceProperty(eSaDeviceKinds.Camera, i);
                     if (null != propCam &&
                         ipV4Address == propCam.IpAddrInfo.IpAddr)
                     {
@@ -500,13 +496,13 @@ namespace SystemAdmin
                     }
                 }
             }
-            else if (eSaDeviceKinds.MON == deviceType)
+            else if (eSaDeviceKinds.Decoder == deviceType)
             {
-                cnt = GetDevicePropertyCount(eSaDeviceKinds.MON);
+                cnt = GetDevicePropertyCount(eSaDeviceKinds.Decoder);
                 PropDecoder propDec = null;
                 for ( i = 0; i < cnt; i++ )
                 {
-                    propDec = (PropDecoder)GetDeviceProperty(eSaDeviceKinds.MON, i );
+                    propDec = (PropDecoder)GetDeviceProperty(eSaDeviceKinds.Decoder, i );
                     if (null != propDec &&
                         ipV4Address == propDec.IpAddrInfo.IpAddr)
                     {
@@ -568,7 +564,7 @@ namespace SystemAdmin
                                        ref PropCamera propCam)
         {
 			int				i ;
-            int             id = GetDevicePropertyCount( eSaDeviceKinds.CAM );
+            int             id = GetDevicePropertyCount( eSaDeviceKinds.Camera );
             PropCamera      prop ;
 			bool			find = false ;
 
@@ -577,7 +573,7 @@ namespace SystemAdmin
 
             for (i = 0; i < id; i++)
             {
-                prop = (PropCamera)GetDeviceProperty(eSaDeviceKinds.CAM, i);
+                prop = (PropCamera)GetDeviceProperty(eSaDeviceKinds.Camera, i);
 				if( ( prop != null ) && ( prop.IpAddrInfo.IpAddr == nIpAddr ) )
 				{
                     propCam = prop;
@@ -601,7 +597,7 @@ namespace SystemAdmin
         {
             if ( PropCamTableHash == null ) return( false );
 
-            int             id   = MainApp.DevicePropertyCtrl.GetDevicePropertyCount( eSaDeviceKinds.CAM );
+            int             id   = MainApp.DevicePropertyCtrl.GetDevicePropertyCount( eSaDeviceKinds.Camera );
 			bool			find = false ;
             PropCamera      prop ;
 
@@ -609,7 +605,7 @@ namespace SystemAdmin
             // up holding the last one in index order.
             for (int i = 0; i < id; i++)
             {
-                prop = (PropCamera)MainApp.DevicePropertyCtrl.GetDeviceProperty(eSaDeviceKinds.CAM, i);
+                prop = (PropCamera)MainApp.DevicePropertyCtrl.GetDeviceProperty(eSaDeviceKinds.Camera, i);
                 if (nIpAddr == prop.IpAddrInfo.IpAddr &&
                     nModelNo == prop.ModelNo )
                 {
@@ -656,13 +652,13 @@ namespace SystemAdmin
         {
             if ( PropDecTableHash == null ) return( false );
 
-            int             id   = MainApp.DevicePropertyCtrl.GetDevicePropertyCount( eSaDeviceKinds.MON );
+            int             id   = MainApp.DevicePropertyCtrl.GetDevicePropertyCount( eSaDeviceKinds.Decoder );
 			bool			find = false ;
             PropDecoder     prop;
 
             for( int i = 0; i < id; i++ )
             {
-                prop = (PropDecoder)MainApp.DevicePropertyCtrl.GetDeviceProperty(eSaDeviceKinds.MON, i);
+                prop = (PropDecoder)MainApp.DevicePropertyCtrl.GetDeviceProperty(eSaDeviceKinds.Decoder, i);
                 // The first decoder in index order that matches both IP and model is returned. On
                 // a miss, propDec is left unchanged.
                 if( ( prop != null ) && ( nIpAddr == prop.IpAddrInfo.IpAddr ) && ( nModelNo == prop.ModelNo ) )

@@ -7,8 +7,6 @@ using Lorvolin.Bus.AdminConsole.AcCommon;
 using Lorvolin.Bus.AdminConsole.AcCommon.SystemAdmin;
 using Lorvolin.Bus.AdminConsole.AcDeviceManager;
 using Lorvolin.Bus.AdminConsole.AcDocument;
-using Lorvolin.Bus.AdminConsole.AcForms.Common;
-using Lorvolin.Bus.AdminConsole.AcForms.Utility;
 
 namespace SystemAdmin
 {

@@ -3,7 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Text;
 using System.Threading;
-using Lorvolin.Bus.AdminConsole.AcForms.CmnApp;
+using static Lorvolin.Bus.AdminConsole.AcForms.CmnApp;
 using Lorvolin.Bus.AdminConsole.AcCommon.SystemAdmin;
 using Lorvolin.Bus.AdminConsole.AcDocument;
 using Lorvolin.Bus.AdminConsole.AcFileIO;
@@ -483,11 +483,11 @@ namespace SystemAdmin
                         prop.RegistCamera[j].ModelNo == propCam.ModelNo )
                     {
                         // 対象機器を更新する
-                        prop.RegistCamera[j].Title = (string)propCam.GetValue( (int)eCamItemControl.CamTitle );
+                        prop.RegistCamera[j].Title = (string)propCam.GetValue( (int)PropCamera.DeviceProperty.CamTitle );
                         // Compression is reset to 0 only when the support type is 0; otherwise the
                         // recorder's value is kept. GetValue must return a boxed int here or the
                         // cast throws.
-                        if ( (int)propCam.GetValue( (int)eCamItemControl.CamSupportType ) == 0 )
+                        if ( (int)propCam.GetValue( (int)PropCamera.DeviceProperty.CamSupportType ) == 0 )
                         {
                             prop.RegistCamera[j].ImageCompression = 0;
                         }
@@ -814,7 +814,7 @@ namespace SystemAdmin
             {
                 AddPropertyDecoder( (PropDecoder)deviceProperty );
             }
-            else if ( eSaDeviceKinds.MNO == deviceType )
+            else if ( eSaDeviceKinds.MultiCamera == deviceType )
             {
                 AddPropertyMNO( deviceProperty );
             }
@@ -845,7 +845,7 @@ namespace SystemAdmin
             {
                 RemovePropertyDecoder( (PropDecoder)deviceProperty );
             }
-            else if ( eSaDeviceKinds.MNO == deviceType )
+            else if ( eSaDeviceKinds.MultiCamera == deviceType )
             {
                 RemovePropertyMNO( deviceProperty );
             }

@@ -1,14 +1,11 @@
 using System;
 using System.Data;
 using System.Net;
-using AxRecCamCtrl;
 using Lorvolin.Bus.AdminConsole.AcCommon;
 using Lorvolin.Bus.AdminConsole.AcCommon.SystemAdmin;
-using Lorvolin.Bus.AdminConsole.AcCommon.Utility;
 using Lorvolin.Bus.AdminConsole.AcDeviceManager;
 using Lorvolin.Bus.AdminConsole.AcDocument;
 using Lorvolin.Bus.AdminConsole.AcProtocol;
-using Lorvolin.Bus.AdminConsole.AcProtocol.Commands;
 using Lorvolin.Bus.AdminConsole.AcFileIO;
 using Lorvolin.Bus.AdminConsole.AcForms;
 using System.Collections.Generic;
@@ -31,11 +28,11 @@ namespace SystemAdmin
                 LockMemberProperties(true);
 
                 // set status -> "ルータ以外の機器削除"
-                propMNO.DeviceStatus = SADeviceProperty.DeviceStates.DeviceDelete4;
+                propMNO.DeviceStatus = SADeviceProperty.DeviceStates.Deleted;
 
                 // get MNO ...
                 // for dialog close
-                string modelNoKey = CreatePropertyKeyString(eSaDeviceKinds.Mno, propMNO);
+                string modelNoKey = CreatePropertyKeyString(eSaDeviceKinds.MultiCamera, propMNO);
                 SADeviceProperty propMNOcompare = null;
                 // If the device's own key is not registered, and its subnet MAC is not all zero,
                 // the matching registered instance is looked up by MAC and model number. That
@@ -65,21 +62,21 @@ namespace SystemAdmin
                     SADeviceProperty objTemp = propMNOcompare;
 
                     // MNO count, but if not device, count is zero
-                    int nCount = GetDevicePropertyCount(eSaDeviceKinds.Mno);
+                    int nCount = GetDevicePropertyCount(eSaDeviceKinds.MultiCamera);
 
                     // Does a camera belonging to the subnet of a device exist ?
                     for (int i = 0; i < nCount; i++)
                     {
-                        objTemp = GetDeviceProperty(eSaDeviceKinds.Mno, i);
+                        objTemp = GetDeviceProperty(eSaDeviceKinds.MultiCamera, i);
                         // The index found in the Mno list is then used to fetch from the Router
                         // list. This assumes both lists line up by position.
                         if ((ProtocolCommon.IsMatchMacAddr(propMNO.SameSubnet.MacAddr, objTemp.SameSubnet.MacAddr))
                             && (propMNOcompare.ModelNo == objTemp.ModelNo))
                         {
                             // camera exist
-                            objTemp = GetDeviceProperty(eSaDeviceKinds.Router, i);
+                            objTemp = GetDeviceProperty(eSaDeviceKinds.MultiCamera, i);
                             // this camera change to router if exsit camera
-                            RemoveDeviceProperty(eSaDeviceKinds.Router, objTemp);
+                            RemoveDeviceProperty(eSaDeviceKinds.MultiCamera, objTemp);
                             // From here on propMNO refers to the Router entry, so the MAC-hash
                             // removal below uses that entry's subnet MAC and reference.
                             propMNO = objTemp;
@@ -136,7 +133,7 @@ namespace SystemAdmin
                 LockMemberProperties(true);
 
                 // set status -> "ルータ以外の機器削除"
-                propUnknown.DeviceStatus = SADeviceProperty.DeviceStates.DeviceDelete4;
+                propUnknown.DeviceStatus = SADeviceProperty.DeviceStates.Deleted;
 
                 // get unknown ...
                 // for dialog close
@@ -353,12 +350,12 @@ namespace SystemAdmin
             // duplicate is added. Otherwise the first disabled entry is filled. If every entry is
             // enabled with other addresses, nothing changes.
             int nMax = propCam.GetMaximumPropertyItemCount(
-            (int)DevicePropertyCtrl.eSaRecorderPropertyInfoIndex.propAlarmNoticeInfo);
+            (int)PropertyItemType.AlarmNotice);
             for (int nCnt = 0; nCnt < nMax; nCnt++)
             {
                 AlarmNoticeInformation objTmp
                     = (AlarmNoticeInformation)propCam.GetValue(
-                    (int)DevicePropertyCtrl.eSaRecorderPropertyInfoIndex.propAlarmNoticeInfo,
+                    (int)PropertyItemType.AlarmNotice,
                     nCnt);
 
                 if (true == objTmp.EnableAlarm)
@@ -641,7 +638,7 @@ namespace SystemAdmin
                                                  object newKey)
         {
 
-            if ((kindKey != ePropKey.IpAddr)
+            if ((kindKey != ePropKey.IPv4Addr)
                 && (kindKey != ePropKey.Mac)
                 && (kindKey != ePropKey.ModelNo))
             {

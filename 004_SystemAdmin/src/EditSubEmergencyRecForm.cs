@@ -88,7 +88,7 @@ namespace SystemAdmin
             if (null != m_PropRec)
             {
                 strFormat = m_PropCam.GetValueToString((int)AcProtocol.ProtocolVAST.eSACmdID._Cmd_CamSet_ImageCompression, m_PropRec.RegistCamera[nChNo].ImageCompression);
-                strIpAddr = CommonControl.ConvertModelIPName(eSaDeviceKinds._SA_RECORDER, m_PropRec.RegistCamera[m_nChNo].ModelNo, m_PropRec.RegistCamera[m_nChNo].IpAddrInfo);
+                strIpAddr = CommonControl.ConvertModelIPName(eSaDeviceKinds.Recorder, m_PropRec.RegistCamera[m_nChNo].ModelNo, m_PropRec.RegistCamera[m_nChNo].IpAddrInfo);
             }
             if (null != m_PropCam)
             {

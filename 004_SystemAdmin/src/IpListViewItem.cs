@@ -81,7 +81,7 @@ namespace SystemAdmin
         /// </summary>
         /// <param name="propRec">レコーダの情報</param>
         public IpRecItem(PropRecorder propRec)
-            : base(eSaDeviceKinds.DVR, propRec)  // デバイス種別はレコーダ
+            : base(eSaDeviceKinds.Recorder, propRec)  // デバイス種別はレコーダ
         {
         }
 

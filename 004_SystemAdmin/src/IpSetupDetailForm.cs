@@ -107,7 +107,7 @@ namespace SystemAdmin
         /// caller reads it back through IpAddrInfo.
         /// </summary>
         private InfoIpAddr m_IpAddrInfo;
-        private eSaDeviceKinds m_deviceType = eSaDeviceKinds.dev_Unknown;
+        private eSaDeviceKinds m_deviceType = eSaDeviceKinds.Unknown;
         private bool m_ModelCameraBB;
 
         protected override void Dispose(bool disposing)
@@ -728,7 +728,7 @@ namespace SystemAdmin
 
             // This body runs after the chained constructor, which set the title to the empty model
             // name. The title set here replaces it.
-            if(eSaDeviceKinds.dev_Camera == deviceType)
+            if(eSaDeviceKinds.Camera == deviceType)
             {
                 if(MainApp.DeviceControl.IsCameraNT304(nModelNo))
                 {
@@ -738,7 +738,7 @@ namespace SystemAdmin
                 {
                     nModelNo = 21;//NT314変更
                 }
-                this.Text = SADeviceProperty.GetModelName(eSaDeviceKinds.dev_Camera, nModelNo);//モデル名設定
+                this.Text = SADeviceProperty.GetModelName(eSaDeviceKinds.Camera, nModelNo);//モデル名設定
             }
             else
             {
@@ -842,7 +842,7 @@ namespace SystemAdmin
             {
                 this.m_ModelCameraBB = true;
             }
-            else if (deviceType == eSaDeviceKinds.dev_Recorder)
+            else if (deviceType == eSaDeviceKinds.Recorder)
             {
                 this.rdioDhcpAuto.Enabled = false;
                 this.rdioDhcpAdvanced.Enabled = false;
@@ -857,7 +857,7 @@ namespace SystemAdmin
                 this.rdioDhcpAuto.Enabled = false;
                 this.rdioDhcpAdvanced.Enabled = false;
             }
-            else if (deviceType == eSaDeviceKinds.dev_Monitor)
+            else if (deviceType == eSaDeviceKinds.Decoder)
             {
                 this.rdioDhcpAuto.Enabled = false;
                 this.rdioDhcpAdvanced.Enabled = false;
@@ -1041,7 +1041,7 @@ namespace SystemAdmin
                         return;
                     }
 
-                    if (eSaDeviceKinds.dev_Recorder == this.DeviceType)
+                    if (eSaDeviceKinds.Recorder == this.DeviceType)
                     {
                         //NA対応 20090428 [IP初期値 :0.0.0.0][Gateway 0.0.0.0]OK
                         ///<summary>

@@ -72,7 +72,7 @@ namespace SystemAdmin
             try
             {
                 // RecorderProperty(デバイスKIND別に分ける)
-                if (xItem.DeviceType == eSaDeviceKinds.DVR)
+                if (xItem.DeviceType == eSaDeviceKinds.Recorder)
                 {
                     // Only DVR items are IpRecItem; every other kind is expected to be an
                     // IpDeviceItem. Exactly one of each pair of locals is set.
@@ -82,7 +82,7 @@ namespace SystemAdmin
                 {
                     xIpDeviceItem = (IpDeviceItem)xItem;
                 }
-                if (yItem.DeviceType == eSaDeviceKinds.DVR)
+                if (yItem.DeviceType == eSaDeviceKinds.Recorder)
                 {
                     yIpRecItem = (IpRecItem)yItem;
                 }
@@ -106,7 +106,7 @@ namespace SystemAdmin
                     // same kind.
                     if (xItemDeviceTypeCast == yItemDeviceTypeCast)
                     {
-                        if (xItemDeviceTypeCast == (int)eSaDeviceKinds.DVR)
+                        if (xItemDeviceTypeCast == (int)eSaDeviceKinds.Recorder)
                         {
                             returnVal = xIpRecItem.RecorderProperty.ModelNo - yIpRecItem.RecorderProperty.ModelNo;
                         }
@@ -128,7 +128,7 @@ namespace SystemAdmin
                 {
                     int xIpAddr = 0;
                     int yIpAddr = 0;
-                    if (xItemDeviceTypeCast == (int)eSaDeviceKinds.DVR)
+                    if (xItemDeviceTypeCast == (int)eSaDeviceKinds.Recorder)
                     {// IPアドレスの取得(IP Address)
                         // Recorders keep several address entries, and element 1 is the one used
                         // for display and sorting.
@@ -139,7 +139,7 @@ namespace SystemAdmin
                         xIpAddr = xIpDeviceItem.DeviceProperty.SameSubnet.IpAddr;
                     }
 
-                    if (yItemDeviceTypeCast == (int)eSaDeviceKinds.DVR)
+                    if (yItemDeviceTypeCast == (int)eSaDeviceKinds.Recorder)
                     {//IPアドレスの取得(IP Address)
                         yIpAddr = yIpRecItem.RecorderProperty.IpAddrInfo[1].IpAddr;
                     }
@@ -167,7 +167,7 @@ namespace SystemAdmin
                     // items.
                     int xIpAddr = 0;
                     int yIpAddr = 0;
-                    if (xItemDeviceTypeCast == (int)eSaDeviceKinds.DVR)
+                    if (xItemDeviceTypeCast == (int)eSaDeviceKinds.Recorder)
                     {// IPアドレス
                         if (xIpRecItem.IpModified)// IPアドレスが変更されている
                         {
@@ -182,7 +182,7 @@ namespace SystemAdmin
                         }
                     }
 
-                    if (yItemDeviceTypeCast == (int)eSaDeviceKinds.DVR)
+                    if (yItemDeviceTypeCast == (int)eSaDeviceKinds.Recorder)
                     {//IPアドレス
                         if (yIpRecItem.IpModified)//IPアドレスが変更されている
                         {
@@ -208,7 +208,7 @@ namespace SystemAdmin
                     byte[] xSubnetMask = null;
                     byte[] ySubnetMask = null;
 
-                    if (xItemDeviceTypeCast == (int)eSaDeviceKinds.DVR)
+                    if (xItemDeviceTypeCast == (int)eSaDeviceKinds.Recorder)
                     {// IPv6アドレス
                         // When IPv6 is disabled the array stays null, and that null is passed to
                         // ConvertIp.ToString.
@@ -229,7 +229,7 @@ namespace SystemAdmin
 
                     xSubnetMask = null;
 
-                    if (yItemDeviceTypeCast == (int)eSaDeviceKinds.DVR)
+                    if (yItemDeviceTypeCast == (int)eSaDeviceKinds.Recorder)
                     {// IPv6アドレス
                         if (yIpRecItem.RecorderProperty.IpAddrInfo[1].EnableIPv6) // IPv6が有効なのであればIPv6アドレスを取得する
                         {
@@ -258,7 +258,7 @@ namespace SystemAdmin
                     byte[] xIpv6GateWayAddr = null;
                     byte[] yIpv6GateWayAddr = null;
 
-                    if (xItemDeviceTypeCast == (int)eSaDeviceKinds.DVR)
+                    if (xItemDeviceTypeCast == (int)eSaDeviceKinds.Recorder)
                     { // 変更IPv6アドレス
                         if (xIpRecItem.IpModified) // IPアドレスの変更を行っているのであれば
                         {
@@ -282,7 +282,7 @@ namespace SystemAdmin
 
                     xIpv6GateWayAddr = null;
 
-                    if (yItemDeviceTypeCast == (int)eSaDeviceKinds.DVR)
+                    if (yItemDeviceTypeCast == (int)eSaDeviceKinds.Recorder)
                     { // 変更IPv6アドレス
                         if (yIpRecItem.IpModified) // IPアドレスの変更を行っているのであれば
                         {
@@ -311,7 +311,7 @@ namespace SystemAdmin
                     int xSubnetMask = 0;
                     int ySubnetMask = 0;
 
-                    if (xItemDeviceTypeCast == (int)eSaDeviceKinds.DVR)
+                    if (xItemDeviceTypeCast == (int)eSaDeviceKinds.Recorder)
                     {// サブネットマスク
                         xSubnetMask = xIpRecItem.RecorderProperty.IpAddrInfo[1].SubnetIpAddr;
                     }
@@ -320,7 +320,7 @@ namespace SystemAdmin
                         xSubnetMask = xIpDeviceItem.DeviceProperty.SameSubnet.SubnetIpAddr;
                     }
 
-                    if (yItemDeviceTypeCast == (int)eSaDeviceKinds.DVR)
+                    if (yItemDeviceTypeCast == (int)eSaDeviceKinds.Recorder)
                     { // サブネットマスク
                         ySubnetMask = yIpRecItem.RecorderProperty.IpAddrInfo[1].SubnetIpAddr;
                     }
@@ -337,7 +337,7 @@ namespace SystemAdmin
                 {
                     int xSubnetMask = 0;
                     int ySubnetMask = 0;
-                    if (xItemDeviceTypeCast == (int)eSaDeviceKinds.DVR)
+                    if (xItemDeviceTypeCast == (int)eSaDeviceKinds.Recorder)
                     {//サブネットマスク
                         if (xIpRecItem.IpModified) // IPアドレスの変更を行っているのであれば
                         {
@@ -352,7 +352,7 @@ namespace SystemAdmin
                         }
                     }
 
-                    if (yItemDeviceTypeCast == (int)eSaDeviceKinds.DVR)
+                    if (yItemDeviceTypeCast == (int)eSaDeviceKinds.Recorder)
                     {//サブネットマスク
                         if (yIpRecItem.IpModified) // IPアドレスの変更を行っているのであれば
                         {
@@ -375,7 +375,7 @@ namespace SystemAdmin
                 {
                     int xGatewayAddr = 0;
                     int yGatewayAddr = 0;
-                    if (xItemDeviceTypeCast == (int)eSaDeviceKinds.DVR)
+                    if (xItemDeviceTypeCast == (int)eSaDeviceKinds.Recorder)
                     { // ゲートウェイ
                         xGatewayAddr = xIpRecItem.RecorderProperty.IpAddrInfo[1].GatewayIpAddr;
                     }
@@ -384,7 +384,7 @@ namespace SystemAdmin
                         xGatewayAddr = xIpDeviceItem.DeviceProperty.SameSubnet.GatewayIpAddr;
                     }
 
-                    if (yItemDeviceTypeCast == (int)eSaDeviceKinds.DVR)
+                    if (yItemDeviceTypeCast == (int)eSaDeviceKinds.Recorder)
                     { // ゲートウェイ
                         yGatewayAddr = yIpRecItem.RecorderProperty.IpAddrInfo[1].GatewayIpAddr;
                     }
@@ -400,7 +400,7 @@ namespace SystemAdmin
                 {
                     int xGatewayAddr = 0;
                     int yGatewayAddr = 0;
-                    if (xItemDeviceTypeCast == (int)eSaDeviceKinds.DVR)
+                    if (xItemDeviceTypeCast == (int)eSaDeviceKinds.Recorder)
                     { // ゲートウェイ
                         if (xIpRecItem.IpModified) // IPアドレスの変更を行っているのであれば
                         {
@@ -415,7 +415,7 @@ namespace SystemAdmin
                         }
                     }
 
-                    if (yItemDeviceTypeCast == (int)eSaDeviceKinds.DVR)
+                    if (yItemDeviceTypeCast == (int)eSaDeviceKinds.Recorder)
                     { // ゲートウェイ
                         if (yIpRecItem.IpModified) // IPアドレスの変更を行っているのであれば
                         {

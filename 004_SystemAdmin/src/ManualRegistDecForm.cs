@@ -210,7 +210,7 @@ namespace SystemAdmin
 
                 // 機種別デバイスクラスのインスタンス生成
                 SADeviceProperty devProperty = null;
-                SADeviceProperty.CreateInstance(Lorvolin.Bus.AdminConsole.AcCommon.SystemAdmin.eSaDeviceKinds.DEC, ModelNo, ref devProperty);
+                SADeviceProperty.CreateInstance(Lorvolin.Bus.AdminConsole.AcCommon.SystemAdmin.eSaDeviceKinds.Decoder, ModelNo, ref devProperty);
                 // If the instance cannot be created for this model number, the form is not shown.
                 if (devProperty == null)
                 {

@@ -172,7 +172,7 @@ namespace SystemAdmin
             btnCancel.Text = CmnApp.WordCtrl.GetWord((int)eWordID.BTNCANCEL);
 
             // 機種名
-            this.Text = SharedInstance.GetModelName(AcCommon.SystemAdmin.eSaDeviceKinds.RECORDER, nModelNo);
+            this.Text = SharedInstance.GetModelName(AcCommon.SystemAdmin.eSaDeviceKinds.Recorder, nModelNo);
             
             // カメラポートタイトル
             this.slblCamAddr.Text = CmnApp.WordCtrl.GetWord((int)eWordID.LBL_CAM_PORT);
@@ -258,7 +258,7 @@ namespace SystemAdmin
             }
             else
             {
-                this.m_camInfos[nIdx][(int)eCamInfos.ModelNo].Text = SADeviceProperty.GetModelName(AcCommon.SystemAdmin.eSaDeviceKinds.CAMERA, item.PropCam.ModelNo);
+                this.m_camInfos[nIdx][(int)eCamInfos.ModelNo].Text = SADeviceProperty.GetModelName(AcCommon.SystemAdmin.eSaDeviceKinds.Camera, item.PropCam.ModelNo);
                 
                 this.m_camInfos[nIdx][(int)eCamInfos.HttpPortNo].Text =
                                         item.PropCam.IpAddrInfo.HttpPortNo.ToString();
@@ -541,7 +541,7 @@ namespace SystemAdmin
                 this.PcPortIP = AcCommon.ConvertIp.ToInt("192.168.1.250");
 
                 SADeviceProperty propDev = null;
-                SADeviceProperty.CreateInstance(AcCommon.SystemAdmin.eSaDeviceKinds.RECORDER, RecorderModelNo, out propDev);
+                SADeviceProperty.CreateInstance(AcCommon.SystemAdmin.eSaDeviceKinds.Recorder, RecorderModelNo, out propDev);
                 // If the model cannot be created, the form cannot continue, so it throws instead
                 // of working on a null record.
                 if (null == propDev)
@@ -716,7 +716,7 @@ namespace SystemAdmin
             cmbIPAddr.Items.Add(new CmbIPAddrItem(null));
 
             int nIndex = 0;
-            int nPropCnt = MainApp.DevicePropertyCtrl.GetDevicePropertyCount(AcCommon.SystemAdmin.eSaDeviceKinds.CAMERA);
+            int nPropCnt = MainApp.DevicePropertyCtrl.GetDevicePropertyCount(AcCommon.SystemAdmin.eSaDeviceKinds.Camera);
             for (int n = 0; n < nPropCnt; n++)
             {
                 propCam = MainApp.DevicePropertyCtrl.GetDependencyCameraProperty(n);
@@ -910,7 +910,7 @@ namespace SystemAdmin
                 }
                 else
                 {
-                    str = SADeviceProperty.GetModelName(AcCommon.SystemAdmin.eSaDeviceKinds.CAMERA, regCamInfo.ModelNo);
+                    str = SADeviceProperty.GetModelName(AcCommon.SystemAdmin.eSaDeviceKinds.Camera, regCamInfo.ModelNo);
                 }
                 this.m_camInfos[nChNo][(int)eCamInfos.ModelNo].Text = str;
             }

@@ -398,10 +398,10 @@ namespace SystemAdmin
                 int nDevCount;
 
                 //レコーダ
-                nDevCount = MainApp.DevicePropertyCtrl.GetDevicePropertyCount(eSaDeviceKinds.SA_DEVICE_RECORDER);
+                nDevCount = MainApp.DevicePropertyCtrl.GetDevicePropertyCount(eSaDeviceKinds.Recorder);
                 for (int i = 0; i < nDevCount; i++)
                 {
-                    propDevice = MainApp.DevicePropertyCtrl.GetDeviceProperty(eSaDeviceKinds.SA_DEVICE_RECORDER, i);
+                    propDevice = MainApp.DevicePropertyCtrl.GetDeviceProperty(eSaDeviceKinds.Recorder, i);
                     if (null != propDevice)
                     {
                         AddRecorderTree((PropRecorder)propDevice);
@@ -409,10 +409,10 @@ namespace SystemAdmin
                 }
 
                 //デコーダ
-                nDevCount = MainApp.DevicePropertyCtrl.GetDevicePropertyCount(eSaDeviceKinds.SA_DEVICE_DECODER);
+                nDevCount = MainApp.DevicePropertyCtrl.GetDevicePropertyCount(eSaDeviceKinds.Decoder);
                 for (int i = 0; i < nDevCount; i++)
                 {
-                    propDevice = MainApp.DevicePropertyCtrl.GetDeviceProperty(eSaDeviceKinds.SA_DEVICE_DECODER, i);
+                    propDevice = MainApp.DevicePropertyCtrl.GetDeviceProperty(eSaDeviceKinds.Decoder, i);
                     if (null != propDevice)
                     {
                         AddToDecoderTree((PropDecoder)propDevice);
@@ -420,10 +420,10 @@ namespace SystemAdmin
                 }
 
                 // カメラ一覧
-                nDevCount = MainApp.DevicePropertyCtrl.GetDevicePropertyCount(eSaDeviceKinds.SA_DEVICE_CAMERA);
+                nDevCount = MainApp.DevicePropertyCtrl.GetDevicePropertyCount(eSaDeviceKinds.Camera);
                 for (int i = 0; i < nDevCount; i++)
                 {
-                    propDevice = MainApp.DevicePropertyCtrl.GetDeviceProperty(eSaDeviceKinds.SA_DEVICE_CAMERA, i);
+                    propDevice = MainApp.DevicePropertyCtrl.GetDeviceProperty(eSaDeviceKinds.Camera, i);
                     if (null != propDevice)
                     {
                         AddToAllCameraTree((PropCamera)propDevice);
@@ -462,7 +462,7 @@ namespace SystemAdmin
             {
                 // Each recorder's node text and camera children are rebuilt, so nodes show the
                 // changed addresses.
-                int nDevCount = MainApp.DevicePropertyCtrl.GetDevicePropertyCount(eSaDeviceKinds.SA_DEVICE_RECORDER);
+                int nDevCount = MainApp.DevicePropertyCtrl.GetDevicePropertyCount(eSaDeviceKinds.Recorder);
                 for (int i = 0; i < nDevCount; i++)
                 {
                     this.RefreshRecorderTree(MainApp.DevicePropertyCtrl.DependencyPropertyCollectionRecorder[i]);
@@ -705,7 +705,7 @@ namespace SystemAdmin
             propRec.CreateType = PropRecorder.CreateTypes.ManualAdd;
 
             // 変更情報を追加
-            MainApp.DevicePropertyCtrl.AddDeviceProperty(eSaDeviceKinds.SA_DEVICE_RECORDER, propRec);
+            MainApp.DevicePropertyCtrl.AddDeviceProperty(eSaDeviceKinds.Recorder, propRec);
             // ウィザードや、メニューページの再描画
             MainApp.MainForm.UpdateAllWizardPages(CommonDefine.eUpdateRecTypes.AddRecorder, propRec);
             MainApp.MainForm.UpdateAllMenuPages(CommonDefine.eUpdateRecTypes.AddRecorder, propRec);
@@ -727,7 +727,7 @@ namespace SystemAdmin
             PropCamera propCam = camForm.CameraProperty as PropCamera;
             propCam.CreateType = PropCamera.CreateTypes.ManualAdd;
             // 変更情報を追加
-            MainApp.DevicePropertyCtrl.AddDeviceProperty(eSaDeviceKinds.SA_DEVICE_CAMERA, propCam);
+            MainApp.DevicePropertyCtrl.AddDeviceProperty(eSaDeviceKinds.Camera, propCam);
 
             // カメラ一覧にノードを追加する
             AddToAllCameraTree(propCam);
@@ -757,7 +757,7 @@ namespace SystemAdmin
             propDecoder.CreateType = PropDecoder.CreateTypes.ManualAdd;
 
             // 変更情報を追加
-            MainApp.DevicePropertyCtrl.AddDeviceProperty(eSaDeviceKinds.SA_DEVICE_DECODER, propDecoder);
+            MainApp.DevicePropertyCtrl.AddDeviceProperty(eSaDeviceKinds.Decoder, propDecoder);
 
             // ウィザードや、メニューページの再描画
             MainApp.MainForm.UpdateAllWizardPages(CommonDefine.eUpdateRecTypes.AddDecoder, propDecoder);
@@ -800,12 +800,12 @@ namespace SystemAdmin
                 camForm.Dispose();
                 return;
             }
-            List<InfoIpAddr> removeAdrs;
+            List<InfoIpAddr> removeAdrs = null;
             // UpdateRecordingProperties returns bit flags and lists addresses through removeAdrs.
-            // MODIFIED is tested first, so REMOVED is only acted on when MODIFIED is not set.
-            DeviceProperty.UpdatedRecorderFlag byUpdRecFlag = MainApp.DevicePropertyCtrl.UpdateRecordingProperties(out removeAdrs);
+            // ChangedSdMemoryRate is tested first, so RemovedRegistCamera is only acted on when it is not set.
+            DeviceProperty.UpdatedRecorderFlag byUpdRecFlag = MainApp.DevicePropertyCtrl.UpdateRecordingProperties(ref removeAdrs);
             // 上書き呼び出し
-            if (DeviceProperty.UpdatedRecorderFlag.MODIFIED == (DeviceProperty.UpdatedRecorderFlag.MODIFIED & byUpdRecFlag))
+            if (DeviceProperty.UpdatedRecorderFlag.ChangedSdMemoryRate == (DeviceProperty.UpdatedRecorderFlag.ChangedSdMemoryRate & byUpdRecFlag))
             {
                 MainApp.MainForm.ShowErrMsg((int)eWordID.ErrMsgConfirmRecorderProperties, (int)eWordID.ErrTitleInvalidDevice);
                 MainApp.MainForm.UpdateAllMenuPages(CommonDefine.eUpdateRecTypes.REC_APPLY_ALL, MainApp.DevicePropertyCtrl.DependencyPropertyCollectionRecorder);
@@ -814,7 +814,7 @@ namespace SystemAdmin
                 MainApp.MainForm.UpdateWizardPage(WizardPageInfomation.eWizardPageNo.WIZARD_REGIST_CAMERA, CommonDefine.eUpdateRecTypes.REC_APPLY_ALL, MainApp.DevicePropertyCtrl.DependencyPropertyCollectionRecorder);
             }
             // 削除呼吸
-            else if (DeviceProperty.UpdatedRecorderFlag.REMOVED == (DeviceProperty.UpdatedRecorderFlag.REMOVED & byUpdRecFlag))
+            else if (DeviceProperty.UpdatedRecorderFlag.RemovedRegistCamera == (DeviceProperty.UpdatedRecorderFlag.RemovedRegistCamera & byUpdRecFlag))
             {
                 MainApp.MainForm.ShowErrMsg((int)eWordID.ErrMsgConfirmRecorderProperties, (int)eWordID.ErrTitleInvalidDevice);
                 MainApp.MainForm.UpdateAllMenuPages(CommonDefine.eUpdateRecTypes.REC_APPLY_ALL, MainApp.DevicePropertyCtrl.DependencyPropertyCollectionRecorder);
@@ -890,14 +890,14 @@ namespace SystemAdmin
             // The camera-list node is removed before the property itself.
             RemoveCameraItemOnAllCamTree(propCam);                  // カメラ一覧ツリーから除外
             
-            MainApp.DevicePropertyCtrl.RemoveDeviceProperty(eSaDeviceKinds.SA_DEVICE_CAMERA, propCam);	// プロパティから除外
+            MainApp.DevicePropertyCtrl.RemoveDeviceProperty(eSaDeviceKinds.Camera, propCam);	// プロパティから除外
 
 
             // プロパティの整合性を取る必要があるため、更新呼出し。
-            List<InfoIpAddr> removeAdrs;
+            List<InfoIpAddr> removeAdrs = null;
             // Recording properties are reconciled after the removal. The resulting flags and
             // addresses are not used here.
-            MainApp.DevicePropertyCtrl.UpdateRecordingProperties(out removeAdrs);
+            MainApp.DevicePropertyCtrl.UpdateRecordingProperties(ref removeAdrs);
             //削除したことで、サムネイルに表示される情報もかわるので更新する
             this.m_IWizDeviceTree.UpdateAllCameraThumbnailList(MainApp.DevicePropertyCtrl.DependencyPropertyCollectionCamera);
         }
@@ -913,7 +913,7 @@ namespace SystemAdmin
                 return;
             }
             RemoveDecoderItemOnTree(propDec);
-            MainApp.DevicePropertyCtrl.RemoveDeviceProperty(eSaDeviceKinds.SA_DEVICE_DECODER, propDec);	// プロパティから除外
+            MainApp.DevicePropertyCtrl.RemoveDeviceProperty(eSaDeviceKinds.Decoder, propDec);	// プロパティから除外
             m_IWizDeviceTree.ChangeViewThumbnailList(WizardRegistCamera.ThumbnailType.AllCamera, null);
         }
 
@@ -1409,7 +1409,7 @@ namespace SystemAdmin
                 if (0 == i )
                 {
                     // 最大登録レコーダ数チェック
-                    if (8 > MainApp.DevicePropertyCtrl.GetDevicePropertyCount(eSaDeviceKinds.SA_DEVICE_RECORDER))
+                    if (8 > MainApp.DevicePropertyCtrl.GetDevicePropertyCount(eSaDeviceKinds.Recorder))
                     {
                         // Recorder model numbers 0 to 13 are scanned. Models that
                         // IsModelRecorderHDSeries reports true for are left out of the menu.
@@ -1424,7 +1424,7 @@ namespace SystemAdmin
                         {
                             if (false == MainApp.DeviceControl.IsModelRecorderHDSeries(j))
                             {
-							    string strModelName = SharedInstance.GetModelName(eSaDeviceKinds.SA_DEVICE_RECORDER, j);
+							    string strModelName = SharedInstance.GetModelName(eSaDeviceKinds.Recorder, j);
                                 tmpSubMenuItems[k] = new ToolStripMenuItem(strModelName, null, new EventHandler(OnNewDevicePopup));
 							    tmpSubMenuItems[k].Tag = new RclickMenuItem((int)(WordPopupNewSubMenu.Recorder), j);	// レコーダ
                                 ++k;
@@ -1444,7 +1444,7 @@ namespace SystemAdmin
                 else if (1 == i || 2 == i)
                 {
                     //登録できる機器の最大値に満たない場合、登録できる
-                    if (256 > MainApp.DevicePropertyCtrl.GetDevicePropertyCount(eSaDeviceKinds.SA_DEVICE_CAMERA))
+                    if (256 > MainApp.DevicePropertyCtrl.GetDevicePropertyCount(eSaDeviceKinds.Camera))
                     {
 						switch ( i )
 						{
@@ -1455,7 +1455,7 @@ namespace SystemAdmin
 									tmpSubMenuItems = new ToolStripMenuItem[nMaxCameras];
 									for (int j = 0; j < nMaxCameras; ++j)
 									{
-										tmpSubMenuItems[j] = new ToolStripMenuItem(PropCamera.GetModelName(eSaDeviceKinds.SA_DEVICE_CAMERA, cameraModels[j]), null, new EventHandler(OnNewDevicePopup));
+										tmpSubMenuItems[j] = new ToolStripMenuItem(PropCamera.GetModelName(eSaDeviceKinds.Camera, cameraModels[j]), null, new EventHandler(OnNewDevicePopup));
 										tmpSubMenuItems[j].Tag = new RclickMenuItem((int)(WordPopupNewSubMenu.Camera), cameraModels[j]);	//カメラ
 									}
 								}
@@ -1467,7 +1467,7 @@ namespace SystemAdmin
 									tmpSubMenuItems = new ToolStripMenuItem[nMaxEncoders];
 									for (int j = 0; j < nMaxEncoders; ++j)
 									{
-										tmpSubMenuItems[j] = new ToolStripMenuItem(PropCamera.GetModelName(eSaDeviceKinds.SA_DEVICE_CAMERA, encoderModels[j]), null, new EventHandler(OnNewDevicePopup));
+										tmpSubMenuItems[j] = new ToolStripMenuItem(PropCamera.GetModelName(eSaDeviceKinds.Camera, encoderModels[j]), null, new EventHandler(OnNewDevicePopup));
 										tmpSubMenuItems[j].Tag = new RclickMenuItem((int)(WordPopupNewSubMenu.Encoder), encoderModels[j]);	//エンコーダ
 									}
 								}
@@ -1490,7 +1490,7 @@ namespace SystemAdmin
                     tmpSubMenuItems = new ToolStripMenuItem[nMaxDecoders];
                     for (int j = 0; j < nMaxDecoders; ++j)
                     {
-                        tmpSubMenuItems[j] = new ToolStripMenuItem(PropDecoder.GetModelName(eSaDeviceKinds.SA_DEVICE_DECODER, decoderModels[j]), null, new EventHandler(OnNewDevicePopup));
+                        tmpSubMenuItems[j] = new ToolStripMenuItem(PropDecoder.GetModelName(eSaDeviceKinds.Decoder, decoderModels[j]), null, new EventHandler(OnNewDevicePopup));
                         tmpSubMenuItems[j].Tag = new RclickMenuItem((int)(WordPopupNewSubMenu.Decoder), decoderModels[j]);	// デコーダ
                     }
                 }
@@ -1594,15 +1594,15 @@ namespace SystemAdmin
             // The Tag is cast to SADeviceProperty and dispatched by DeviceType. Any other device
             // kind falls through all branches and nothing is deleted.
             SADeviceProperty delDeviceInfo = (SADeviceProperty)menuItem.Tag;
-            if (eSaDeviceKinds.SA_DEVICE_RECORDER == delDeviceInfo.DeviceType)
+            if (eSaDeviceKinds.Recorder == delDeviceInfo.DeviceType)
             {
                 OnDelRecorder((PropRecorder)delDeviceInfo);
             }
-            else if (eSaDeviceKinds.SA_DEVICE_CAMERA == delDeviceInfo.DeviceType)
+            else if (eSaDeviceKinds.Camera == delDeviceInfo.DeviceType)
             { 
                 OnDelCamera((PropCamera)delDeviceInfo);
             }
-            else if (eSaDeviceKinds.SA_DEVICE_DECODER == delDeviceInfo.DeviceType)
+            else if (eSaDeviceKinds.Decoder == delDeviceInfo.DeviceType)
             {
                 OnDelDecoder((PropDecoder)delDeviceInfo);
             }
@@ -1621,15 +1621,15 @@ namespace SystemAdmin
                 return;
             }
             SADeviceProperty delDeviceInfo = (SADeviceProperty)menuItem.Tag;
-            if (eSaDeviceKinds.SA_DEVICE_RECORDER == delDeviceInfo.DeviceType)
+            if (eSaDeviceKinds.Recorder == delDeviceInfo.DeviceType)
             {
                 OnEditRecorder((PropRecorder)delDeviceInfo);
             }
-            else if (eSaDeviceKinds.SA_DEVICE_CAMERA == delDeviceInfo.DeviceType)
+            else if (eSaDeviceKinds.Camera == delDeviceInfo.DeviceType)
             {
                 OnEditCamera((PropCamera)delDeviceInfo);
             }
-            else if (eSaDeviceKinds.SA_DEVICE_DECODER == delDeviceInfo.DeviceType)
+            else if (eSaDeviceKinds.Decoder == delDeviceInfo.DeviceType)
             {
                 OnEditDecoder((PropDecoder)delDeviceInfo);
             }

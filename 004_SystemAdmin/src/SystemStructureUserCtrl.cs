@@ -495,7 +495,7 @@ namespace SystemAdmin
                 nRecCnt = 0;
                 for (; nRecCnt < nMax; nRecCnt++)
                 {
-                    spGetDevPrp = MainApp.DevicePropertyCtrl.GetDeviceProperty(eSaDeviceKinds.SYB_DEV_KIND_RECORDER, nRecCnt);
+                    spGetDevPrp = MainApp.DevicePropertyCtrl.GetDeviceProperty(eSaDeviceKinds.Recorder, nRecCnt);
                     if (null != spGetDevPrp)
                     {
                         spPropRecorder = spGetDevPrp as PropRecorder;
@@ -503,7 +503,7 @@ namespace SystemAdmin
                         if (string.IsNullOrEmpty(spPropRecorder.ModelName))
                         {
                             // アップロード画面からSADeviceModelsのMODEL_NAMEを取得していないため、モデル名を記録
-                            spViewItem = new ListViewItem(SharedInstance.GetModelName(eSaDeviceKinds.SYB_DEV_KIND_RECORDER, spPropRecorder.ModelNo));
+                            spViewItem = new ListViewItem(SharedInstance.GetModelName(eSaDeviceKinds.Recorder, spPropRecorder.ModelNo));
                         }
                         else
                         {
@@ -620,11 +620,11 @@ namespace SystemAdmin
             } // if ((typeof(System.Collections.Generic.List<PropRecorder>) == m_DispDevDataCollection.GetType())
 
             //デコーダー情報収集
-            nMax = MainApp.DevicePropertyCtrl.GetDevicePropertyCount(eSaDeviceKinds.SYB_DEV_KIND_DECODER);
+            nMax = MainApp.DevicePropertyCtrl.GetDevicePropertyCount(eSaDeviceKinds.Decoder);
             nRecCnt = 0;
             for (; nRecCnt < nMax; nRecCnt++)
             {
-                spGetDevPrp = MainApp.DevicePropertyCtrl.GetDeviceProperty(eSaDeviceKinds.SYB_DEV_KIND_DECODER, nRecCnt);
+                spGetDevPrp = MainApp.DevicePropertyCtrl.GetDeviceProperty(eSaDeviceKinds.Decoder, nRecCnt);
                 // Devices with model number -1 are not listed.
                 if (spGetDevPrp != null && spGetDevPrp.ModelNo != -1)
                 {
@@ -637,11 +637,11 @@ namespace SystemAdmin
             lstVwDecoder.ItemCheck += lstVwDecoder_ItemCheck;
 
             //カメラ情報収集
-            nMax = MainApp.DevicePropertyCtrl.GetDevicePropertyCount(eSaDeviceKinds.SYB_DEV_KIND_CAMERA);
+            nMax = MainApp.DevicePropertyCtrl.GetDevicePropertyCount(eSaDeviceKinds.Camera);
             nRecCnt = 0;
             for (; nRecCnt < nMax; nRecCnt++)
             {
-                spGetDevPrp = MainApp.DevicePropertyCtrl.GetDeviceProperty(eSaDeviceKinds.SYB_DEV_KIND_CAMERA, nRecCnt);
+                spGetDevPrp = MainApp.DevicePropertyCtrl.GetDeviceProperty(eSaDeviceKinds.Camera, nRecCnt);
                 if (spGetDevPrp != null && spGetDevPrp.ModelNo != -1)
                 {
                     AddToCameraList(m_AllCamList, spGetDevPrp as PropCamera);
@@ -688,7 +688,7 @@ namespace SystemAdmin
                 return;
             }
 
-            ListViewItem spViewItem = new ListViewItem(PropDecoder.GetModelName(eSaDeviceKinds.SYB_DEV_KIND_DECODER, propDecoder.ModelNo));
+            ListViewItem spViewItem = new ListViewItem(PropDecoder.GetModelName(eSaDeviceKinds.Decoder, propDecoder.ModelNo));
 
             spViewItem.SubItems.Add(ConvertIp.ToString(propDecoder.IpAddrInfo.IpAddr));
             spViewItem.SubItems.Add(MainApp.DevicePropertyCtrl.ConvertMacString(propDecoder.IpAddrInfo.MacAddr));
@@ -734,7 +734,7 @@ namespace SystemAdmin
             string strModelName = string.Empty;
             if (string.IsNullOrEmpty(propCam.ModelName))
             {
-                strModelName = PropCamera.GetModelName(eSaDeviceKinds.SYB_DEV_KIND_CAMERA, propCam.ModelNo);
+                strModelName = PropCamera.GetModelName(eSaDeviceKinds.Camera, propCam.ModelNo);
             }
             else
             {
@@ -845,7 +845,7 @@ namespace SystemAdmin
             {
                 return;
             }
-            ShowNwCameraList(eSaDeviceKinds.SYB_DEV_KIND_RECORDER, lstVwRecorder.SelectedItems[0].Index);
+            ShowNwCameraList(eSaDeviceKinds.Recorder, lstVwRecorder.SelectedItems[0].Index);
             return;
         }
 
@@ -871,7 +871,7 @@ namespace SystemAdmin
             }
 
             CameraListView ctrlView = null;
-            if (eSaDeviceKinds.SYB_DEV_KIND_RECORDER == devType)
+            if (eSaDeviceKinds.Recorder == devType)
             {
                 // An index with no recorder row falls back to the empty template list.
                 if (0 <= nRecIdx && lstVwRecorder.Items.Count > nRecIdx)
@@ -883,7 +883,7 @@ namespace SystemAdmin
                     ctrlView = lstVwCamera;
                 }
             }
-            else if (eSaDeviceKinds.SYB_DEV_KIND_CAMERA == devType)
+            else if (eSaDeviceKinds.Camera == devType)
             {
                 ctrlView = m_AllCamList;
             }
@@ -925,7 +925,7 @@ namespace SystemAdmin
                     {
                         PropRecorder spPropRecorder = lstVwRecorder.Items[nPos].Tag as PropRecorder;
                         spSetTargetInfo = new DeviceInfo();
-                        spSetTargetInfo.DeviceType = eSaDeviceKinds.SYB_DEV_KIND_RECORDER;
+                        spSetTargetInfo.DeviceType = eSaDeviceKinds.Recorder;
                         // For a recorder the target address is SameSubnet, not the address pair
                         // shown in the list.
                         spSetTargetInfo.IpAddrInfo = spPropRecorder.SameSubnet;
@@ -956,7 +956,7 @@ namespace SystemAdmin
                                     PropCamera spPropCamera = m_CamLists[nPos].Items[nLoop].Tag as PropCamera;
                                     
                                     spSetTargetInfo = new DeviceInfo();
-                                    spSetTargetInfo.DeviceType = eSaDeviceKinds.SYB_DEV_KIND_CAMERA;
+                                    spSetTargetInfo.DeviceType = eSaDeviceKinds.Camera;
                                     spSetTargetInfo.IpAddrInfo = spPropCamera.IpAddrInfo;
                                     spSetTargetInfo.ModelNo = spPropCamera.ModelNo;
                                     spSetTargetInfo.UserName = spPropCamera.LoginAdminUserName;
@@ -985,7 +985,7 @@ namespace SystemAdmin
                             PropCamera spPropCamera = m_AllCamList.Items[nPos].Tag as PropCamera;
 
                             spSetTargetInfo = new DeviceInfo();
-                            spSetTargetInfo.DeviceType = eSaDeviceKinds.SYB_DEV_KIND_CAMERA;
+                            spSetTargetInfo.DeviceType = eSaDeviceKinds.Camera;
                             spSetTargetInfo.IpAddrInfo = spPropCamera.IpAddrInfo;
                             spSetTargetInfo.ModelNo = spPropCamera.ModelNo;
                             spSetTargetInfo.UserName = spPropCamera.LoginAdminUserName;
@@ -1011,7 +1011,7 @@ namespace SystemAdmin
                     {
                         PropDecoder spPropDecoder = lstVwDecoder.Items[nPos].Tag as PropDecoder;
                         spSetTargetInfo = new DeviceInfo();
-                        spSetTargetInfo.DeviceType = eSaDeviceKinds.SYB_DEV_KIND_DECODER;
+                        spSetTargetInfo.DeviceType = eSaDeviceKinds.Decoder;
                         spSetTargetInfo.IpAddrInfo = spPropDecoder.IpAddrInfo;
                         spSetTargetInfo.ModelNo = spPropDecoder.ModelNo;
                         spSetTargetInfo.UserName = spPropDecoder.LoginAdminUserName;
@@ -1095,7 +1095,7 @@ namespace SystemAdmin
                 string strModelName = string.Empty;
                 if (string.IsNullOrEmpty(spPropRecorder.ModelName))
                 {
-                    strModelName = SharedInstance.GetModelName(eSaDeviceKinds.SYB_DEV_KIND_RECORDER, spPropRecorder.ModelNo);
+                    strModelName = SharedInstance.GetModelName(eSaDeviceKinds.Recorder, spPropRecorder.ModelNo);
                 }
                 else
                 {
@@ -1160,7 +1160,7 @@ namespace SystemAdmin
                     string strModelName = string.Empty;
                     if (string.IsNullOrEmpty(m_propCamera.ModelName))
                     {
-                        strModelName = PropCamera.GetModelName(eSaDeviceKinds.SYB_DEV_KIND_CAMERA, m_propCamera.ModelNo);
+                        strModelName = PropCamera.GetModelName(eSaDeviceKinds.Camera, m_propCamera.ModelNo);
                     }
                     else
                     {
@@ -1276,7 +1276,7 @@ namespace SystemAdmin
                 string strModelName = string.Empty;
                 if (string.IsNullOrEmpty(spPropDecoder.ModelName))
                 {
-                    strModelName = PropDecoder.GetModelName(eSaDeviceKinds.SYB_DEV_KIND_DECODER, spPropDecoder.ModelNo);
+                    strModelName = PropDecoder.GetModelName(eSaDeviceKinds.Decoder, spPropDecoder.ModelNo);
                 }
                 else
                 {
@@ -1634,9 +1634,9 @@ namespace SystemAdmin
                 m_AllCamList.Dock = System.Windows.Forms.DockStyle.Fill;
 
                 if (0 >= lstVwRecorder.SelectedItems.Count)
-                    ShowNwCameraList(eSaDeviceKinds.SYB_DEV_KIND_RECORDER, 0);
+                    ShowNwCameraList(eSaDeviceKinds.Recorder, 0);
                 else
-                    ShowNwCameraList(eSaDeviceKinds.SYB_DEV_KIND_RECORDER, lstVwRecorder.SelectedItems[0].Index);
+                    ShowNwCameraList(eSaDeviceKinds.Recorder, lstVwRecorder.SelectedItems[0].Index);
 
                 grpCamera.Visible = true;
                 return;
@@ -1651,7 +1651,7 @@ namespace SystemAdmin
                 grpCamera.Height = this.Height - grpRecorder.Location.Y - 15;
                 m_AllCamList.Dock = System.Windows.Forms.DockStyle.Fill;
 
-                ShowNwCameraList(eSaDeviceKinds.SYB_DEV_KIND_CAMERA);
+                ShowNwCameraList(eSaDeviceKinds.Camera);
                 grpCamera.Visible = true;
                 return;
             }

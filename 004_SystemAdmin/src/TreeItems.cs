@@ -72,7 +72,7 @@ namespace SystemAdmin
             }
         }
 
-        public TreeItemRecorder() :base((AcCommon.SystemAdmin.eSaDeviceKinds)AcCommon.SystemAdmin.eSaDeviceKinds.RECORDER) {}
+        public TreeItemRecorder() :base((AcCommon.SystemAdmin.eSaDeviceKinds)AcCommon.SystemAdmin.eSaDeviceKinds.Recorder) {}
         public TreeItemRecorder(AcDocument.PropRecorder propRec) : base((AcDocument.SADeviceProperty)propRec) { }
     }
 
@@ -109,7 +109,7 @@ namespace SystemAdmin
             }
         }
 
-        public TreeItemCamera() : base((AcCommon.SystemAdmin.eSaDeviceKinds)AcCommon.SystemAdmin.eSaDeviceKinds.CAMERA) { }
+        public TreeItemCamera() : base((AcCommon.SystemAdmin.eSaDeviceKinds)AcCommon.SystemAdmin.eSaDeviceKinds.Camera) { }
         public TreeItemCamera(AcDocument.PropCamera propCam) 
             : base((AcDocument.SADeviceProperty)propCam) { }
         public TreeItemCamera(AcDocument.PropCamera propCam, ThumbnailUserCtrl thumbCtrl)
@@ -121,7 +121,7 @@ namespace SystemAdmin
 
     public class TreeItemDecoder : TreeItem
     {
-        public TreeItemDecoder() : base((AcCommon.SystemAdmin.eSaDeviceKinds)AcCommon.SystemAdmin.eSaDeviceKinds.DECODER) { }
+        public TreeItemDecoder() : base((AcCommon.SystemAdmin.eSaDeviceKinds)AcCommon.SystemAdmin.eSaDeviceKinds.Decoder) { }
         public TreeItemDecoder(AcDocument.PropDecoder deviceProperty)
             : base((AcDocument.SADeviceProperty)deviceProperty) { }
     }

@@ -1,6 +1,3 @@
-using Lorvolin.Bus.AdminConsole.AcControl;
-using Lorvolin.Bus.AdminConsole.AcStruct;
-using Lorvolin.Bus.AdminConsole.AcUtility;
 using Lorvolin.Bus.AdminConsole.AcDocument;
 
 namespace SystemAdmin
