@@ -1,0 +1,44 @@
+using System;
+using Lorvolin.Bus.AdminConsole.AcCommon;
+using Lorvolin.Bus.AdminConsole.AcDocument;
+
+namespace Lorvolin.Bus.AdminConsole.AcDeviceManager
+{
+	/// <summary>
+	///     操作対象の機器 1 台の情報（種類・アドレス・機種・ログイン情報・設定値）。
+	/// </summary>
+	public class DeviceInfo
+	{
+		/// <summary>機器の種類 (eSaDeviceKinds の値)</summary>
+		public int DeviceType { get; set; }
+		/// <summary>アドレス情報</summary>
+		public InfoIpAddr IpAddrInfo { get; set; }
+		/// <summary>機種番号</summary>
+		public int ModelNo { get; set; }
+		/// <summary>ログインユーザ名</summary>
+		public string UserName { get; set; }
+		/// <summary>ログインパスワード</summary>
+		public string Password { get; set; }
+		/// <summary>この機器の設定値</summary>
+		public SADeviceProperty UserSetupProperty { get; set; }
+
+		public DeviceInfo()
+		{
+			IpAddrInfo = new InfoIpAddr();
+			UserName = string.Empty;
+			Password = string.Empty;
+		}
+
+		/// <summary>ファイルに保存する基本情報に変換します。</summary>
+		public DeviceInfoBasic ToBasicDeviceInfo()
+		{
+			DeviceInfoBasic basic = new DeviceInfoBasic();
+			basic.DeviceType = DeviceType;
+			basic.ModelNo = ModelNo;
+			basic.IpAddrInfo = (null == IpAddrInfo) ? new InfoIpAddr() : IpAddrInfo.Clone();
+			basic.UserName = UserName;
+			basic.Password = Password;
+			return basic;
+		}
+	}
+}

@@ -1,0 +1,8 @@
+using System;
+
+namespace Lorvolin.Bus.AdminConsole.AcDocument
+{
+	public class ScheduleRecProgram
+	{
+	}
+}

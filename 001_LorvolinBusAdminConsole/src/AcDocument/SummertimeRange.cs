@@ -1,0 +1,9 @@
+namespace Lorvolin.Bus.AdminConsole.AcDocument
+{
+	/// <summary>
+	///     サマータイムの期間。
+	/// </summary>
+	public class SummertimeRange
+	{
+	}
+}
