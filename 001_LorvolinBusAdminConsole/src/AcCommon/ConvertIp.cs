@@ -30,10 +30,20 @@ namespace Lorvolin.Bus.AdminConsole.AcCommon
 		}
 
 		/// <summary>
-		///     アドレスのバイト列を文字列にします（IPv4 は "a.b.c.d"）。
+		///     整数（第 1 オクテットが最下位バイト）を "a.b.c.d" にします。
+		/// </summary>
+		public static string ToString(int nIpAddr)
+		{
+			return string.Format("{0}.{1}.{2}.{3}", nIpAddr & 0xFF, (nIpAddr >> 8) & 0xFF, (nIpAddr >> 16) & 0xFF, (nIpAddr >> 24) & 0xFF);
+		}
+
+		/// <summary>
+		///     アドレスのバイト列を文字列にします（IPv4 は "a.b.c.d"）。null は空文字。
 		/// </summary>
 		public static string ToString(byte[] addr)
 		{
+			if (null == addr)
+				return string.Empty;
 			return new IPAddress(addr).ToString();
 		}
 

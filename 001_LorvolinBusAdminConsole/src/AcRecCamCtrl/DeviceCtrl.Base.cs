@@ -226,11 +226,11 @@ namespace Lorvolin.Bus.AdminConsole.AcRecCamCtrl
         }
 
         /// <summary>
-        /// 機器情報を取得します。IPv4 アドレスは上位バイトが先頭の数値です。
+        /// 機器情報を取得します。IPv4 アドレスは InfoIpAddr と同じく第 1 オクテットが最下位バイトの数値です。
         /// </summary>
         public static int GetInfo(eSaDeviceKinds kind, int nIpAddr, int nHttpPortNo, string strUser, string strPass, ref StGetInfo info)
         {
-            IPAddress ipAddr = new IPAddress(new byte[] { (byte)(nIpAddr >> 24), (byte)(nIpAddr >> 16), (byte)(nIpAddr >> 8), (byte)nIpAddr });
+            IPAddress ipAddr = new IPAddress(new byte[] { (byte)nIpAddr, (byte)(nIpAddr >> 8), (byte)(nIpAddr >> 16), (byte)(nIpAddr >> 24) });
             return GetInfo(kind, ipAddr, nHttpPortNo, strUser, strPass, 60 * 1000, 0, 0, null, ref info, false);
         }
 
