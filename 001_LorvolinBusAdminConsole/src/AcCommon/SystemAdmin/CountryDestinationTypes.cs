@@ -11,5 +11,7 @@ namespace Lorvolin.Bus.AdminConsole.AcCommon.SystemAdmin
 		China = 1,
 		/// <summary>欧州</summary>
 		Europe = 2,
+		/// <summary>向け先を選択可能（特性内容設定を選択できる機器）</summary>
+		ON = 3,
 	}
 }

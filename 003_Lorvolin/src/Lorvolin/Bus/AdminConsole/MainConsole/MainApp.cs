@@ -4,6 +4,7 @@ using System.IO;
 using System.Threading;
 using Lorvolin.Bus.AdminConsole.AcCommon;
 using Lorvolin.Bus.AdminConsole.AcForms;
+using SystemAdmin = Lorvolin.Bus.AdminConsole.AcCommon.SystemAdmin;
 
 namespace Lorvolin.Bus.AdminConsole.MainConsole
 {
@@ -136,7 +137,7 @@ namespace Lorvolin.Bus.AdminConsole.MainConsole
 		/// <summary>
 		///     文言関連処理インスタンス。
 		/// </summary>
-		public static WordingCtrl WordCtrl { get { return SharedInstance.Wording; } }
+		public static WordingCtrl WordCtrl { get { return SharedInstance.WordingCtrl; } }
 
 
 		/// <summary>
@@ -301,7 +302,7 @@ namespace Lorvolin.Bus.AdminConsole.MainConsole
 				///////////////////////////////////////////////////////////////////
 				// 起動メッセージ生成
 				///////////////////////////////////////////////////////////////////
-				SharedInstance.ToolVersionHdr	= SharedInstance.Wording.GetWord( (int)eWordIDs.HdrAdminConsoleVersion );
+				SharedInstance.ToolVersionHdr	= SharedInstance.WordingCtrl.GetWord( (int)eWordIDs.HdrAdminConsoleVersion );
 
 
 				///////////////////////////////////////////////////////////////////
@@ -500,7 +501,7 @@ namespace Lorvolin.Bus.AdminConsole.MainConsole
 		/// </summary>
 		private static void SetupWordEnvironment( string strWordFileName )
 		{
-			SharedInstance.Wording = new WordingCtrl();
+			SharedInstance.WordingCtrl = new WordingCtrl();
 
 			string[] saWordFile = { 
 				Path.Combine(SharedInstance.DataPath, "words_Common.csv"),

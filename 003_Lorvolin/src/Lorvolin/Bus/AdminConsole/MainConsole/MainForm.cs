@@ -486,7 +486,7 @@ namespace Lorvolin.Bus.AdminConsole.MainConsole
                 if (xmlCtrl.GetXmlText(XML_PATH_CH_CHECKFLAG, ref flag) &&
                     int.Parse(flag) == (int)ChFlag.True)
                 {
-                    _selectPropCountry = CountryDestinationTypes.CHINA;
+                    _selectPropCountry = CountryDestinationTypes.China;
                 }
             }
         }
