@@ -95,6 +95,16 @@ namespace SystemAdmin
             MAX_LEN = 16,
         }
 
+        /// <summary>
+        /// Device kinds as eSaDeviceKinds numbers them; MainForm.GetDeviceImageIndex takes these.
+        /// </summary>
+        public enum eDeviceType
+        {
+            RECORDER = 0,
+            CAMERA = 1,
+            DECODER = 2,
+        }
+
         public enum eDownloadDeviceInfoRange
         {
             ALL = 0,
@@ -254,6 +264,39 @@ namespace SystemAdmin
             Ok = 0,
             Cancel = 1,
             Close = 2,
+        }
+
+        /// <summary>ウィザードページの番号</summary>
+        public enum WizardPageNo
+        {
+            wpnUserManageUser = 6,
+        }
+
+        /// <summary>日時表示の選択肢の種類</summary>
+        public enum eDTM_RECODER
+        {
+            _eDTM_LMK_TIME_STR = 0,
+            _eDTM_LMK_DATE_KIND,
+        }
+
+        /// <summary>録画機オプションの種類（RecorderOptionControl に渡す番号）</summary>
+        public enum eOptionControlType
+        {
+            RobSchEvenNoList = (int)Lorvolin.Bus.AdminConsole.AcCommon.SystemAdmin.eSaOptionsRecorder.RobSchEvenNoList,
+            RobSchReProgNoList = (int)Lorvolin.Bus.AdminConsole.AcCommon.SystemAdmin.eSaOptionsRecorder.RobSchReProgNoList,
+        }
+
+        /// <summary>共通の文字列表の種類</summary>
+        public enum eStdStrTyp
+        {
+            AccessLevel = 0,
+        }
+
+        /// <summary>ユーザ管理一覧の列（0 は番号）</summary>
+        public enum eSubUserManageListItemTyp
+        {
+            e_UserName = 1,
+            e_AccessLevel = 2,
         }
 
     }

@@ -212,18 +212,18 @@ namespace SystemAdmin
 
             // Audio is only ever reported for these two recorder models. Every other model returns
             // false without looking at the camera.
-            if ((AcCommon.SystemAdmin.ModelRecorder.SATL_MODEL_NV_GS15 == chk_propRec.ModelNo)
-                || (AcCommon.SystemAdmin.ModelRecorder.SATL_MODEL_NV_GS15_1 == chk_propRec.ModelNo))
+            if (((int)AcCommon.SystemAdmin.ModelRecorder.SATL_MODEL_NV_GS15 == chk_propRec.ModelNo)
+                || ((int)AcCommon.SystemAdmin.ModelRecorder.SATL_MODEL_NV_GS15_1 == chk_propRec.ModelNo))
             {
                 // Even on a supported model, the recorder version must allow voice before the
                 // camera is checked.
-                if (CheckModelVersion.IsValidVoiceOfRec(chk_propRec.ModelNo, chk_propRec.RecVersion))
+                if (CheckModelVersion.IsValidVoiceOfRec(chk_propRec.ModelNo, chk_propRec.Version))
                 {
                     SADeviceProperty prop = null;
                     int result;
                     // A camera model that cannot be resolved to a property set counts as having no
                     // audio.
-                    result = SADeviceProperty.CreateInstance(AcCommon.SystemAdmin.eSaDeviceKinds.Camera, CAMmodel, out prop);
+                    result = SADeviceProperty.CreateInstance(AcCommon.SystemAdmin.eSaDeviceKinds.Camera, CAMmodel, ref prop);
                     if (SADeviceProperty.IsSuccess(result) == false)
                     {
                         return false;
@@ -250,7 +250,7 @@ namespace SystemAdmin
         public static bool chkSDMemory(int cameraModelNo, int ImageCompression, InfoIpAddr ipAddr)
         {
             PropCamera propCam = null;
-            if (!MainApp.DevicePropertyCtrl.FindPropertyCamera(ipAddr, cameraModelNo, out propCam))
+            if (!MainApp.DevicePropertyCtrl.FindPropertyCamera(ipAddr, cameraModelNo, ref propCam))
             {
                 return false;
             }
@@ -297,7 +297,7 @@ namespace SystemAdmin
             // empty when the exception is thrown.
             comboBox.Clear();
             System.Collections.ObjectModel.ReadOnlyCollection<int> options = null;
-            int ret = recorderProperty.GetOption(propertyType, out options);
+            int ret = recorderProperty.GetOption(propertyType, ref options);
             // A success code with a null option list is also treated as a failure.
             if (!SADeviceProperty.IsSuccess(ret) || options == null)
             {

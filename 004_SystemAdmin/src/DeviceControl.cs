@@ -934,7 +934,7 @@ namespace SystemAdmin
                                         if (!DeviceCtrl.IsSupportedModel(eSaDeviceKinds.Camera,
                                                                                 camTmp.ModelNo,
                                                                                 DeviceCtrl.FindVersion.EqualGreater,
-                                                                                camTmp.CamVersion))
+                                                                                camTmp.Version))
                                         {
                                             camTmp.DeviceStatus = SADeviceProperty.DeviceStates.UnknownDevice;
                                             m_bNeedUpdateView = true;
@@ -1364,8 +1364,8 @@ namespace SystemAdmin
                 if (0/*Recorder*/ == devInfo.DeviceType)
                 {
                     recTmp = (PropRecorder)devInfo.UserSetupProperty;
-                    // A result of 0 marks the device SUCCESS, anything else Disabled.
-                    if (0 == pingDataArry[nLoop].Result)
+                    // A result of 200 (answered) marks the device SUCCESS, anything else Disabled.
+                    if (200 == pingDataArry[nLoop].Result)
                     {
                         recTmp.DeviceStatus = SADeviceProperty.DeviceStates.SUCCESS;
                     }
@@ -1377,7 +1377,7 @@ namespace SystemAdmin
                 else
                 {
                     camTmp = (PropCamera)devInfo.UserSetupProperty;
-                    if (0 == pingDataArry[nLoop].Result)
+                    if (200 == pingDataArry[nLoop].Result)
                     {
                         camTmp.DeviceStatus = SADeviceProperty.DeviceStates.SUCCESS;
                     }
@@ -1501,7 +1501,7 @@ namespace SystemAdmin
                         else if (false == DeviceCtrl.IsSupportedModel(eSaDeviceKinds.Recorder,
                                                                                 recSetup.ModelNo,
                                                                                 DeviceCtrl.FindVersion.EqualGreater,
-                                                                                recSetup.RecVersion))
+                                                                                recSetup.Version))
                         {
                             recSetup.DeviceStatus = SADeviceProperty.DeviceStates.UnknownDevice;
                         }
@@ -1601,7 +1601,7 @@ namespace SystemAdmin
                     }
                 }
                 if ((SADeviceProperty.DeviceStates.SUCCESS == camSetup.DeviceStatus)
-                     && (!String.IsNullOrEmpty(camSetup.CamVersion))
+                     && (!String.IsNullOrEmpty(camSetup.Version))
                      && ((eDownloadHardType.SerialNo == downloadType) || (eDownloadHardType.ALL == downloadType)))
                 {
                     ConfirmCameraSerialNo(camSetup, camSetup.Version, camSetup.LoginAdminUserName, camSetup.LoginAdminPassword);
@@ -1825,7 +1825,7 @@ namespace SystemAdmin
                 {
                     state = SADeviceProperty.DeviceStates.UnknownDevice;
                 }
-                if ((camInfo.Version != propCam.CamVersion) || (SADeviceProperty.DeviceStates.ProhibitionModel == state))
+                if ((camInfo.Version != propCam.Version) || (SADeviceProperty.DeviceStates.ProhibitionModel == state))
                 {
                     nRet = SADeviceProperty.CreateInstance(eSaDeviceKinds.Camera,
                                                         propCam.ModelNo,
@@ -1876,12 +1876,12 @@ namespace SystemAdmin
                         // name are then cleared.
                         if (null == camInfo)
                         {
-                            otherModelCamera.CamVersion = string.Empty;
+                            otherModelCamera.Version = string.Empty;
                             otherModelCamera.ModelName = string.Empty;
                         }
                         else
                         {
-                            otherModelCamera.CamVersion = camInfo.Version;
+                            otherModelCamera.Version = camInfo.Version;
                             otherModelCamera.ModelName = camInfo.Model;
                         }
                         otherModelCamera.DeviceStatus = state;
@@ -1892,12 +1892,12 @@ namespace SystemAdmin
             {
                 if (null == camInfo)
                 {
-                    propCam.CamVersion = string.Empty;
+                    propCam.Version = string.Empty;
                     propCam.ModelName = string.Empty;
                 }
                 else
                 {
-                    propCam.CamVersion = camInfo.Version;
+                    propCam.Version = camInfo.Version;
                     propCam.ModelName = camInfo.Model;
                 }
                 propCam.DeviceStatus = state;
@@ -1963,7 +1963,7 @@ namespace SystemAdmin
             SACamControl camCtrl = new SACamControl();
             string serialNo = null;
             int nRet = camCtrl.GetSerialNo(propCam.ModelNo,
-                                            propCam.CamVersion,
+                                            propCam.Version,
                                             propCam.IpAddrInfo,
                                             propCam.LoginAdminUserName,
                                             propCam.LoginAdminPassword,
@@ -2433,7 +2433,7 @@ namespace SystemAdmin
                                                                 1/*Cam*/,
                                                                 camSetupPro.ModelNo,
                                                                 camSetupPro.IpAddrInfo.IpAddr,
-                                                                camSetupPro.CamVersion,
+                                                                camSetupPro.Version,
                                                                 nSeqNoArr[1][camSetupPro.ModelNo]++);
 
                     nRet = fileFormat.ConvertCamSetupFile(camSetupPro, strSavePath);

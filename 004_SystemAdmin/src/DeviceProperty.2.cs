@@ -159,7 +159,7 @@ namespace SystemAdmin
                                 else
                                 {
                                     pRecorderOutProp = (PropRecorder)pNewProperty;       // プロパティのキャスト
-                                    pRecorderOutProp.Copy(ref pRecorderInProp);          // 複製して、
+                                    pRecorderInProp.Copy(ref pRecorderOutProp);           // 複製して、
                                     MainApp.MainForm.UpdateAllWizardPages(CommonDefine.eUpdateRecTypes.DeleteRecorder, pRecorderInProp);   // 現在保持している設定値のなかで、
                                     MainApp.MainForm.UpdateAllMenuPages(CommonDefine.eUpdateRecTypes.DeleteRecorder, pRecorderInProp);
                                     MainApp.DevicePropertyCtrl.RemoveDeviceProperty(SaDefine.eSaDeviceKinds.Recorder, pRecorderInProp);  // 古い設定値は削除する。

@@ -10,7 +10,6 @@ using Lorvolin.Bus.AdminConsole.AcDocument;
 using Lorvolin.Bus.AdminConsole.AcFileIO;
 using Lorvolin.Bus.AdminConsole.AcProtocol;
 using Lorvolin.Bus.AdminConsole.AcRecCamCtrl;
-using util = Lorvolin.Bus.AdminConsole.AcCommon.CommonUtil;
 
 namespace SystemAdmin
 {

@@ -143,7 +143,7 @@ namespace SystemAdmin
                     {
                         // A channel with no camera property is skipped, so fewer than four keys
                         // may be touched.
-                        if (FindPropertyCamera(propCam.IpAddrInfo.IpAddr, (iChIdx + n), out keyPropCam) == true)
+                        if (FindPropertyCamera(propCam.IpAddrInfo.IpAddr, (iChIdx + n), ref keyPropCam) == true)
                         {
                             strKey = CreatePropertyKeyString(eSaDeviceKinds.Camera,keyPropCam);
                             if (m_PropCamHash.ContainsKey(strKey))
@@ -173,7 +173,7 @@ namespace SystemAdmin
                 else if (ePropKey.ModelNo == kindKey)
                 { // 既存インスタンスでは対応不可
                     SADeviceProperty sadevice = null;
-                    int iRet = SADeviceProperty.CreateInstance(eSaDeviceKinds.Camera, (int)newKey, out sadevice);
+                    int iRet = SADeviceProperty.CreateInstance(eSaDeviceKinds.Camera, (int)newKey, ref sadevice);
                     if (SADeviceProperty.IsSuccess(iRet) == false)
                     {
                         // If creation fails, the old keys have already been removed at this point
@@ -201,7 +201,7 @@ namespace SystemAdmin
                     PropCamera propCamMAC = null;
                     for (int n = 0; n < 4; n++)
                     {
-                        if (FindPropertyCamera(propCam.IpAddrInfo.IpAddr, (iChIdx+n), out propCamMAC) == true)
+                        if (FindPropertyCamera(propCam.IpAddrInfo.IpAddr, (iChIdx+n), ref propCamMAC) == true)
                         {
                             strKey = CreatePropertyKeyString(eSaDeviceKinds.Camera, propCamMAC);
                             AddPropertyCamHash(strKey, propCamMAC);
@@ -279,7 +279,7 @@ namespace SystemAdmin
                 else if (ePropKey.ModelNo == kindKey)
                 { // 既存インスタンスでは対応不可
                     SADeviceProperty sadevice = null;
-                    int iRet = SADeviceProperty.CreateInstance(eSaDeviceKinds.Decoder, (int)newKey, out sadevice);
+                    int iRet = SADeviceProperty.CreateInstance(eSaDeviceKinds.Decoder, (int)newKey, ref sadevice);
                     if (SADeviceProperty.IsSuccess(iRet) == false)
                     {
                         return;
@@ -671,7 +671,7 @@ namespace SystemAdmin
             // MAC bytes zeroed, which is the key form of a recorder registered by IP address
             // alone. A match from this second lookup is used only if its CreateType is ManualAdd;
             // otherwise nothing past the shared settings is copied.
-            if (false == this.FindPropRecorderExt(propRec.SameSubnet, out keyPropRec))
+            if (false == this.FindPropRecorderExt(propRec.SameSubnet, ref keyPropRec))
             {
                 //単独接続
                 InfoIpAddr stKey;
@@ -682,7 +682,7 @@ namespace SystemAdmin
                 {
                     stKey.MacAddr[i] = 0;
                 }
-                if (false == this.FindPropRecorderExt(stKey, out keyPropRec))
+                if (false == this.FindPropRecorderExt(stKey, ref keyPropRec))
                 {
                     return;
                 }
@@ -714,7 +714,7 @@ namespace SystemAdmin
                     propRec.RegistCamera[i].UserAccountInfo.Password = propRec.AdminUserAcct.Password;
                 }
             }
-            propRec.RecVersion = keyPropRec.RecVersion;
+            propRec.Version = keyPropRec.Version;
             propRec.LoginAdminUserName = keyPropRec.LoginAdminUserName;
             propRec.LoginAdminPassword = keyPropRec.LoginAdminPassword;
             propRec.ConnectASM100IpHosts = keyPropRec.ConnectASM100IpHosts;
@@ -754,7 +754,7 @@ namespace SystemAdmin
             {
                 keyRegCam = propRec.RegistCamera[iChNo];
                 if (keyRegCam.m_bRegistCamera &&
-                    MainApp.DevicePropertyCtrl.FindPropertyCamera(keyRegCam.IpAddrInfo, keyRegCam.ModelNo, out keyPropCam))
+                    MainApp.DevicePropertyCtrl.FindPropertyCamera(keyRegCam.IpAddrInfo, keyRegCam.ModelNo, ref keyPropCam))
                 {
                     keyRegCam.DeviceProperty = keyPropCam;
                 }

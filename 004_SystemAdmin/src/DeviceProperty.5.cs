@@ -177,7 +177,7 @@ namespace SystemAdmin
             // Serial number, version and login credentials always come from the matched entry,
             // whichever of the two searches found it.
             orgPropCam.SerialNo = plus1Cam.SerialNo;
-            orgPropCam.CamVersion = plus1Cam.CamVersion;
+            orgPropCam.Version = plus1Cam.Version;
             orgPropCam.LoginAdminUserName = plus1Cam.LoginAdminUserName;
             orgPropCam.LoginAdminPassword = plus1Cam.LoginAdminPassword;
 

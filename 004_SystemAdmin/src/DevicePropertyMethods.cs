@@ -39,7 +39,7 @@ namespace SystemAdmin
                 // instance replaces the argument, so the removals below act on the stored object.
                 if ((!m_PropMnoHash.ContainsKey(modelNoKey)) // not found
                     && (!IsMacAllZero(propMNO.SameSubnet.MacAddr))
-                    && (FindDeviceProperty(propMNO.SameSubnet.MacAddr, propMNO.ModelNo, out propMNOcompare)))
+                    && (FindDeviceProperty(propMNO.SameSubnet.MacAddr, propMNO.ModelNo, ref propMNOcompare)))
                 {
                     propMNO = propMNOcompare;
                 }
@@ -144,7 +144,7 @@ namespace SystemAdmin
                 // substitution happens.
                 if ((!m_PropMnoHash.ContainsKey(unknownKey)) // not found
                     && (!IsMacAllZero(propUnknown.SameSubnet.MacAddr))
-                    && (FindDeviceProperty(propUnknown.SameSubnet.MacAddr, propUnknown.ModelNo, out propUnknowncompare)))
+                    && (FindDeviceProperty(propUnknown.SameSubnet.MacAddr, propUnknown.ModelNo, ref propUnknowncompare)))
                 {
                     propUnknown = propUnknowncompare;
                 }
@@ -605,7 +605,7 @@ namespace SystemAdmin
                     if (false
                         == FindPropertyCamera(propRec.RegistCamera[i].IpAddrInfo,
                         propRec.RegistCamera[i].ModelNo,
-                        out propCam))
+                        ref propCam))
                     {
                         // No continue follows this call. CanRegistCamera below still runs with the
                         // propCam from the failed lookup, which may be a value from an earlier
@@ -711,7 +711,7 @@ namespace SystemAdmin
                     SADeviceProperty tmpCam = null;
 
                     // Create property element
-                    int nRslt = SADeviceProperty.CreateInstance(eSaDeviceKinds.Recorder, (int)newKey, out tmpCam);
+                    int nRslt = SADeviceProperty.CreateInstance(eSaDeviceKinds.Recorder, (int)newKey, ref tmpCam);
                     // An early return at this point leaves the recorder out of both hashes,
                     // because its entries were already removed above.
                     if (false == SADeviceProperty.IsSuccess(nRslt))
@@ -724,7 +724,7 @@ namespace SystemAdmin
 
                     // Copy the model-independent data
                     // ・sub net
-                    propRec.Copy(out tmpRec);
+                    propRec.Copy(ref tmpRec);
                     tmpRec.SameSubnet = propRec.SameSubnet;
 
                     // UnRegist Rec or MNO from DeviceTree Menu (Rules Page...)

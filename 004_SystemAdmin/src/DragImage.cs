@@ -1,11 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
-using Lorvolin.Bus.AdminConsole.AcDevice;
 using Lorvolin.Bus.AdminConsole.AcDocument;
-using Lorvolin.Bus.AdminConsole.AcFile;
-using Lorvolin.Bus.AdminConsole.AcStruct;
-using Lorvolin.Bus.AdminConsole.AcReplay;
 using Lorvolin.Bus.AdminConsole.AcForms;
 using System.Xml.Xsl;
 

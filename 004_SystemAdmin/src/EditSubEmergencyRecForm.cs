@@ -271,7 +271,7 @@ namespace SystemAdmin
             if (m_PropRec.EmergencyRecRate[m_nChNo].SoundRec != 0)
             {
                 // 録画機の仕様と音声記録の設定によって、音声ボタンの有効・無効を切替える
-                if (!PossibleSetVoice(m_PropRec.ModelNo, m_PropRec.RecVersion, m_PropRec.RegistCamera[m_nChNo].ModelNo,
+                if (!PossibleSetVoice(m_PropRec.ModelNo, m_PropRec.Version, m_PropRec.RegistCamera[m_nChNo].ModelNo,
                                     m_PropRec.EmergencyRecRate[m_nChNo].EmergencyRecRate, m_PropRec.EmergencyRecRate[m_nChNo].SDMemoryRecRate))
                 {
                     radioVoiceON.Enabled = false;
@@ -368,7 +368,7 @@ namespace SystemAdmin
 
             // 音声設定の可不可を設定
             // オプションの指定を有効にする
-            if (!PossibleSetVoice(m_PropRec.ModelNo, m_PropRec.RecVersion, m_PropRec.RegistCamera[m_nChNo].ModelNo, item.Value, itemS.Value))
+            if (!PossibleSetVoice(m_PropRec.ModelNo, m_PropRec.Version, m_PropRec.RegistCamera[m_nChNo].ModelNo, item.Value, itemS.Value))
             {
                 radioVoiceON.Enabled = false;
                 radioVoiceOFF.Enabled = false;
@@ -494,7 +494,7 @@ namespace SystemAdmin
 
             // 音声設定の可不可を設定
             // オプションの指定を有効にする
-            if (!PossibleSetVoice(m_PropRec.ModelNo, m_PropRec.RecVersion, m_PropRec.RegistCamera[m_nChNo].ModelNo, itemE.Value, itemS.Value))
+            if (!PossibleSetVoice(m_PropRec.ModelNo, m_PropRec.Version, m_PropRec.RegistCamera[m_nChNo].ModelNo, itemE.Value, itemS.Value))
             {
                 radioVoiceON.Enabled = false;
                 radioVoiceOFF.Enabled = false;
@@ -522,7 +522,7 @@ namespace SystemAdmin
             // 記録音声モード
             // 音声対応カメラの場合
             if (AcDocument.CheckModelVersion.IsValidVoiceOfRegistCam(
-                    m_PropRec.ModelNo, m_PropRec.RecVersion, m_PropCam.ModelNo))
+                    m_PropRec.ModelNo, m_PropRec.Version, m_PropCam.ModelNo))
             {
                 if (radioVoiceON.Checked)
                 {
@@ -720,6 +720,25 @@ namespace SystemAdmin
             }
 
             return bRet;
+        }
+
+        /// <summary>
+        /// 指定した値の項目の位置を取得する
+        /// </summary>
+        /// <param name="cmb">ComboItem を持つコンボボックス</param>
+        /// <param name="nValue">値</param>
+        /// <returns>項目の位置（無い場合は -1）</returns>
+        private static int FindComboItem(ComboBox cmb, int nValue)
+        {
+            for (int i = 0; i < cmb.Items.Count; i++)
+            {
+                ComboItem item = cmb.Items[i] as ComboItem;
+                if ((null != item) && (nValue == item.Value))
+                {
+                    return i;
+                }
+            }
+            return -1;
         }
     }
 }

@@ -52,9 +52,9 @@ namespace SystemAdmin
             this.m_FormOwner = owner;
             this.InitializeComponent();
             CommonControl.UpdateFontAll(this, MainApp.StdFontFaceName, MainApp.StdFontSize);
-            this.txtUserName.SetInputMode(3);
-            this.txtUserPassword.SetInputMode(3);
-            this.txtReUserPassword.SetInputMode(3);
+            this.txtUserName.SetInputMode(TextBoxExt.InputMode.HankakuHinshi);
+            this.txtUserPassword.SetInputMode(TextBoxExt.InputMode.HankakuHinshi);
+            this.txtReUserPassword.SetInputMode(TextBoxExt.InputMode.HankakuHinshi);
         }
 
         private void btnSave_Click(object sender, EventArgs e)

@@ -6,8 +6,8 @@ using System.Text;
 using Lorvolin.Bus.AdminConsole.AcCommon;
 using Lorvolin.Bus.AdminConsole.AcFileIO;
 using Lorvolin.Bus.AdminConsole.AcForms;
-using Lorvolin.Bus.AdminConsole.AcForms.CmnApp;
-using Lorvolin.Bus.AdminConsole.AcForms.CmnDefine;
+using static Lorvolin.Bus.AdminConsole.AcForms.CmnApp;
+using static Lorvolin.Bus.AdminConsole.AcForms.CmnDefine;
 using Lorvolin.Bus.AdminConsole.AcProtocol;
 using Lorvolin.Bus.AdminConsole.AcRecCamCtrl;
 using Lorvolin.Bus.AdminConsole.AcDocument;
@@ -63,6 +63,7 @@ namespace SystemAdmin
         public ErrorInfoForm(ErrorInfoCtrl errInfo, ErrorInformationFormStyle style, Form ownerForm)
             : base(errInfo, style, ownerForm)
         {
+            InitializeComponent();
             // Owner is set here as well as being passed to the base constructor.
             Owner = ownerForm;
             //エラー情報コントローラー設定
@@ -75,6 +76,7 @@ namespace SystemAdmin
         /// </summary>
         public ErrorInfoForm()
         {
+            InitializeComponent();
             // Fonts are applied before the button and title texts are set from the word table.
             CommonControl.UpdateFontAll(this, MainApp.StdFontFaceName, MainApp.StdFontSize); 
 

@@ -778,41 +778,41 @@ namespace SystemAdmin
 
             // The constructor's input modes and lengths override the designer settings. Octet
             // boxes allow three digits, and the port box allows five (65535 is five digits).
-            this.txtHttpPortNo.SetInputMode(TextBoxExt.TEXT_INPUTMODE.Numeric);
+            this.txtHttpPortNo.SetInputMode(TextBoxExt.InputMode.Numeric);
             this.txtHttpPortNo.MaxLength = 5;
 
-            this.txtGwIP1.SetInputMode(TextBoxExt.TEXT_INPUTMODE.Numeric);
+            this.txtGwIP1.SetInputMode(TextBoxExt.InputMode.Numeric);
             this.txtGwIP1.MaxLength = 3;
-            this.txtGwIP2.SetInputMode(TextBoxExt.TEXT_INPUTMODE.Numeric);
+            this.txtGwIP2.SetInputMode(TextBoxExt.InputMode.Numeric);
             this.txtGwIP2.MaxLength = 3;
-            this.txtGwIP3.SetInputMode(TextBoxExt.TEXT_INPUTMODE.Numeric);
+            this.txtGwIP3.SetInputMode(TextBoxExt.InputMode.Numeric);
             this.txtGwIP3.MaxLength = 3;
-            this.txtGwIP4.SetInputMode(TextBoxExt.TEXT_INPUTMODE.Numeric);
+            this.txtGwIP4.SetInputMode(TextBoxExt.InputMode.Numeric);
             this.txtGwIP4.MaxLength = 3;
 
-            this.txtSubIP1.SetInputMode(TextBoxExt.TEXT_INPUTMODE.Numeric);
+            this.txtSubIP1.SetInputMode(TextBoxExt.InputMode.Numeric);
             this.txtSubIP1.MaxLength = 3;
-            this.txtSubIP2.SetInputMode(TextBoxExt.TEXT_INPUTMODE.Numeric);
+            this.txtSubIP2.SetInputMode(TextBoxExt.InputMode.Numeric);
             this.txtSubIP2.MaxLength = 3;
-            this.txtSubIP3.SetInputMode(TextBoxExt.TEXT_INPUTMODE.Numeric);
+            this.txtSubIP3.SetInputMode(TextBoxExt.InputMode.Numeric);
             this.txtSubIP3.MaxLength = 3;
-            this.txtSubIP4.SetInputMode(TextBoxExt.TEXT_INPUTMODE.Numeric);
+            this.txtSubIP4.SetInputMode(TextBoxExt.InputMode.Numeric);
             this.txtSubIP4.MaxLength = 3;
 
-            this.txtIP1.SetInputMode(TextBoxExt.TEXT_INPUTMODE.Numeric);
+            this.txtIP1.SetInputMode(TextBoxExt.InputMode.Numeric);
             this.txtIP1.MaxLength = 3;
-            this.txtIP2.SetInputMode(TextBoxExt.TEXT_INPUTMODE.Numeric);
+            this.txtIP2.SetInputMode(TextBoxExt.InputMode.Numeric);
             this.txtIP2.MaxLength = 3;
-            this.txtIP3.SetInputMode(TextBoxExt.TEXT_INPUTMODE.Numeric);
+            this.txtIP3.SetInputMode(TextBoxExt.InputMode.Numeric);
             this.txtIP3.MaxLength = 3;
-            this.txtIP4.SetInputMode(TextBoxExt.TEXT_INPUTMODE.Numeric);
+            this.txtIP4.SetInputMode(TextBoxExt.InputMode.Numeric);
             this.txtIP4.MaxLength = 3;
 
             // This replaces the designer's length of 5. 39 characters fits eight groups of four
             // hex digits plus seven colons: 8 × 4 + 7 = 39.
             this.txtIPv6Addr.MaxLength = 39;
             this.txtIPv6Addr.LimitedMode = true;
-            this.txtIPv6Addr.SetInputMode(TextBoxExt.TEXT_INPUTMODE.None, "0123456789abcdefABCDEF:");
+            this.txtIPv6Addr.SetInputMode(TextBoxExt.InputMode.None, "0123456789abcdefABCDEF:");
             // <--- 2013(H25) enable locale 
 
             this.Text = strModelName;

@@ -53,35 +53,35 @@ namespace SystemAdmin
 
 
 			//入力設定
-			txtCamIP1.SetInputMode(Lorvolin.Bus.AdminConsole.AcForms.TextBoxExt.eInputMode.Number); txtCamIP1.MaxLength = 3;
-			txtCamIP2.SetInputMode(Lorvolin.Bus.AdminConsole.AcForms.TextBoxExt.eInputMode.Number); txtCamIP2.MaxLength = 3;
-			txtCamIP3.SetInputMode(Lorvolin.Bus.AdminConsole.AcForms.TextBoxExt.eInputMode.Number); txtCamIP3.MaxLength = 3;
+			txtCamIP1.SetInputMode(Lorvolin.Bus.AdminConsole.AcForms.TextBoxExt.InputMode.Numeric); txtCamIP1.MaxLength = 3;
+			txtCamIP2.SetInputMode(Lorvolin.Bus.AdminConsole.AcForms.TextBoxExt.InputMode.Numeric); txtCamIP2.MaxLength = 3;
+			txtCamIP3.SetInputMode(Lorvolin.Bus.AdminConsole.AcForms.TextBoxExt.InputMode.Numeric); txtCamIP3.MaxLength = 3;
 			// MaxLength 3 only limits the number of digits. The octet's value is checked at save
 			// through IpFormat and IpValid.
-			txtCamIP4.SetInputMode(Lorvolin.Bus.AdminConsole.AcForms.TextBoxExt.eInputMode.Number); txtCamIP4.MaxLength = 3;
+			txtCamIP4.SetInputMode(Lorvolin.Bus.AdminConsole.AcForms.TextBoxExt.InputMode.Numeric); txtCamIP4.MaxLength = 3;
 
-			txtCamSubIP1.SetInputMode(Lorvolin.Bus.AdminConsole.AcForms.TextBoxExt.eInputMode.Number); txtCamSubIP1.MaxLength = 3;
-			txtCamSubIP2.SetInputMode(Lorvolin.Bus.AdminConsole.AcForms.TextBoxExt.eInputMode.Number); txtCamSubIP2.MaxLength = 3;
-			txtCamSubIP3.SetInputMode(Lorvolin.Bus.AdminConsole.AcForms.TextBoxExt.eInputMode.Number); txtCamSubIP3.MaxLength = 3;
-			txtCamSubIP4.SetInputMode(Lorvolin.Bus.AdminConsole.AcForms.TextBoxExt.eInputMode.Number); txtCamSubIP4.MaxLength = 3;
+			txtCamSubIP1.SetInputMode(Lorvolin.Bus.AdminConsole.AcForms.TextBoxExt.InputMode.Numeric); txtCamSubIP1.MaxLength = 3;
+			txtCamSubIP2.SetInputMode(Lorvolin.Bus.AdminConsole.AcForms.TextBoxExt.InputMode.Numeric); txtCamSubIP2.MaxLength = 3;
+			txtCamSubIP3.SetInputMode(Lorvolin.Bus.AdminConsole.AcForms.TextBoxExt.InputMode.Numeric); txtCamSubIP3.MaxLength = 3;
+			txtCamSubIP4.SetInputMode(Lorvolin.Bus.AdminConsole.AcForms.TextBoxExt.InputMode.Numeric); txtCamSubIP4.MaxLength = 3;
 
-			txtGwIP1.SetInputMode(Lorvolin.Bus.AdminConsole.AcForms.TextBoxExt.eInputMode.Number); txtGwIP1.MaxLength = 3;
-			txtGwIP2.SetInputMode(Lorvolin.Bus.AdminConsole.AcForms.TextBoxExt.eInputMode.Number); txtGwIP2.MaxLength = 3;
-			txtGwIP3.SetInputMode(Lorvolin.Bus.AdminConsole.AcForms.TextBoxExt.eInputMode.Number); txtGwIP3.MaxLength = 3;
-			txtGwIP4.SetInputMode(Lorvolin.Bus.AdminConsole.AcForms.TextBoxExt.eInputMode.Number); txtGwIP4.MaxLength = 3;
+			txtGwIP1.SetInputMode(Lorvolin.Bus.AdminConsole.AcForms.TextBoxExt.InputMode.Numeric); txtGwIP1.MaxLength = 3;
+			txtGwIP2.SetInputMode(Lorvolin.Bus.AdminConsole.AcForms.TextBoxExt.InputMode.Numeric); txtGwIP2.MaxLength = 3;
+			txtGwIP3.SetInputMode(Lorvolin.Bus.AdminConsole.AcForms.TextBoxExt.InputMode.Numeric); txtGwIP3.MaxLength = 3;
+			txtGwIP4.SetInputMode(Lorvolin.Bus.AdminConsole.AcForms.TextBoxExt.InputMode.Numeric); txtGwIP4.MaxLength = 3;
 
-			txtPcSubIP1.SetInputMode(Lorvolin.Bus.AdminConsole.AcForms.TextBoxExt.eInputMode.Number); txtPcSubIP1.MaxLength = 3;
-			txtPcSubIP2.SetInputMode(Lorvolin.Bus.AdminConsole.AcForms.TextBoxExt.eInputMode.Number); txtPcSubIP2.MaxLength = 3;
-			txtPcSubIP3.SetInputMode(Lorvolin.Bus.AdminConsole.AcForms.TextBoxExt.eInputMode.Number); txtPcSubIP3.MaxLength = 3;
-			txtPcSubIP4.SetInputMode(Lorvolin.Bus.AdminConsole.AcForms.TextBoxExt.eInputMode.Number); txtPcSubIP4.MaxLength = 3;
+			txtPcSubIP1.SetInputMode(Lorvolin.Bus.AdminConsole.AcForms.TextBoxExt.InputMode.Numeric); txtPcSubIP1.MaxLength = 3;
+			txtPcSubIP2.SetInputMode(Lorvolin.Bus.AdminConsole.AcForms.TextBoxExt.InputMode.Numeric); txtPcSubIP2.MaxLength = 3;
+			txtPcSubIP3.SetInputMode(Lorvolin.Bus.AdminConsole.AcForms.TextBoxExt.InputMode.Numeric); txtPcSubIP3.MaxLength = 3;
+			txtPcSubIP4.SetInputMode(Lorvolin.Bus.AdminConsole.AcForms.TextBoxExt.InputMode.Numeric); txtPcSubIP4.MaxLength = 3;
 
-			txtPcIP1.SetInputMode(Lorvolin.Bus.AdminConsole.AcForms.TextBoxExt.eInputMode.Number); txtPcIP1.MaxLength = 3;
-			txtPcIP2.SetInputMode(Lorvolin.Bus.AdminConsole.AcForms.TextBoxExt.eInputMode.Number); txtPcIP2.MaxLength = 3;
-			txtPcIP3.SetInputMode(Lorvolin.Bus.AdminConsole.AcForms.TextBoxExt.eInputMode.Number); txtPcIP3.MaxLength = 3;
-			txtPcIP4.SetInputMode(Lorvolin.Bus.AdminConsole.AcForms.TextBoxExt.eInputMode.Number); txtPcIP4.MaxLength = 3;
+			txtPcIP1.SetInputMode(Lorvolin.Bus.AdminConsole.AcForms.TextBoxExt.InputMode.Numeric); txtPcIP1.MaxLength = 3;
+			txtPcIP2.SetInputMode(Lorvolin.Bus.AdminConsole.AcForms.TextBoxExt.InputMode.Numeric); txtPcIP2.MaxLength = 3;
+			txtPcIP3.SetInputMode(Lorvolin.Bus.AdminConsole.AcForms.TextBoxExt.InputMode.Numeric); txtPcIP3.MaxLength = 3;
+			txtPcIP4.SetInputMode(Lorvolin.Bus.AdminConsole.AcForms.TextBoxExt.InputMode.Numeric); txtPcIP4.MaxLength = 3;
 
 			// No MaxLength is set here. The designer's value of 5 applies.
-			txtHttpPortNo.SetInputMode(Lorvolin.Bus.AdminConsole.AcForms.TextBoxExt.eInputMode.Number);
+			txtHttpPortNo.SetInputMode(Lorvolin.Bus.AdminConsole.AcForms.TextBoxExt.InputMode.Numeric);
 
 			//タイトルをセット
 			string Buf1 = Lorvolin.Bus.AdminConsole.AcCommon.SharedInstance.GetModelName(Lorvolin.Bus.AdminConsole.AcCommon.SystemAdmin.eSaDeviceKinds.Camera, nModelNo);

@@ -271,9 +271,9 @@ namespace SystemAdmin
                 if (args.Length > 1)
                 {
                     if (string.Compare("JPN", args[1], true) == 0)
-                        SharedInstance.Language = WordingCtrl.LanguageType.japanese;
+                        SharedInstance.Language = WordingCtrl.LanguageType.Japanese;
                     else
-                        SharedInstance.Language = WordingCtrl.LanguageType.english;
+                        SharedInstance.Language = WordingCtrl.LanguageType.English;
                 }
 
                 if (!s_xmlDoc.Load(app.SetupFileName))
@@ -417,6 +417,7 @@ namespace SystemAdmin
 
 				s_devicePropertyControl = new DeviceProperty();
 				s_deviceControl.SearchDeviceTime = s_xmlSystemAdmin.GetSearchDeviceTime(); // Get ONVIF search delay time
+				ProtocolBootP.TargetAddress = s_xmlSystemAdmin.GetSearchTargetAddress();
                 s_enableMpegRtspPort = s_xmlSystemAdmin.GetEnableRtspPort();
 				s_MainFrom = new MainForm();
 
@@ -555,17 +556,17 @@ namespace SystemAdmin
             return (int)eRET.RET_NORMAL;
         }
 
-        /// <summary>CmnApp.SharedInstance.WordingCtrlのGetWordを実行する</summary>
+        /// <summary>SharedInstance.WordingCtrlのGetWordを実行する</summary>
         /// <param name="wordID">単語を取得するためのID</param>
         /// <returns>paramの値に応じて得られる単語</returns>
         public static string GetWord(int wordID)
         {
             // Returns an empty string before the wording control exists, so callers during early
             // start-up get no exception.
-            if (null == CmnApp.SharedInstance.WordingCtrl)
+            if (null == SharedInstance.WordingCtrl)
                 return string.Empty;
 
-            return CmnApp.SharedInstance.WordingCtrl.GetWord(wordID);
+            return SharedInstance.WordingCtrl.GetWord(wordID);
         }
     }
 

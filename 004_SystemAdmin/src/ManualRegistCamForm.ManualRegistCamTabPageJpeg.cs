@@ -6,10 +6,7 @@ using System.Windows.Forms;
 using Lorvolin.Bus.AdminConsole.AcCommon;
 using Lorvolin.Bus.AdminConsole.AcCommon.SystemAdmin;
 using Lorvolin.Bus.AdminConsole.AcDocument;
-using Lorvolin.Bus.AdminConsole.AcDocument.SystemAdmin;
 using Lorvolin.Bus.AdminConsole.AcForms;
-using Lorvolin.Bus.AdminConsole.AcForms.SystemAdmin;
-using Lorvolin.Bus.AdminConsole.AcRecCamCtrl.SystemAdmin;
 
 namespace SystemAdmin
 {
@@ -75,9 +72,9 @@ namespace SystemAdmin
 			InitializeComponent();
 
 			bool bRet;
-			this.lblJpegUpdateImgSpeed.Text = CmnApp.WordCtrl.GetWord((UInt32)eWordID.LblJpegUpdateImgSpeed);
-			this.lblJpegResolution.Text = CmnApp.WordCtrl.GetWord((UInt32)eWordID.SLBLRESOLUTION);
-			this.lblJpegQuality.Text = CmnApp.WordCtrl.GetWord((UInt32)eWordID.SLBLQUALITY);
+			this.lblJpegUpdateImgSpeed.Text = CmnApp.WordCtrl.GetWord((int)eWordID.LblJpegUpdateImgSpeed);
+			this.lblJpegResolution.Text = CmnApp.WordCtrl.GetWord((int)eWordID.SLBLRESOLUTION);
+			this.lblJpegQuality.Text = CmnApp.WordCtrl.GetWord((int)eWordID.SLBLQUALITY);
 
 			//画像更新速度
 			bRet = parentForm.SetComboItems(PropCamera.DeviceProperty.FrameRate, cmbJpegUpdateImgSpeed);

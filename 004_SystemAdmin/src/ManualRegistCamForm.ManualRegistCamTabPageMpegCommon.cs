@@ -8,8 +8,6 @@ using Lorvolin.Bus.AdminConsole.AcCommon;
 using Lorvolin.Bus.AdminConsole.AcCommon.SystemAdmin;
 using Lorvolin.Bus.AdminConsole.AcDocument;
 using Lorvolin.Bus.AdminConsole.AcForms;
-using Lorvolin.Bus.AdminConsole.AcForms.SystemAdmin;
-using Lorvolin.Bus.AdminConsole.AcRecCamCtrl.SystemAdmin;
 
 namespace SystemAdmin
 {
@@ -102,23 +100,23 @@ namespace SystemAdmin
 			this.radioMpeg4.CheckedChanged += new EventHandler(this.radioMpeg_CheckedChanged);
 
 			// 要素の状態変更
-			this.lblMpegVideoEncodingFormat.Text = CmnApp.WordCtrl.GetWord((UInt32)WordId.LblVideoEncodingFormat);
-			this.radioMpegH264.Text = CmnApp.WordCtrl.GetWord((UInt32)WordId.RadioMpegH264);
-			this.radioMpeg4.Text = CmnApp.WordCtrl.GetWord((UInt32)WordId.RadioMpeg4);
+			this.lblMpegVideoEncodingFormat.Text = CmnApp.WordCtrl.GetWord((int)WordId.LblVideoEncodingFormat);
+			this.radioMpegH264.Text = CmnApp.WordCtrl.GetWord((int)WordId.RadioMpegH264);
+			this.radioMpeg4.Text = CmnApp.WordCtrl.GetWord((int)WordId.RadioMpeg4);
 
 			// 【RTSPポート番号】
 			if (MainApp.EnableMpegRtspPort)
 			{
 				// The RTSP label, input mode and stored value are touched only when
 				// MainApp.EnableMpegRtspPort is set; otherwise the whole row is hidden below.
-				this.lblMpegRtspPortNo.Text = MainApp.GetWord((UInt32)WordId.LblRtspPortNo);
+				this.lblMpegRtspPortNo.Text = MainApp.GetWord((int)WordId.LblRtspPortNo);
 			}
 
 			if (MainApp.EnableMpegRtspPort)
 			{
 				// Five digits covers the 1-65535 range shown beside the box and replaces the
 				// designer's MaxLength of 16.
-				this.txtRtspPortNo.SetInputMode(CmnBaseForm.InputTextBoxMode.NUMBER_ONLY);
+				this.txtRtspPortNo.SetInputMode(TextBoxExt.InputMode.Numeric);
 				this.txtRtspPortNo.MaxLength = 5;
 			}
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using System.Collections;
-using Lorvolin.Bus.AdminConsole.AcDevice;
 using Lorvolin.Bus.AdminConsole.AcDocument;
 using Lorvolin.Bus.AdminConsole.AcCommon;
 using Lorvolin.Bus.AdminConsole.AcCommon.SystemAdmin;
@@ -216,15 +215,15 @@ namespace SystemAdmin
             lblVoiceBitRate.Text = MainApp.WordCtrl.GetWord((int)eWordID.SLBLBITRATE);
 
             //入力形式とテキスト長さの設定
-            txtIP1.SetInputMode(CmnTextBox.InputMode.Normal_Numeral);
+            txtIP1.SetInputMode(TextBoxExt.InputMode.Numeric);
             // Three digits per octet. Values such as 999 still get through here and are left to
             // CheckValues.
             txtIP1.MaxLength = 3;
-            txtIP2.SetInputMode(CmnTextBox.InputMode.Normal_Numeral);
+            txtIP2.SetInputMode(TextBoxExt.InputMode.Numeric);
             txtIP2.MaxLength = 3;
-            txtIP3.SetInputMode(CmnTextBox.InputMode.Normal_Numeral);
+            txtIP3.SetInputMode(TextBoxExt.InputMode.Numeric);
             txtIP3.MaxLength = 3;
-            txtIP4.SetInputMode(CmnTextBox.InputMode.Normal_Numeral);
+            txtIP4.SetInputMode(TextBoxExt.InputMode.Numeric);
             txtIP4.MaxLength = 3;
 
             //保存時にすべてのカメラにコピーのチェックボックスと変数の紐付け
@@ -416,8 +415,8 @@ namespace SystemAdmin
             cmb.Clear();
 
             ReadOnlyCollection<int> ret = null;
-            int iRet = CameraProperty.GetOption(m_nModelNo, (int)propTyp, out ret);
-            if (!this.CameraProperty.IsSuccess(iRet))
+            int iRet = CameraProperty.GetOption(m_nModelNo, (int)propTyp, ref ret);
+            if (!SADeviceProperty.IsSuccess(iRet))
             {
                 return false;
             }
@@ -504,7 +503,7 @@ namespace SystemAdmin
             int iIpAddress = MainApp.DevicePropertyCtrl.ConvertIPAddress(this.txtIP1.Text, this.txtIP2.Text, this.txtIP3.Text, this.txtIP4.Text);
 
             // IPアドレスの有効性確認
-            if ( CheckParam.IpValid( iIpAddress, 0, 0, (int)CheckParam.IP.NotCamera ) != (int)CheckParam.ReturnValue.Success )
+            if ( CheckParam.IpValid( iIpAddress, 0, 0, 1 ) != 0 )
             {
                 MainApp.MainForm.ShowErrMsg( (int)eWordID.ErrText, (int)eWordID.ErrTitle ,txtIP1);
                 return false;
@@ -523,7 +522,7 @@ namespace SystemAdmin
             {
                 // 経由なしの録画装置として登録済みなら、登録不可
                 PropRecorder propRec = null;
-                if ( MainApp.DevicePropertyCtrl.FindPropRecorderExtByIP( iIpAddress, out propRec ) != false )
+                if ( MainApp.DevicePropertyCtrl.FindPropRecorderExtByIP( iIpAddress, ref propRec ) != false )
                 {
                     MainApp.MainForm.ShowErrMsg( (int)eWordID.ErrDuplicateText, (int)eWordID.ErrDuplicateTitle ,txtIP1);
                     return false;
@@ -531,7 +530,7 @@ namespace SystemAdmin
 
                 // 同じIPのカメラがあるときはエラー表示
                 PropCamera cam = null;
-                if ( MainApp.DevicePropertyCtrl.FindPropertyCamera( iIpAddress, out cam ) != false )
+                if ( MainApp.DevicePropertyCtrl.FindPropertyCamera( iIpAddress, ref cam ) != false )
                 {
                     // エンコーダでないとき
                     if ( MainApp.DeviceControl.IsEncoder( m_nModelNo ) == false )
@@ -547,7 +546,7 @@ namespace SystemAdmin
                             || ( MainApp.DeviceControl.IsCameraNT314( cam.ModelNo ) && MainApp.DeviceControl.IsCameraNT314( m_nModelNo ) && cam.ModelNo == m_nModelNo )
                             || ( MainApp.DeviceControl.IsCameraNT304( cam.ModelNo ) && MainApp.DeviceControl.IsCameraNT314( m_nModelNo ) )
                             || ( MainApp.DeviceControl.IsCameraNT314( cam.ModelNo ) && MainApp.DeviceControl.IsCameraNT304( m_nModelNo ) )
-                            || MainApp.DevicePropertyCtrl.FindPropertyCamera( iIpAddress, m_nModelNo, out cam ) )
+                            || MainApp.DevicePropertyCtrl.FindPropertyCamera( iIpAddress, m_nModelNo, ref cam ) )
                         {
                             // An encoder may share an address only with a camera of a different
                             // model, and never across the NT304/NT314 pair. The last
@@ -563,7 +562,7 @@ namespace SystemAdmin
             Control ctrlError = null;
             bool bCheckMPEG = false;
             // 2.Basicタブの入力チェック
-            if (!m_basicTabs[0].CheckValues(out ctrlError))
+            if (!m_basicTabs[0].CheckValues(ref ctrlError))
             {
                 MainApp.MainForm.ShowErrMsg((int)eWordID.ErrText, (int)eWordID.ErrTitle, ctrlError);
                 return false;
@@ -573,7 +572,7 @@ namespace SystemAdmin
             // 2.MPEG共通タブの入力チェック
             if (m_mpegCommonTab != null)
             {
-                if (!m_mpegCommonTab.CheckValues(out ctrlError))
+                if (!m_mpegCommonTab.CheckValues(ref ctrlError))
                 {
                     MainApp.MainForm.ShowErrMsg((int)eWordID.ErrText, (int)eWordID.ErrTitle, ctrlError);
                     return false;
@@ -584,7 +583,7 @@ namespace SystemAdmin
             {
                 // The loop stops at the first failing page, so ctrlError points at that page's
                 // control.
-                bCheckMPEG = pageMpeg.CheckValues(out ctrlError);
+                bCheckMPEG = pageMpeg.CheckValues(ref ctrlError);
                 if (!bCheckMPEG)
                 {
                     break;
@@ -812,7 +811,7 @@ namespace SystemAdmin
             {
                 // Channels not found at this address are skipped, and the channel being edited is
                 // left as it is.
-                if (MainApp.DevicePropertyCtrl.FindPropertyCamera(encoderProperty.IpAddrInfo, nStartCameraNo + i, out propCam))
+                if (MainApp.DevicePropertyCtrl.FindPropertyCamera(encoderProperty.IpAddrInfo, nStartCameraNo + i, ref propCam))
                 {
                     if (encoderProperty.Equals(propCam))
                     {
@@ -871,7 +870,7 @@ namespace SystemAdmin
             if (m_dispMode == DisplayMode.New || m_PropCam == null)
             {
                 SADeviceProperty propNew = null;
-                SADeviceProperty.CreateInstance(eSaDeviceKinds.Camera, m_nModelNo, out propNew);
+                SADeviceProperty.CreateInstance(eSaDeviceKinds.Camera, m_nModelNo, ref propNew);
                 if (propNew == null)
                 {
                     throw new AdminConsoleException();
@@ -889,7 +888,7 @@ namespace SystemAdmin
             SADeviceProperty workNew = null;
             // The work copy is a separate instance. Only Edit mode fills it from CameraProperty;
             // in New mode it keeps the model defaults.
-            SADeviceProperty.CreateInstance(eSaDeviceKinds.Camera, m_nModelNo, out workNew);
+            SADeviceProperty.CreateInstance(eSaDeviceKinds.Camera, m_nModelNo, ref workNew);
             if (workNew == null)
             {
                 throw new AdminConsoleException();
@@ -954,7 +953,7 @@ namespace SystemAdmin
                 MainApp.DeviceControl.StartDownloadThumbnail();
 
                 lblCamVer.Text = string.Format(null, MainApp.WordCtrl.GetWord((int)eWordID.lblCamVer
-                                                                            ), CameraProperty.CamVersion);
+                                                                            ), CameraProperty.Version);
             }
 
             #endregion ( 表示モードごとの処理 )
@@ -1208,8 +1207,8 @@ namespace SystemAdmin
             SaveValues(WorkCameraProperty);
             int nVoice = 0;
             ReadOnlyCollection<int> ret = null;
-            int iRet = WorkCameraProperty.GetOption(m_nModelNo, (int)PropCamera.DeviceProperty.LiveAudio, out ret);
-            if (!this.WorkCameraProperty.IsSuccess(iRet))
+            int iRet = WorkCameraProperty.GetOption(m_nModelNo, (int)PropCamera.DeviceProperty.LiveAudio, ref ret);
+            if (!SADeviceProperty.IsSuccess(iRet))
             {
                 // Without options the combo keeps its current items.
                 return;

@@ -64,19 +64,18 @@ namespace SystemAdmin
             this.txtCamTitle.MaxLength = 16;
             this.txtCamTitle.LimitedMode = true;
 
-            // Model number 2 gets the same 11 input mode as encoders but keeps ';' in its allowed
-            // symbols; encoders drop ';'. Every other model uses mode 15 with the full symbol set.
+            // Letters, digits and these symbols; encoders (but not model number 2) drop ';'.
             if ( 2 == propCamera.ModelNo )
             {
-                this.txtCamTitle.SetInputMode(11, " #()*+,-./:;?");
+                this.txtCamTitle.SetInputMode(TextBoxExt.InputMode.HankakuHinshi, " #()*+,-./:;?");
             }
             else if ( MainApp.DeviceControl.IsEncoder(propCamera.ModelNo) )
             {
-                this.txtCamTitle.SetInputMode(11, " #()*+,-./:?");
+                this.txtCamTitle.SetInputMode(TextBoxExt.InputMode.HankakuHinshi, " #()*+,-./:?");
             }
             else
             {
-                this.txtCamTitle.SetInputMode(15, " #()*+,-./:;?");
+                this.txtCamTitle.SetInputMode(TextBoxExt.InputMode.HankakuHinshi, " #()*+,-./:;?");
             }
             //------------------------------
             //簡易IP設定有効時間

@@ -169,7 +169,7 @@ namespace SystemAdmin
                 (int)AcDocument.PropCamera.DeviceProperty.Resolution, ref list);
 
             // On failure or a null list the combo box is left empty.
-            if (!this.ParentForm.WorkCameraProperty.IsSuccess(result))
+            if (!AcDocument.SADeviceProperty.IsSuccess(result))
             {
                 return;
             }

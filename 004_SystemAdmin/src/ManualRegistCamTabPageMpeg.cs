@@ -314,26 +314,26 @@ namespace SystemAdmin
 
             if (MainApp.EnableMpegRtspPort)
             {
-                this.txtRtspPortNo.SetInputMode(TextBoxExt.eInputType.NumericMode);
+                this.txtRtspPortNo.SetInputMode(TextBoxExt.InputMode.Numeric);
                 // This overrides the designer MaxLength of 16. Five digits are enough for the
                 // highest port number, 65535.
                 this.txtRtspPortNo.MaxLength = 5;
             }
-            this.txtMpegUniImagePortNo1.SetInputMode(TextBoxExt.eInputType.NumericMode);
+            this.txtMpegUniImagePortNo1.SetInputMode(TextBoxExt.InputMode.Numeric);
             this.txtMpegUniImagePortNo1.MaxLength = 5;
-            this.txtMpegUniAudioPortNo2.SetInputMode(TextBoxExt.eInputType.NumericMode);
+            this.txtMpegUniAudioPortNo2.SetInputMode(TextBoxExt.InputMode.Numeric);
             this.txtMpegUniAudioPortNo2.MaxLength = 5;
-            this.txtMultIP1.SetInputMode(TextBoxExt.eInputType.NumericMode);
+            this.txtMultIP1.SetInputMode(TextBoxExt.InputMode.Numeric);
             this.txtMultIP1.MaxLength = 3;       //1～3桁入力可能
-            this.txtMultIP2.SetInputMode(TextBoxExt.eInputType.NumericMode);
+            this.txtMultIP2.SetInputMode(TextBoxExt.InputMode.Numeric);
             this.txtMultIP2.MaxLength = 3;       //1～3桁入力可能
-            this.txtMultIP3.SetInputMode(TextBoxExt.eInputType.NumericMode);
+            this.txtMultIP3.SetInputMode(TextBoxExt.InputMode.Numeric);
             this.txtMultIP3.MaxLength = 3;       //1～3桁入力可能
-            this.txtMultIP4.SetInputMode(TextBoxExt.eInputType.NumericMode);
+            this.txtMultIP4.SetInputMode(TextBoxExt.InputMode.Numeric);
             this.txtMultIP4.MaxLength = 3;       //1～3桁入力可能
-            this.txtMultPortNo.SetInputMode(TextBoxExt.eInputType.NumericMode);
+            this.txtMultPortNo.SetInputMode(TextBoxExt.InputMode.Numeric);
             this.txtMultPortNo.MaxLength = 5;
-            this.txtMultTTL.SetInputMode(TextBoxExt.eInputType.NumericMode);
+            this.txtMultTTL.SetInputMode(TextBoxExt.InputMode.Numeric);
             // TTL is later limited to 1–254, so three digits would do. Five are allowed here and
             // the range check rejects the rest.
             this.txtMultTTL.MaxLength = 5;
@@ -882,7 +882,7 @@ namespace SystemAdmin
                                 ref valueCollection);
 
             // On a failed lookup or an empty result, the current list is kept rather than cleared.
-            if (!this.ParentForm.WorkCameraProperty.IsSuccess(result)) return;
+            if (!SADeviceProperty.IsSuccess(result)) return;
             if (valueCollection == null) return;
 
             // The selection is captured before Clear so it can be restored if the new list still

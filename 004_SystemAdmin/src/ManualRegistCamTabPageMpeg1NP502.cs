@@ -8,8 +8,6 @@ using Lorvolin.Bus.AdminConsole.AcForms;
 using Lorvolin.Bus.AdminConsole.AcFileIO;
 using Lorvolin.Bus.AdminConsole.AcRecCamCtrl;
 using Lorvolin.Bus.AdminConsole.AcCommon;
-using Lorvolin.Bus.AdminConsole.AcCommon.ComParamater;
-using Lorvolin.Bus.AdminConsole.AcCommon.ProComParamater;
 /// <summary>
 /// MPEGタブページ
 /// </summary>
@@ -568,7 +566,7 @@ public class ManualRegistCamTabPageMpeg1NP502 : ManualRegistCamTabPageMpeg {
 		base.AdjustCameraProperty();
 		// 方式値(0:NTSC, 1:PAL)の取得.
 		this.ParentForm.SaveValues(this.ParentForm.WorkCameraProperty);
-		int PropPAL = this.ParentForm.VideoEncodingFormat;
+		int PropPAL = (int)this.ParentForm.VideoEncodingFormat;
 		
 		////////////////////////////////////////////////////////////////
 		//
@@ -584,7 +582,7 @@ public class ManualRegistCamTabPageMpeg1NP502 : ManualRegistCamTabPageMpeg {
 			ref options);
 		// If the resolution options cannot be read, return without changing either combo box. The
 		// bit rate step is skipped as well.
-		if(!this.ParentForm.WorkCameraProperty.IsSuccess(returnValue)) return;
+		if(!SADeviceProperty.IsSuccess(returnValue)) return;
 		if(options == null) return;
 		
 		// 現在のコンボボックスの選択項目を取得
@@ -623,7 +621,7 @@ public class ManualRegistCamTabPageMpeg1NP502 : ManualRegistCamTabPageMpeg {
 		returnValue = ((SADeviceProperty)this.ParentForm.WorkCameraProperty).GetOption(
 			((SADeviceProperty)CameraProperty).ModelNo,
 			(int)this.m_PropertyTypes[PropCamera.DeviceProperty.MpegBitRate], ref options);
-		if(!this.ParentForm.WorkCameraProperty.IsSuccess(returnValue)) return;
+		if(!SADeviceProperty.IsSuccess(returnValue)) return;
 		if(options == null) return;
 		
 		// コンボボックスの項目と同一であればビットレート操作を行わない

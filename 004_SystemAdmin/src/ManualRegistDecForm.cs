@@ -110,17 +110,17 @@ namespace SystemAdmin
             lblHttpPortNo.Text = CmnApp.WordCtrl.GetWord( (int)eWordID.LblHttpPortNo );
             lblIPAddress.Text = CmnApp.WordCtrl.GetWord( (int)eWordID.LblIPAddress );
 
-            txtIPoctet1.SetInputMode( TextBoxExt.INPUT_MODE.INT );
-            txtIPoctet2.SetInputMode( TextBoxExt.INPUT_MODE.INT );
-            txtIPoctet3.SetInputMode( TextBoxExt.INPUT_MODE.INT );
-            txtIPoctet4.SetInputMode( TextBoxExt.INPUT_MODE.INT );
+            txtIPoctet1.SetInputMode( TextBoxExt.InputMode.Numeric );
+            txtIPoctet2.SetInputMode( TextBoxExt.InputMode.Numeric );
+            txtIPoctet3.SetInputMode( TextBoxExt.InputMode.Numeric );
+            txtIPoctet4.SetInputMode( TextBoxExt.InputMode.Numeric );
             // Three digits allow values up to 999, so the range is left to CheckValues.
             txtIPoctet1.MaxLength = 3;
             txtIPoctet2.MaxLength = 3;
             txtIPoctet3.MaxLength = 3;
             txtIPoctet4.MaxLength = 3;
 
-            txtHttpPortNo.SetInputMode( TextBoxExt.INPUT_MODE.INT );
+            txtHttpPortNo.SetInputMode( TextBoxExt.InputMode.Numeric );
             // Five digits allow values up to 99999, so the range is left to CheckValues.
             txtHttpPortNo.MaxLength = 5;
         }

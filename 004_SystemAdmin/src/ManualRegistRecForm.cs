@@ -57,6 +57,15 @@ namespace SystemAdmin
         }
 
         /// <summary>
+        /// 録画機のポート（IpAddrInfo の添え字）
+        /// </summary>
+        private enum PORT_TYPE
+        {
+            CAMERAPORT = 0,
+            PCPORT = 1,
+        }
+
+        /// <summary>
         /// These values index into each Control[] row of m_camInfos. Max is the length of that
         /// array.
         /// </summary>
@@ -197,32 +206,32 @@ namespace SystemAdmin
             this.lblDescription.Text = CmnApp.WordCtrl.GetWord((int)eWordID.LblDescription);
 
             // テキストボックスを数値限定、文字数限定メンテナンス
-            this.txtCamIp1.SetInputMode(TextBoxExt.InputMode.NUM);
-            this.txtCamIp2.SetInputMode(TextBoxExt.InputMode.NUM);
-            this.txtCamIp3.SetInputMode(TextBoxExt.InputMode.NUM);
-            this.txtCamIp4.SetInputMode(TextBoxExt.InputMode.NUM);
+            this.txtCamIp1.SetInputMode(TextBoxExt.InputMode.Numeric);
+            this.txtCamIp2.SetInputMode(TextBoxExt.InputMode.Numeric);
+            this.txtCamIp3.SetInputMode(TextBoxExt.InputMode.Numeric);
+            this.txtCamIp4.SetInputMode(TextBoxExt.InputMode.Numeric);
             this.txtCamIp1.MaxLength = 3;
             this.txtCamIp2.MaxLength = 3;
             this.txtCamIp3.MaxLength = 3;
             this.txtCamIp4.MaxLength = 3;
             
-            this.txtPcIp1.SetInputMode(TextBoxExt.InputMode.NUM);
-            this.txtPcIp2.SetInputMode(TextBoxExt.InputMode.NUM);
-            this.txtPcIp3.SetInputMode(TextBoxExt.InputMode.NUM);
-            this.txtPcIp4.SetInputMode(TextBoxExt.InputMode.NUM);
+            this.txtPcIp1.SetInputMode(TextBoxExt.InputMode.Numeric);
+            this.txtPcIp2.SetInputMode(TextBoxExt.InputMode.Numeric);
+            this.txtPcIp3.SetInputMode(TextBoxExt.InputMode.Numeric);
+            this.txtPcIp4.SetInputMode(TextBoxExt.InputMode.Numeric);
             this.txtPcIp1.MaxLength = 3;
             this.txtPcIp2.MaxLength = 3;
             this.txtPcIp3.MaxLength = 3;
             this.txtPcIp4.MaxLength = 3;
             
-            this.txtRecHttpPortNo.SetInputMode(TextBoxExt.InputMode.NUM);
+            this.txtRecHttpPortNo.SetInputMode(TextBoxExt.InputMode.Numeric);
             this.txtRecHttpPortNo.MaxLength = 5;
 
             int iMaxCount = this.m_Asm100IPs.Length;
             for (int n = 0; n < iMaxCount; n++)
             {
                 // Host entries accept letters, digits and "._-", up to 255 characters.
-                this.m_Asm100IPs[n].SetInputMode(TextBoxExt.InputMode.ALL_SPECIAL, "._-");
+                this.m_Asm100IPs[n].SetInputMode(TextBoxExt.InputMode.HankakuHinshi, "._-");
                 this.m_Asm100IPs[n].MaxLength = 255;
             }
 
@@ -270,7 +279,7 @@ namespace SystemAdmin
                 // The compression list is rebuilt only when the camera reports its options. If the
                 // call fails, the previous list stays.
                 int nRet = item.PropCam.GetOption((int)AcCommon.SystemAdmin.ePropCamIndex.COMPRESS, ref ReadOnlyCol);
-                if (item.PropCam.IsSuccess(nRet))
+                if (SADeviceProperty.IsSuccess(nRet))
                 {
                     cmb.Clear();
 
@@ -377,7 +386,7 @@ namespace SystemAdmin
                 return false;
             }
             // Any nonzero result from IpValid rejects the address.
-            if (AcCommon.CheckParam.IpValid(CamPortIP) != 0)
+            if (AcCommon.CheckParam.IpValid(CamPortIP, 0, 0, 1) != 0)
             {
                 this.txtCamIp1.SelectAll();
                 this.txtCamIp1.Focus();
@@ -402,7 +411,7 @@ namespace SystemAdmin
                     MainApp.MainForm.ShowErrMsg((int)eWordID.ERR_TEXT, (int)eWordID.ERR_TITLE, this.txtPcIp1); // ####4001:IPアドレスの入力に誤りがあります。(書式)
                     return false;
                 }
-                if (AcCommon.CheckParam.IpValid(PcPortIP) != 0)
+                if (AcCommon.CheckParam.IpValid(PcPortIP, 0, 0, 1) != 0)
                 {
                     MainApp.MainForm.ShowErrMsg((int)eWordID.ERR_TEXT, (int)eWordID.ERR_TITLE, this.txtPcIp1); // ####4001:IPアドレスの入力に誤りがあります。(書式)
                     return false;
@@ -425,12 +434,12 @@ namespace SystemAdmin
             if (eDispMode.NEW == m_dispMode )
             {
                 // 登録済みレコーダの存在を確認する
-                if (MainApp.DevicePropertyCtrl.FindPropRecorderExtByIP(CamPortIP, out propRec))
+                if (MainApp.DevicePropertyCtrl.FindPropRecorderExtByIP(CamPortIP, ref propRec))
                 {
                     MainApp.MainForm.ShowErrMsg((int)eWordID.ERR_REPEAT_TEXT, (int)eWordID.ERR_REPEAT_TITLE, this.txtCamIp1); // ####4000:入力したIPアドレスは既に使用されています。
                     return false;
                 }
-                if (AcDocument.PropRecorder.IsValidPCPort(this.RecorderModelNo) && MainApp.DevicePropertyCtrl.FindPropRecorderExtByIP(PcPortIP, out propRec))
+                if (AcDocument.PropRecorder.IsValidPCPort(this.RecorderModelNo) && MainApp.DevicePropertyCtrl.FindPropRecorderExtByIP(PcPortIP, ref propRec))
                 {
                     MainApp.MainForm.ShowErrMsg((int)eWordID.ERR_REPEAT_TEXT, (int)eWordID.ERR_REPEAT_TITLE, this.txtPcIp1); // ####4000:入力したPCのIPアドレスは既に使用されています。
                     return false;
@@ -518,8 +527,8 @@ namespace SystemAdmin
                     // for changed channels when editing.
                     if (bChanged || eDispMode.NEW == m_dispMode)
                     {
-                        AcDocument.PropCamera propCam;
-                        if (MainApp.DevicePropertyCtrl.FindPropertyCamera(PropRec.RegistCamera[n].IpAddrInfo, PropRec.RegistCamera[n].ModelNo, out propCam))
+                        AcDocument.PropCamera propCam = null;
+                        if (MainApp.DevicePropertyCtrl.FindPropertyCamera(PropRec.RegistCamera[n].IpAddrInfo, PropRec.RegistCamera[n].ModelNo, ref propCam))
                         {
                             MainApp.DevicePropertyCtrl.UpdateRegisteredCameraProperty(PropRec, propCam, n);
                         }
@@ -541,7 +550,7 @@ namespace SystemAdmin
                 this.PcPortIP = AcCommon.ConvertIp.ToInt("192.168.1.250");
 
                 SADeviceProperty propDev = null;
-                SADeviceProperty.CreateInstance(AcCommon.SystemAdmin.eSaDeviceKinds.Recorder, RecorderModelNo, out propDev);
+                SADeviceProperty.CreateInstance(AcCommon.SystemAdmin.eSaDeviceKinds.Recorder, RecorderModelNo, ref propDev);
                 // If the model cannot be created, the form cannot continue, so it throws instead
                 // of working on a null record.
                 if (null == propDev)
@@ -633,6 +642,20 @@ namespace SystemAdmin
                     this.SetRegistCameraInfo(n, eCamInfos.HttpPortNo, regCamInfo);
                 }
             }
+        }
+
+        /// <summary>
+        /// 行のひな形パネルと同じ位置・大きさ・見た目の空のパネルを作ります。
+        /// </summary>
+        private static Panel ClonePanel(Panel pnlTemplate)
+        {
+            Panel pnl = new Panel();
+            pnl.Location = pnlTemplate.Location;
+            pnl.Size = pnlTemplate.Size;
+            pnl.BackColor = pnlTemplate.BackColor;
+            pnl.BorderStyle = pnlTemplate.BorderStyle;
+            pnl.Font = pnlTemplate.Font;
+            return pnl;
         }
 
         private void SetIPAddrSplitByOctet(int nPortType, int nIPv4Addr)

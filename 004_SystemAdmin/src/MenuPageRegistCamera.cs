@@ -528,8 +528,8 @@ namespace SystemAdmin
                                 // The camera is looked up by its full IpAddrInfo first. If that
                                 // fails, it is looked up by IP address alone. Registrations found
                                 // by neither lookup are skipped silently.
-                                if (!MainApp.DevicePropertyCtrl.FindPropertyCamera(propRec.RegistCamera[j].IpAddrInfo, propRec.RegistCamera[j].ModelNo, out propCam)
-                                    && !MainApp.DevicePropertyCtrl.FindPropertyCamera(propRec.RegistCamera[j].IpAddrInfo.IpAddr, propRec.RegistCamera[j].ModelNo, out propCam))
+                                if (!MainApp.DevicePropertyCtrl.FindPropertyCamera(propRec.RegistCamera[j].IpAddrInfo, propRec.RegistCamera[j].ModelNo, ref propCam)
+                                    && !MainApp.DevicePropertyCtrl.FindPropertyCamera(propRec.RegistCamera[j].IpAddrInfo.IpAddr, propRec.RegistCamera[j].ModelNo, ref propCam))
                                 {
                                     continue;
                                 }
@@ -585,11 +585,11 @@ namespace SystemAdmin
                 if (registCam.m_bRegistCamera)
                 {
                     // カメラを一覧から取得する
-                    if (!MainApp.DevicePropertyCtrl.FindPropertyCamera(registCam.IpAddrInfo, registCam.ModelNo, out propCam))
+                    if (!MainApp.DevicePropertyCtrl.FindPropertyCamera(registCam.IpAddrInfo, registCam.ModelNo, ref propCam))
                     {
                         // A registered camera missing from the camera list is logged with error
                         // 30003 and its IP address. The recorder node is still kept.
-                        MainApp.ErrorInfo.Add((uint)SystemAdmin.ErrorManager.eErrIdSystem.EI_SYSTEM, 30003, registCam.IpAddrInfo.IpAddr);
+                        MainApp.ErrorInfo.Add((int)SystemAdmin.ErrorManager.eErrIdSystem.EI_SYSTEM, 30003, registCam.IpAddrInfo.IpAddr);
                         continue;
                     }
                     thumbCtrl = m_IWizDeviceTree.GetThumbnailCtrl(PropRec, i);
@@ -646,9 +646,9 @@ namespace SystemAdmin
                 if (registCam.m_bRegistCamera)
                 {
                     // カメラを一覧から取得する
-                    if (!MainApp.DevicePropertyCtrl.FindPropertyCamera(registCam.IpAddrInfo, registCam.ModelNo, out propCam))
+                    if (!MainApp.DevicePropertyCtrl.FindPropertyCamera(registCam.IpAddrInfo, registCam.ModelNo, ref propCam))
                     {
-                        MainApp.ErrorInfo.Add((uint)SystemAdmin.ErrorManager.eErrIdSystem.EI_SYSTEM, 30003, registCam.IpAddrInfo.IpAddr);
+                        MainApp.ErrorInfo.Add((int)SystemAdmin.ErrorManager.eErrIdSystem.EI_SYSTEM, 30003, registCam.IpAddrInfo.IpAddr);
                         continue;
                     }
                     thumbCtrl = m_IWizDeviceTree.GetThumbnailCtrl(propRec, i);

@@ -77,7 +77,7 @@ namespace SystemAdmin
     public override void UpdateMenuPage(CommonDefine.eUpdateRecTypes updtTyp, object chgInfo)
     {
       PropRecorder tag = (PropRecorder) null;
-      if (CommonDefine.eUpdateRecTypes.NEW_REC == updtTyp)
+      if (CommonDefine.eUpdateRecTypes.AddRecorder == updtTyp)
       {
         PropRecorder recPropRec = (PropRecorder) chgInfo;
         this.AddRecorderTree(recPropRec);

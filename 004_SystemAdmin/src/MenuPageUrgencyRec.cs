@@ -72,7 +72,7 @@ namespace SystemAdmin
             ListViewItem listRecorder = this.lstVwRecorder.SelectedItems[0];
             WizardUrgencyRecordingUserCtrl wizardUrgencyRecordingUserCtrl =
                 (WizardUrgencyRecordingUserCtrl)MainApp.MainForm.WizardPageInfo.GetWizardPage(
-                (int)(CommonDefine.eFRAME_BODY_WIZARD_PAGE.PAGE_URGENCY_REC_USER_CONF));
+                (int)(WizardPageInfomation.eWizardPageNo.WIZARD_URGENCY_REC));
             if (null == wizardUrgencyRecordingUserCtrl)
             {
                 return;
@@ -117,7 +117,7 @@ namespace SystemAdmin
 
             // レコーダの選択状態により、ウィザード制御する
             WizardUrgencyRecordingUserCtrl wizardUrgencyRecordingUserCtrl = (WizardUrgencyRecordingUserCtrl)MainApp.MainForm.WizardPageInfo.GetWizardPage(
-                                                                                (int)(CommonDefine.eFRAME_BODY_WIZARD_PAGE.PAGE_URGENCY_REC_USER_CONF));
+                                                                                (int)(WizardPageInfomation.eWizardPageNo.WIZARD_URGENCY_REC));
 
             // Unlike the selection handler, the lookup result is used without a null check, so the
             // wizard page must already be registered when this page is shown.

@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 using Lorvolin.Bus.AdminConsole.AcForms;
-using Lorvolin.Bus.AdminConsole.AcForms.CmnApp;
+using static Lorvolin.Bus.AdminConsole.AcForms.CmnApp;
 
 namespace SystemAdmin
 {

@@ -88,7 +88,7 @@ namespace SystemAdmin
             lblTitle.Text = propCam.Title;                                                           // カメラ名称
             String strFmtVer = CmnApp.WordCtrl.GetWord((int)eWordID.LabelCameraVersion);
 
-            if (string.IsNullOrEmpty(propCam.CamVersion))
+            if (string.IsNullOrEmpty(propCam.Version))
             {
                 lblVer.Text = CmnApp.WordCtrl.GetWord((int)eWordID.LabelDefaultVersion);
             }
@@ -96,7 +96,7 @@ namespace SystemAdmin
             {
                 // The LabelCameraVersion word is used as a format string whose {0} receives the
                 // version.
-                lblVer.Text = string.Format(strFmtVer, propCam.CamVersion);                 // バージョン
+                lblVer.Text = string.Format(strFmtVer, propCam.Version);                 // バージョン
             }
 
             // lblSerial is hidden by the designer, so this text is set but not shown.

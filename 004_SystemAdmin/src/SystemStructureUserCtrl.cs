@@ -9,6 +9,7 @@ using Lorvolin.Bus.AdminConsole.AcCommon;
 using Lorvolin.Bus.AdminConsole.AcCommon.SystemAdmin;
 using Lorvolin.Bus.AdminConsole.AcDocument;
 using Lorvolin.Bus.AdminConsole.AcForms;
+using static Lorvolin.Bus.AdminConsole.AcForms.CmnApp;
 #endregion
 
 namespace SystemAdmin
@@ -566,7 +567,7 @@ namespace SystemAdmin
                         {
                             // A negative result means no registration info for this slot. The slot
                             // is shown as an empty channel.
-                            if (0 > spPropRecorder.GetRegistCamera(nCameraSeq, ref spRegistCameraInfo))
+                            if (0 > spPropRecorder.GetRegistCamera(nCameraSeq, out spRegistCameraInfo))
                             {
                                 //レコーダーに未登録のカメラ項目
                                 spViewItem = new ListViewItem((nCameraSeq + 1).ToString());
@@ -745,11 +746,11 @@ namespace SystemAdmin
                 // when ModelName is present.
                 if (MainApp.DeviceControl.IsCameraNT304(propCam.ModelNo))
                 {
-                    strModelName += String.Format("-{0:d}", (propCam.ModelNo - (int)ConstDef.CAMERA_MODEL_CODE.CODE_PCSR_NT304S01A) + 1);
+                    strModelName += String.Format("-{0:d}", (propCam.ModelNo - (int)ModelCamera.NT304_V1) + 1);
                 }
                 else if (MainApp.DeviceControl.IsCameraNT314(propCam.ModelNo))
                 {
-                    strModelName += String.Format("-{0:d}", (propCam.ModelNo - (int)ConstDef.CAMERA_MODEL_CODE.CODE_PCSR_NT314S01A) + 1);
+                    strModelName += String.Format("-{0:d}", (propCam.ModelNo - (int)ModelCamera.NT314_V1) + 1);
                 }
             }
 
@@ -759,13 +760,13 @@ namespace SystemAdmin
             spViewItem.SubItems.Add(MainApp.DevicePropertyCtrl.ConvertMacString(propCam.IpAddrInfo.MacAddr));
             spViewItem.SubItems.Add(GetDeviceStateText((int)propCam.DeviceStatus));
 
-            if (string.IsNullOrEmpty(propCam.CamVersion))
+            if (string.IsNullOrEmpty(propCam.Version))
             {
                 spViewItem.SubItems.Add(m_strBarBar);
             }
             else
             {
-                spViewItem.SubItems.Add(propCam.CamVersion);
+                spViewItem.SubItems.Add(propCam.Version);
             }
 
             if (string.IsNullOrEmpty(propCam.SerialNo))
@@ -925,7 +926,7 @@ namespace SystemAdmin
                     {
                         PropRecorder spPropRecorder = lstVwRecorder.Items[nPos].Tag as PropRecorder;
                         spSetTargetInfo = new DeviceInfo();
-                        spSetTargetInfo.DeviceType = eSaDeviceKinds.Recorder;
+                        spSetTargetInfo.DeviceType = (int)eSaDeviceKinds.Recorder;
                         // For a recorder the target address is SameSubnet, not the address pair
                         // shown in the list.
                         spSetTargetInfo.IpAddrInfo = spPropRecorder.SameSubnet;
@@ -956,12 +957,12 @@ namespace SystemAdmin
                                     PropCamera spPropCamera = m_CamLists[nPos].Items[nLoop].Tag as PropCamera;
                                     
                                     spSetTargetInfo = new DeviceInfo();
-                                    spSetTargetInfo.DeviceType = eSaDeviceKinds.Camera;
+                                    spSetTargetInfo.DeviceType = (int)eSaDeviceKinds.Camera;
                                     spSetTargetInfo.IpAddrInfo = spPropCamera.IpAddrInfo;
                                     spSetTargetInfo.ModelNo = spPropCamera.ModelNo;
                                     spSetTargetInfo.UserName = spPropCamera.LoginAdminUserName;
                                     spSetTargetInfo.Password = spPropCamera.LoginAdminPassword;
-                                    spSetTargetInfo.Version = spPropCamera.CamVersion;
+                                    spSetTargetInfo.Version = spPropCamera.Version;
 
                                     spSetTargetInfo.UserSetupProperty = spPropCamera;
 
@@ -985,12 +986,12 @@ namespace SystemAdmin
                             PropCamera spPropCamera = m_AllCamList.Items[nPos].Tag as PropCamera;
 
                             spSetTargetInfo = new DeviceInfo();
-                            spSetTargetInfo.DeviceType = eSaDeviceKinds.Camera;
+                            spSetTargetInfo.DeviceType = (int)eSaDeviceKinds.Camera;
                             spSetTargetInfo.IpAddrInfo = spPropCamera.IpAddrInfo;
                             spSetTargetInfo.ModelNo = spPropCamera.ModelNo;
                             spSetTargetInfo.UserName = spPropCamera.LoginAdminUserName;
                             spSetTargetInfo.Password = spPropCamera.LoginAdminPassword;
-                            spSetTargetInfo.Version = spPropCamera.CamVersion;
+                            spSetTargetInfo.Version = spPropCamera.Version;
                             
                             spSetTargetInfo.UserSetupProperty = spPropCamera;
 
@@ -1011,7 +1012,7 @@ namespace SystemAdmin
                     {
                         PropDecoder spPropDecoder = lstVwDecoder.Items[nPos].Tag as PropDecoder;
                         spSetTargetInfo = new DeviceInfo();
-                        spSetTargetInfo.DeviceType = eSaDeviceKinds.Decoder;
+                        spSetTargetInfo.DeviceType = (int)eSaDeviceKinds.Decoder;
                         spSetTargetInfo.IpAddrInfo = spPropDecoder.IpAddrInfo;
                         spSetTargetInfo.ModelNo = spPropDecoder.ModelNo;
                         spSetTargetInfo.UserName = spPropDecoder.LoginAdminUserName;
@@ -1167,7 +1168,7 @@ namespace SystemAdmin
                         strModelName = m_propCamera.ModelName;
                     }
 
-                    dlgCall.Title = string.Format("{0:s} {1:S} {2:s}", strModelName, ConvertIp.ToString(m_propCamera.IpAddrInfo.IpAddr), m_propCamera.CamVersion);
+                    dlgCall.Title = string.Format("{0:s} {1:S} {2:s}", strModelName, ConvertIp.ToString(m_propCamera.IpAddrInfo.IpAddr), m_propCamera.Version);
                     dlgCall.UserName = m_propCamera.LoginAdminUserName;
                     dlgCall.Password = m_propCamera.LoginAdminPassword;
                     if (System.Windows.Forms.DialogResult.Cancel == dlgCall.ShowDialog(this))
@@ -1357,14 +1358,14 @@ namespace SystemAdmin
                             camList.Items[nChNo].SubItems[(int)eCamCols.DeviceState].Text = GetDeviceStateText((int)spTmpInfo.DeviceStatus);
                             camList.Items[nChNo].BackColor = GetCameraBackColor((int)spTmpInfo.DeviceStatus);
 
-                            spTmpInfo.CamVersion = propCam.CamVersion;
-                            if (string.IsNullOrEmpty(propCam.CamVersion))
+                            spTmpInfo.Version = propCam.Version;
+                            if (string.IsNullOrEmpty(propCam.Version))
                             {
                                 camList.Items[nChNo].SubItems[(int)eCamCols.Version].Text = m_strBarBar;
                             }
                             else
                             {
-                                camList.Items[nChNo].SubItems[(int)eCamCols.Version].Text = propCam.CamVersion;
+                                camList.Items[nChNo].SubItems[(int)eCamCols.Version].Text = propCam.Version;
                             }
 
                             spTmpInfo.SerialNo = propCam.SerialNo;

@@ -24,7 +24,7 @@ namespace SystemAdmin
 
             //フォント変更
             CommonControl.UpdateFontAll(this, MainApp.StdFontFaceName, Convert.ToSingle(MainApp.StdFontSize));
-            txtNTPSerAddRec.SetInputMode(3, ".-");
+            txtNTPSerAddRec.SetInputMode(Lorvolin.Bus.AdminConsole.AcForms.TextBoxExt.InputMode.HankakuHinshi, ".-");
             // コンポーネント初期化の後で初期化処理を追加します。
             Visible = false;
         }

@@ -6,13 +6,11 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using Lorvolin.Bus.AdminConsole.AcForms;
-using CC = Lorvolin.Bus.AdminConsole.AcForms.CommonControl;
+using CC = SystemAdmin.CommonControl;
 using Lorvolin.Bus.AdminConsole.AcProtocol;
 using Lorvolin.Bus.AdminConsole.AcDeviceManager;
 using Lorvolin.Bus.AdminConsole.AcDocument;
-using Lorvolin.Bus.AdminConsole.AcDocument.AcDevelop;
 using AC = Lorvolin.Bus.AdminConsole.AcCommon;
-using ASM310 = Lorvolin.Bus.AdminConsole.AcRecCamCtrl.ACSerializeMessage310Wrapper;
 
 #endregion
 

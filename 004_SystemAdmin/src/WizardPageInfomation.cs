@@ -3,26 +3,22 @@ namespace SystemAdmin
     public class WizardPageInfomation
     {
         /// <summary>
-        /// Values are array indexes into the page collection; WIZARD_MAX_PAGE sizes that array at
-        /// 1, so members from WIZARD_REGIST_CAMERA on have no slot and GetWizardPage rejects them.
+        /// Values are array indexes into the page collection; WIZARD_MAX_PAGE sizes that array.
+        /// Slot 1 holds no page.
         /// </summary>
         public enum eWizardPageNo
         {
             WIZARD_NONE = -1,
             WIZARD_IP_SETUP = 0,
-            WIZARD_MAX_PAGE = 1,
             WIZARD_REGIST_CAMERA = 2,
             WIZARD_SCHEDULE,
             WIZARD_URGENCY_REC,
             WIZARD_DATE_TIME,
             WIZARD_USER_MANAGE,
+            WIZARD_MAX_PAGE,
 
-            /// <summary>
-            /// FIRST and LAST both equal WIZARD_IP_SETUP, so page 0 is the only number
-            /// GetWizardPage accepts.
-            /// </summary>
             WIZARD_PAGE_FIRST = WIZARD_IP_SETUP,
-            WIZARD_PAGE_LAST = WIZARD_IP_SETUP
+            WIZARD_PAGE_LAST = WIZARD_USER_MANAGE
         }
 
         public int ActivePageNo
@@ -40,6 +36,11 @@ namespace SystemAdmin
         {
             // Until this runs, GetWizardPage returns null even for page 0.
             m_WizardPageCollection[(int)eWizardPageNo.WIZARD_IP_SETUP] = new WizardIpSetupUserCtrl();
+            m_WizardPageCollection[(int)eWizardPageNo.WIZARD_REGIST_CAMERA] = new WizardRegistCamera();
+            m_WizardPageCollection[(int)eWizardPageNo.WIZARD_SCHEDULE] = new WizardScheduleUserCtrl();
+            m_WizardPageCollection[(int)eWizardPageNo.WIZARD_URGENCY_REC] = new WizardUrgencyRecordingUserCtrl();
+            m_WizardPageCollection[(int)eWizardPageNo.WIZARD_DATE_TIME] = new WizardDateTimeUserCtrl();
+            m_WizardPageCollection[(int)eWizardPageNo.WIZARD_USER_MANAGE] = new WizardUserManageUserCtrl();
         }
 
         //ウィザードコントロールを返す

@@ -8,7 +8,7 @@ using Lorvolin.Bus.AdminConsole.AcForms;
 using Lorvolin.Bus.AdminConsole.AcDocument;
 using Lorvolin.Bus.AdminConsole.AcCommon;
 using Lorvolin.Bus.AdminConsole.AcCommon.SystemAdmin;
-using Lorvolin.Bus.AdminConsole.AcOCX.AcRecCamCtrl;
+using Lorvolin.Bus.AdminConsole.AcRecCamCtrl;
 
 namespace SystemAdmin
 {

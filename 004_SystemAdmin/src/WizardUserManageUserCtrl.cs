@@ -45,9 +45,9 @@ namespace SystemAdmin
             CommonControl.UpdateFontAll(this, MainApp.StdFontFaceName, MainApp.StdFontSize);
 
             // The admin fields take alphanumeric input only.
-            this.txtAdminName.SetInputMode(TextBoxExt.eInputMode.Alphanumeric);
-            this.txtAdminPassword.SetInputMode(TextBoxExt.eInputMode.Alphanumeric);
-            this.txtReAdminPassword.SetInputMode(TextBoxExt.eInputMode.Alphanumeric);
+            this.txtAdminName.SetInputMode(TextBoxExt.InputMode.HankakuHinshi);
+            this.txtAdminPassword.SetInputMode(TextBoxExt.InputMode.HankakuHinshi);
+            this.txtReAdminPassword.SetInputMode(TextBoxExt.InputMode.HankakuHinshi);
             // ProgressBar部品が標準フォーム上にあるので非表示
             this.Visible = false;
         }
@@ -533,8 +533,8 @@ namespace SystemAdmin
                     lvItem.Tag = recorderUserAccount;
                     lstVwUser.Items.Add(lvItem);
 
-                    lvItem.SubItems.Add(((UserAccount)recorderUserAccount).m_strUserName.ToString());
-                    lvItem.SubItems.Add(MainApp.ComString.GetString((int)CommonDefine.eStdStrTyp.AccessLevel, recorderUserAccount.m_nAccessLevel));
+                    lvItem.SubItems.Add(((UserAccount)recorderUserAccount).UserName.ToString());
+                    lvItem.SubItems.Add(MainApp.ComString.GetString((int)CommonDefine.eStdStrTyp.AccessLevel, recorderUserAccount.AccessLevel));
                 }
             }
             //ユーザ人数表示ラベル　変更

@@ -110,6 +110,27 @@ namespace SystemAdmin
         ErrDetectDeviceDuplicatedMacAddress,
 
         #endregion
+
+        #region 起動処理で使う名前
+
+        /// <summary>正常 (OK)</summary>
+        RET_NORMAL = OK,
+        /// <summary>不明なエラー (ERR)</summary>
+        ERR_UNKNOWN = ERR,
+        /// <summary>設定XMLファイルを開けなかった</summary>
+        ERR_FAIL_OPEN_XMLSETTINGFILE = ERR_XML_SYSTEM_ADMIN,
+        /// <summary>文言ファイルを読み込めなかった</summary>
+        ERR_LOAD_WORDFILE = ERR_READ_WORD_FILE,
+        /// <summary>システム要件を満たさない</summary>
+        ERR_SYSTEM_REQUIRE = ERR_SYSTEM,
+        /// <summary>作業フォルダを作成できなかった</summary>
+        ERR_FAIL_CREATE_WORKFOLDER = ERR_CREATE_DIRECTORY,
+        /// <summary>ネットワークカード情報を取得できなかった</summary>
+        ERR_FAIL_GET_NETWORKCARD = ERR_GET_NETWORK_CARD_INFO,
+        /// <summary>ネットワークカードの選択をキャンセルした</summary>
+        ERR_CANCEL_NETWORKCARD = CANCELED,
+
+        #endregion
     }
    
     /// <summary>

@@ -349,6 +349,15 @@ namespace SystemAdmin
         #endregion
 
         /// <summary>
+        /// 機器探索・IPアドレス変更の要求の送り先の取得（無い時はブロードキャスト）
+        /// </summary>
+        public string GetSearchTargetAddress()
+        {
+            XmlNode node = base.SelectSingleNode(NODENAME_TOP + "/SearchTargetAddress");
+            return (node == null || node.InnerText.Trim().Length == 0) ? "255.255.255.255" : node.InnerText.Trim();
+        }
+
+        /// <summary>
         /// タイムゾーンの取得
         /// </summary>
         /// <returns>タイムゾーン。</returns>

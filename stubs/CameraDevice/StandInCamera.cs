@@ -33,6 +33,13 @@
 //  * GET /cgi-bin/cam_evr?mode=re&... answers <script>var sData = "XXXX";</script>, "0000" when the
 //    last upload was applied, "5AA5" when it held no valid header.
 //  * GET /cgi-bin/initial?cmd=html counts InitialCount and is away for RebootMs.
+//  * getinfo also answers serial=<Serial>. For the system set-up (text "key=value" lines, ch is an
+//    encoder channel, 0 the common part):
+//      GET  /cgi-bin/sdstatus            sd=<SdStatus>, account=1
+//      GET  /cgi-bin/getsetting?ch=n     the settings text last stored for ch (empty at first)
+//      POST /cgi-bin/setsetting?ch=n     stores the body as the settings text of ch
+//      GET  /cgi-bin/snapshot?size=WxH   a W x H PNG image (160 x 120 when size is not WxH)
+//  * Search and change of address: UDP, see SearchResponder.cs. The device listens on Address.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -77,6 +84,16 @@ namespace Stubs.CameraDevice
 		public string Name { get; set; } = "CAM-100";
 		public string Version { get; set; } = "1.00";
 		public string Mac { get; set; } = "00-80-45-00-00-01";
+		public string Serial { get; set; } = "SN0001";
+		public string SdStatus { get; set; } = "1";
+		/// <summary>Loopback address it listens on; a change of address by MAC moves it.</summary>
+		public string Address { get; set; } = "127.0.0.1";
+		public string Mask { get; set; } = "255.0.0.0";
+		public string Gateway { get; set; } = "0.0.0.0";
+		/// <summary>Settings text per channel ("0" is the common part).</summary>
+		public Dictionary<string, string> Settings { get; } = new Dictionary<string, string>();
+		/// <summary>Kind answered to searches: "cam" or "rec".</summary>
+		public virtual string Kind { get { return "cam"; } }
 		public string MprId { get; set; } = "0123456789ABCDEF";
 		public string FidKey { get; set; } = string.Empty;
 		public string KmsKey { get; set; } = string.Empty;
@@ -99,26 +116,63 @@ namespace Stubs.CameraDevice
 		/// <summary>Starts answering on http://127.0.0.1:Port/.</summary>
 		public void Start()
 		{
-			m_listener = new HttpListener();
-			m_listener.Prefixes.Add(string.Format("http://127.0.0.1:{0}/", Port));
-			m_listener.Start();
-			m_thread = new Thread(Serve) { IsBackground = true };
-			m_thread.Start();
+			Listen();
+			SearchResponder.Register(this);
 		}
 
-		public void Stop()
+		public virtual void Stop()
 		{
+			SearchResponder.Unregister(this);
 			m_listener.Close();
 		}
 
-		private void Serve()
+		/// <summary>Listens on the addresses of Addresses().</summary>
+		protected virtual void Listen()
+		{
+			HttpListener listener = new HttpListener();
+			foreach (string address in Addresses())
+				listener.Prefixes.Add(string.Format("http://{0}:{1}/", address, Port));
+			listener.Start();
+			m_listener = listener;
+			m_thread = new Thread(() => Serve(listener)) { IsBackground = true };
+			m_thread.Start();
+		}
+
+		/// <summary>Addresses it answers on.</summary>
+		public virtual IEnumerable<string> Addresses()
+		{
+			return new[] { Address };
+		}
+
+		/// <summary>Search reply lines (after "FOUND").</summary>
+		public virtual string SearchReply()
+		{
+			return string.Format("kind={0}\nname={1}\nmac={2}\nip={3}\nmask={4}\ngw={5}\nport={6}\n", Kind, Name, Mac, Address, Mask, Gateway, Port);
+		}
+
+		/// <summary>Takes the address of a change request and listens there.</summary>
+		public virtual void ChangeAddress(Dictionary<string, string> request)
+		{
+			Address = request["ip"];
+			Mask = request["mask"];
+			Gateway = request["gw"];
+			Restart();
+		}
+
+		protected void Restart()
+		{
+			m_listener.Close();
+			Listen();
+		}
+
+		private void Serve(HttpListener listener)
 		{
 			while (true)
 			{
 				HttpListenerContext ctx;
 				try
 				{
-					ctx = m_listener.GetContext();
+					ctx = listener.GetContext();
 				}
 				catch (Exception)
 				{
@@ -171,8 +225,8 @@ namespace Stubs.CameraDevice
 						text = string.Format("auth_type={0}\r\nauth_method={1}\r\n", AuthType, AuthMethod);
 						break;
 					case "/cgi-bin/getinfo":
-						text = string.Format("name={0}\r\nver={1}\r\nmac={2}\r\nmprid={3}\r\nfidkey={4}\r\nkmskey={5}\r\n",
-							Name, Version, Mac, MprId, KeyState(FidKey), KeyState(KmsKey));
+						text = string.Format("name={0}\r\nver={1}\r\nmac={2}\r\nmprid={3}\r\nfidkey={4}\r\nkmskey={5}\r\nserial={6}\r\n",
+							Name, Version, Mac, MprId, KeyState(FidKey), KeyState(KmsKey), Serial);
 						break;
 					case "/cgi-bin/reg_user":
 						if (form.ContainsKey("user"))
@@ -202,15 +256,59 @@ namespace Stubs.CameraDevice
 						text = "OK";
 						bReboot = true;
 						break;
+					case "/cgi-bin/sdstatus":
+						text = string.Format("sd={0}\r\naccount=1\r\n", SdStatus);
+						break;
+					case "/cgi-bin/getsetting":
+						text = Settings.TryGetValue(Channel(form), out text) ? text : string.Empty;
+						break;
+					case "/cgi-bin/setsetting":
+						Settings[Channel(form)] = Encoding.UTF8.GetString(body);
+						text = "OK";
+						break;
+					case "/cgi-bin/snapshot":
+						ReplyBytes(ctx, Snapshot(form.ContainsKey("size") ? form["size"] : "160x120"), "image/png");
+						return;
 					default:
-						nStatus = 404;
-						text = "Not Found";
+						text = HandleMore(req.Url.AbsolutePath, form, ref nStatus);
 						break;
 				}
 			}
 			Reply(ctx, nStatus, text);
 			if (bReboot)
 				m_awayUntil = DateTime.Now.AddMilliseconds(RebootMs);
+		}
+
+		/// <summary>CGIs of a derived device; 404 here.</summary>
+		protected virtual string HandleMore(string path, Dictionary<string, string> form, ref int nStatus)
+		{
+			nStatus = 404;
+			return "Not Found";
+		}
+
+		private static string Channel(Dictionary<string, string> form)
+		{
+			return form.ContainsKey("ch") ? form["ch"] : "0";
+		}
+
+		/// <summary>A plain grey W x H PNG.</summary>
+		private static byte[] Snapshot(string size)
+		{
+			string[] wh = size.Split('x');
+			int w, h;
+			if (2 != wh.Length || !int.TryParse(wh[0], out w) || !int.TryParse(wh[1], out h))
+			{
+				w = 160;
+				h = 120;
+			}
+			using (System.Drawing.Bitmap bmp = new System.Drawing.Bitmap(w, h))
+			using (MemoryStream ms = new MemoryStream())
+			{
+				using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(bmp))
+					g.Clear(System.Drawing.Color.Gray);
+				bmp.Save(ms, System.Drawing.Imaging.ImageFormat.Png);
+				return ms.ToArray();
+			}
 		}
 
 		private static string KeyState(string key)
@@ -384,9 +482,13 @@ namespace Stubs.CameraDevice
 
 		private static void Reply(HttpListenerContext ctx, int nStatus, string text)
 		{
-			byte[] data = Encoding.UTF8.GetBytes(text);
 			ctx.Response.StatusCode = nStatus;
-			ctx.Response.ContentType = "text/plain; charset=utf-8";
+			ReplyBytes(ctx, Encoding.UTF8.GetBytes(text), "text/plain; charset=utf-8");
+		}
+
+		private static void ReplyBytes(HttpListenerContext ctx, byte[] data, string contentType)
+		{
+			ctx.Response.ContentType = contentType;
 			ctx.Response.ContentLength64 = data.Length;
 			ctx.Response.OutputStream.Write(data, 0, data.Length);
 			ctx.Response.Close();

@@ -11,6 +11,14 @@ namespace Lorvolin.Bus.AdminConsole.AcCommon
 		public int ErrorCode { get; private set; }
 
 		/// <summary>
+		///     エラーコードの無い例外を生成します（ErrorCode は 0）。
+		/// </summary>
+		public AdminConsoleException()
+			: base("AdminConsole error")
+		{
+		}
+
+		/// <summary>
 		///     例外を生成します。
 		/// </summary>
 		/// <param name="nErrorCode">エラーコード</param>

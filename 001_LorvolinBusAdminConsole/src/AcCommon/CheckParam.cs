@@ -36,6 +36,13 @@ namespace Lorvolin.Bus.AdminConsole.AcCommon
 		private const int ERR_SUBNET = 0x04000000;
 		/// <summary>IpValid 結果ビット: ゲートウェイ</summary>
 		private const int ERR_GATEWAY = 0x08000000;
+
+		/// <summary>ProtocolPortNum: 正常</summary>
+		public const int PORT_CHECK_OK = 0;
+		/// <summary>ProtocolPortNum: 1～65535 の範囲外</summary>
+		public const int PORT_CHECK_OUT_OF_RANGE = 1;
+		/// <summary>ProtocolPortNum: 予約済みのポート番号</summary>
+		public const int PORT_CHECK_RESERVED = 2;
 		#endregion
 
 		#region パブリック メソッド
@@ -95,6 +102,35 @@ namespace Lorvolin.Bus.AdminConsole.AcCommon
 			if ((nCheck & CHECK_GATEWAY_SAME) != 0 && gw == ip)
 				nRet |= ERR_GATEWAY;
 			return nRet;
+		}
+
+		/// <summary>
+		///     IPv6 アドレスを確認します（未指定・ループバック・マルチキャストは不可）。
+		/// </summary>
+		/// <returns>0:正常, 以外:誤り</returns>
+		public static int IpValid(byte[] ipv6Addr)
+		{
+			if (ipv6Addr == null || ipv6Addr.Length != 16)
+				return ERR_IPADDR;
+			IPAddress addr = new IPAddress(ipv6Addr);
+			if (addr.Equals(IPAddress.IPv6Any) || addr.Equals(IPAddress.IPv6Loopback) || addr.IsIPv6Multicast)
+				return ERR_IPADDR;
+			return 0;
+		}
+
+		/// <summary>
+		///     通信ポート番号を確認します。
+		/// </summary>
+		/// <param name="nPortNo">ポート番号</param>
+		/// <param name="nReservedPorts">使えないポート番号（null 可）</param>
+		/// <returns>PORT_CHECK_OK, PORT_CHECK_OUT_OF_RANGE, PORT_CHECK_RESERVED</returns>
+		public static int ProtocolPortNum(int nPortNo, int[] nReservedPorts)
+		{
+			if (nPortNo < 1 || nPortNo > 65535)
+				return PORT_CHECK_OUT_OF_RANGE;
+			if (nReservedPorts != null && Array.IndexOf(nReservedPorts, nPortNo) >= 0)
+				return PORT_CHECK_RESERVED;
+			return PORT_CHECK_OK;
 		}
 		#endregion
 

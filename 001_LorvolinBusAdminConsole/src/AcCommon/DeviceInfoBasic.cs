@@ -82,6 +82,15 @@ namespace Lorvolin.Bus.AdminConsole.AcCommon
 		}
 
 		/// <summary>
+		///     BB シリーズのカメラか（機種名が "BB_" で始まる機種）。
+		/// </summary>
+		public static bool IsModelCameraBB(ModelCamera model)
+		{
+			string strName = Enum.GetName(typeof(ModelCamera), model);
+			return null != strName && strName.StartsWith("BB_", StringComparison.Ordinal);
+		}
+
+		/// <summary>
 		///     新PTZカメラの機種か。
 		/// </summary>
 		public static bool IsModelNewPTZCam(ModelCamera model)

@@ -87,5 +87,13 @@ namespace Lorvolin.Bus.AdminConsole.AcCommon
 		/// <summary>ファーム更新後のカメラ状態(cam_evr)読み込みの間隔（秒）</summary>
 		public static int CamEvrInterval { get; set; } = 6;
 		#endregion
+
+		#region パブリック メソッド
+		/// <summary>機器の種類と機種番号から機種名を返します。</summary>
+		public static string GetModelName(eSaDeviceKinds deviceType, int nModelNo)
+		{
+			return DeviceInfoBasic.ChangeModelName(deviceType, nModelNo);
+		}
+		#endregion
 	}
 }

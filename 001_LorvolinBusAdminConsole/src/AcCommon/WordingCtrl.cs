@@ -79,6 +79,15 @@ namespace Lorvolin.Bus.AdminConsole.AcCommon
 		}
 
 		/// <summary>
+		///     文言を取得します（符号なしの文言番号）。
+		/// </summary>
+		/// <exception cref="WordingException">文言番号が無い時</exception>
+		public string GetWord(uint nWordId)
+		{
+			return GetWord((int)nWordId);
+		}
+
+		/// <summary>
 		///     文言を取得します。
 		/// </summary>
 		/// <returns>0:成功, それ以外:文言番号が無い</returns>

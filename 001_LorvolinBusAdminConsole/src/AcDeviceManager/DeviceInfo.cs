@@ -21,6 +21,16 @@ namespace Lorvolin.Bus.AdminConsole.AcDeviceManager
 		public string Password { get; set; }
 		/// <summary>この機器の設定値</summary>
 		public SADeviceProperty UserSetupProperty { get; set; }
+		/// <summary>ソフトウェアのバージョン</summary>
+		public string Version { get; set; }
+		/// <summary>FTP ポート番号</summary>
+		public int FtpPortNo { get; set; }
+		/// <summary>非同期要求の状態</summary>
+		public DeviceControl.AsynchronousState State { get; set; }
+		/// <summary>最後の処理の結果（DLL 形式の戻り値）</summary>
+		public int Result { get; set; }
+		/// <summary>機器から取得した設定値</summary>
+		public SADeviceProperty DnloadDevProperty { get; set; }
 
 		public DeviceInfo()
 		{

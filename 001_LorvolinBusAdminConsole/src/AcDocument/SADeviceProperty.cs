@@ -1,5 +1,7 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using Lorvolin.Bus.AdminConsole.AcCommon;
 using Lorvolin.Bus.AdminConsole.AcCommon.SystemAdmin;
 
@@ -7,7 +9,8 @@ namespace Lorvolin.Bus.AdminConsole.AcDocument
 {
 	/// <summary>
 	///     システム管理ソフトで扱う機器 1 台分のプロパティ（録画機・カメラ・デコーダ・その他の共通部分）。
-	///     機種固有の設定値はキー番号ごとの値として保持します。
+	///     機種固有の設定値はキー番号ごとの値として保持します。複数の要素を持つ項目は配列で保持し、
+	///     GetValue(キー, 要素番号) で要素を返します。
 	/// </summary>
 	public class SADeviceProperty
 	{
@@ -21,6 +24,42 @@ namespace Lorvolin.Bus.AdminConsole.AcDocument
 			NOT,
 			NotSupport,
 			Deleted,
+			/// <summary>検索で見つかった</summary>
+			SEARCHED,
+			/// <summary>新たに検出した</summary>
+			NewDetect,
+			/// <summary>処理対象として見つかった</summary>
+			TargetFound,
+			/// <summary>通信成功</summary>
+			SUCCESS,
+			OK,
+			NG,
+			ON,
+			OFF,
+			/// <summary>応答しない（使用不可）</summary>
+			Disabled,
+			/// <summary>IP アドレスの重複</summary>
+			Duplicated,
+			/// <summary>IP アドレスが不正</summary>
+			IPAddressBad,
+			/// <summary>機種が違う</summary>
+			DIFFERENT_MODEL,
+			/// <summary>未対応の機器（バージョン）</summary>
+			UnknownDevice,
+			/// <summary>使用できない機種</summary>
+			ProhibitionModel,
+			/// <summary>認証エラー</summary>
+			AUTH_ERROR,
+			/// <summary>通信エラー</summary>
+			COM_ERR,
+			/// <summary>ファイルエラー</summary>
+			FILE_ERROR,
+			/// <summary>ファームウェア書き込み中</summary>
+			FWWRITING,
+			/// <summary>ネットワーク設定のエラー</summary>
+			NWPROFILE_ERR,
+			/// <summary>ユーザアカウントのエラー</summary>
+			USERACCT_ERR,
 		}
 
 		/// <summary>プロパティの作成種別</summary>
@@ -36,6 +75,25 @@ namespace Lorvolin.Bus.AdminConsole.AcDocument
 			OnLine,
 			/// <summary>手動登録（IP アドレス指定）</summary>
 			ManualAdd,
+			/// <summary>ウィザードで作成</summary>
+			Wizard,
+		}
+
+		/// <summary>機器の分類（画像リストの番号）</summary>
+		public enum DeviceClasses
+		{
+			Recorder = 0,
+			Camera = 1,
+			Decoder = 2,
+		}
+
+		/// <summary>バージョンの照合方法</summary>
+		public enum FindVersion
+		{
+			/// <summary>一致</summary>
+			Equal = 0,
+			/// <summary>以上</summary>
+			EqualGreater,
 		}
 
 		/// <summary>共通設定を反映するときの設定項目</summary>
@@ -56,10 +114,22 @@ namespace Lorvolin.Bus.AdminConsole.AcDocument
 		public const int RET_SUCCESS = 0;
 		/// <summary>機種が見つからない</summary>
 		public const int RET_ERR_MODEL = -1;
+		/// <summary>設定項目が無い</summary>
+		public const int RET_ERR_PROPERTY = -2;
+		#endregion
+
+		#region 定数
+		/// <summary>選択肢の表を持たない設定項目の選択肢の数</summary>
+		protected const int OPTION_COUNT = 4;
 		#endregion
 
 		#region インスタンス変数
 		private Dictionary<int, object> m_values = new Dictionary<int, object>();
+		#endregion
+
+		#region 静的変数
+		/// <summary>設定値の表示文字列に使う文言</summary>
+		protected static WordingCtrl s_Wording;
 		#endregion
 
 		#region プロパティ
@@ -75,6 +145,19 @@ namespace Lorvolin.Bus.AdminConsole.AcDocument
 		public CreateTypes CreateType { get; set; }
 		/// <summary>PC と同一サブネットのアドレス情報</summary>
 		public InfoIpAddr SameSubnet { get; set; }
+		/// <summary>ソフトウェアのバージョン</summary>
+		public string Version { get; set; }
+		/// <summary>シリアル番号</summary>
+		public string SerialNo { get; set; }
+		/// <summary>機器にログインする管理者のユーザ名</summary>
+		public string LoginAdminUserName { get; set; }
+		/// <summary>機器にログインする管理者のパスワード</summary>
+		public string LoginAdminPassword { get; set; }
+		/// <summary>設定項目の数</summary>
+		public int NoOfProperty
+		{
+			get { return m_values.Count; }
+		}
 		#endregion
 
 		#region コンストラクタ
@@ -83,6 +166,10 @@ namespace Lorvolin.Bus.AdminConsole.AcDocument
 			DeviceType = deviceType;
 			ModelNo = nModelNo;
 			ModelName = string.Empty;
+			Version = string.Empty;
+			SerialNo = string.Empty;
+			LoginAdminUserName = string.Empty;
+			LoginAdminPassword = string.Empty;
 		}
 		#endregion
 
@@ -100,7 +187,7 @@ namespace Lorvolin.Bus.AdminConsole.AcDocument
 					deviceProperty = new PropRecorder(nModelNo);
 					break;
 				case eSaDeviceKinds.Camera:
-					deviceProperty = new PropCamera(nModelNo);
+					deviceProperty = SaPropCameraNT304Latest.IsEncoderModel(nModelNo) ? new SaPropCameraNT304Latest(nModelNo) : new PropCamera(nModelNo);
 					break;
 				case eSaDeviceKinds.Decoder:
 					deviceProperty = new PropDecoder(nModelNo);
@@ -109,6 +196,19 @@ namespace Lorvolin.Bus.AdminConsole.AcDocument
 					return RET_ERR_MODEL;
 			}
 			return RET_SUCCESS;
+		}
+
+		/// <summary>
+		///     機器の種類・機種番号・ソフトウェアのバージョンからプロパティを作成します。
+		///     バージョンは作成したプロパティに設定します。
+		/// </summary>
+		/// <returns>RET_SUCCESS:成功 それ以外:失敗</returns>
+		public static int CreateInstance(eSaDeviceKinds deviceType, int nModelNo, FindVersion find, string strVersion, ref SADeviceProperty deviceProperty)
+		{
+			int nRet = CreateInstance(deviceType, nModelNo, ref deviceProperty);
+			if (IsSuccess(nRet))
+				deviceProperty.Version = strVersion ?? string.Empty;
+			return nRet;
 		}
 
 		/// <summary>戻り値が成功を表すかを返します。</summary>
@@ -122,9 +222,23 @@ namespace Lorvolin.Bus.AdminConsole.AcDocument
 		{
 			return DeviceInfoBasic.ChangeModelName(deviceType, nModelNo);
 		}
+
+		/// <summary>
+		///     設定値の表示文字列に使う文言を登録します（起動時に 1 回）。
+		/// </summary>
+		public static void CreateStaticVariableData(WordingCtrl wording)
+		{
+			s_Wording = wording;
+		}
 		#endregion
 
 		#region 設定値
+		/// <summary>設定されているキー番号と値（ファイル出力用）</summary>
+		internal IEnumerable<KeyValuePair<int, object>> Values
+		{
+			get { return m_values; }
+		}
+
 		/// <summary>キー番号の設定値を取得します。未設定なら null。</summary>
 		public object GetValue(int nKey)
 		{
@@ -132,10 +246,138 @@ namespace Lorvolin.Bus.AdminConsole.AcDocument
 			return m_values.TryGetValue(nKey, out value) ? value : null;
 		}
 
+		/// <summary>複数の要素を持つ設定項目の要素を取得します。範囲外・未設定なら null。</summary>
+		public object GetValue(int nKey, int nIndex)
+		{
+			IList list = GetValue(nKey) as IList;
+			if (null == list || nIndex < 0 || nIndex >= list.Count)
+				return null;
+			return list[nIndex];
+		}
+
+		/// <summary>共通設定の項目の値（複数要素の項目はその要素）を取得します。</summary>
+		public object GetValue(ePropSetValue kind, int nIndex)
+		{
+			return GetValue(GetPropertyKey(kind), nIndex);
+		}
+
 		/// <summary>キー番号の設定値を設定します。</summary>
 		public void SetValue(int nKey, object value)
 		{
 			m_values[nKey] = value;
+		}
+
+		/// <summary>共通設定の項目に値を設定します。</summary>
+		public void SetValue(ePropSetValue kind, object value)
+		{
+			SetValue(GetPropertyKey(kind), value);
+		}
+
+		/// <summary>
+		///     他のプロパティの設定値をすべて複写します（配列の項目は配列を複製します）。同一サブネットのアドレス・作成種別・ログイン情報も引き継ぎます。
+		/// </summary>
+		public void SetValue(SADeviceProperty source)
+		{
+			if (null == source)
+				return;
+			SameSubnet = source.SameSubnet;
+			CreateType = source.CreateType;
+			LoginAdminUserName = source.LoginAdminUserName;
+			LoginAdminPassword = source.LoginAdminPassword;
+			foreach (KeyValuePair<int, object> pair in source.m_values)
+			{
+				Array array = pair.Value as Array;
+				m_values[pair.Key] = (null == array) ? pair.Value : array.Clone();
+			}
+		}
+
+		/// <summary>
+		///     他のプロパティの設定値のうち、copyKeys[キー番号] が true の項目だけを複写します。
+		/// </summary>
+		public void SetValue(SADeviceProperty source, bool[] copyKeys)
+		{
+			if (null == source || null == copyKeys)
+				return;
+			foreach (KeyValuePair<int, object> pair in source.m_values)
+			{
+				if (pair.Key < 0 || pair.Key >= copyKeys.Length || !copyKeys[pair.Key])
+					continue;
+				Array array = pair.Value as Array;
+				m_values[pair.Key] = (null == array) ? pair.Value : array.Clone();
+			}
+		}
+
+		/// <summary>複数の要素を持つ設定項目の要素数を取得します。</summary>
+		public virtual int GetMaximumPropertyItemCount(int nKey)
+		{
+			IList list = GetValue(nKey) as IList;
+			return (null == list) ? 0 : list.Count;
+		}
+
+		/// <summary>設定項目を持つか（設定値があるか）を返します。</summary>
+		public bool IsSupportProperty(int nKey)
+		{
+			return m_values.ContainsKey(nKey);
+		}
+
+		/// <summary>機器が対応するプロパティの種類かを返します。</summary>
+		public bool IsSupportProperty(eSaDevicePropTypes type)
+		{
+			return -1 != ModelNo;
+		}
+
+		/// <summary>
+		///     設定項目で選べる値の一覧を取得します。
+		/// </summary>
+		/// <returns>RET_SUCCESS:成功 RET_ERR_PROPERTY:選択肢の無い項目</returns>
+		public int GetOption(int nKey, ref ReadOnlyCollection<int> options)
+		{
+			return GetOption(ModelNo, nKey, ref options);
+		}
+
+		/// <summary>
+		///     機種の設定項目で選べる値の一覧を取得します。
+		/// </summary>
+		/// <returns>RET_SUCCESS:成功 RET_ERR_PROPERTY:選択肢の無い項目</returns>
+		public int GetOption(int nModelNo, int nKey, ref ReadOnlyCollection<int> options)
+		{
+			int[] values = GetOptionValues(nModelNo, nKey);
+			if (null == values)
+				return RET_ERR_PROPERTY;
+			options = new ReadOnlyCollection<int>(values);
+			return RET_SUCCESS;
+		}
+
+		/// <summary>設定項目の値（数値か列挙値）を表示文字列にします。</summary>
+		public string GetValueToString(int nKey, object value)
+		{
+			return Convert.ToInt32(value).ToString();
+		}
+
+		/// <summary>設定項目の現在値を表示文字列にします。未設定なら空文字。</summary>
+		public string GetValueToString(int nKey)
+		{
+			object value = GetValue(nKey);
+			return (null == value) ? string.Empty : value.ToString();
+		}
+		#endregion
+
+		#region 派生クラスで決める項目
+		/// <summary>共通設定の項目に対応するキー番号</summary>
+		protected virtual int GetPropertyKey(ePropSetValue kind)
+		{
+			return (int)kind;
+		}
+
+		/// <summary>
+		///     設定項目の選択肢（null:選択肢なし）。既定は 0 から OPTION_COUNT - 1 までの値です。
+		/// </summary>
+		protected virtual int[] GetOptionValues(int nModelNo, int nKey)
+		{
+			int[] values = new int[OPTION_COUNT];
+			for (int i = 0; i < values.Length; i++)
+				values[i] = i;
+			return values;
 		}
 		#endregion
 	}

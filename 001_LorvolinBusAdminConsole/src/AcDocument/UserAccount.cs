@@ -10,6 +10,9 @@ namespace Lorvolin.Bus.AdminConsole.AcDocument
 		/// <summary>パスワード</summary>
 		public string Password { get; set; }
 
+		/// <summary>このアカウントを使うか</summary>
+		public bool m_bUserAccount;
+
 		public UserAccount()
 		{
 			UserName = string.Empty;

@@ -19,6 +19,10 @@ namespace Lorvolin.Bus.AdminConsole.AcForms
 			HankakuHinshi,
 			/// <summary>ファイル名に使える文字</summary>
 			Filename,
+			/// <summary>数字</summary>
+			Numeric,
+			/// <summary>追加で入力できる文字だけ</summary>
+			None,
 		}
 
 		/// <summary>ファイル名に使えない文字</summary>
@@ -60,7 +64,7 @@ namespace Lorvolin.Bus.AdminConsole.AcForms
 		/// <summary>
 		///     入力モードと追加で入力できる文字を設定し、入力を制限します。
 		/// </summary>
-		public void SetInputMode(InputMode mode, string strValidCharcters)
+		public void SetInputMode(InputMode mode, string strValidCharcters = "")
 		{
 			m_inputMode = mode;
 			ValidCharcters = strValidCharcters;
@@ -76,6 +80,10 @@ namespace Lorvolin.Bus.AdminConsole.AcForms
 				return true;
 			if (m_inputMode == InputMode.Filename)
 				return !char.IsControl(c) && INVALID_FILENAME_CHARS.IndexOf(c) < 0;
+			if (m_inputMode == InputMode.None)
+				return false;
+			if (m_inputMode == InputMode.Numeric)
+				return c >= '0' && c <= '9';
 			return (c >= '0' && c <= '9') || (c >= 'a' && c <= 'z') || (c >= 'A' && c <= 'Z');
 		}
 		#endregion

@@ -107,6 +107,18 @@ namespace Lorvolin.Bus.AdminConsole.AcProtocol
         }
 
         /// <summary>
+        /// GET を送り、応答本文をバイト列で受け取ります（画像など）。
+        /// </summary>
+        public int HttpGet(string uri, ref int httpState, ref byte[] data, bool bHttps)
+        {
+            Encoding latin1 = Encoding.GetEncoding(28591);
+            string strText = string.Empty;
+            int nRet = Send("GET", uri, bHttps, null, null, null, latin1, ref httpState, ref strText);
+            data = latin1.GetBytes(strText);
+            return nRet;
+        }
+
+        /// <summary>
         /// GET を送り、結果を返します。
         /// </summary>
         public WebResult HttpGet(string uri, ResponseTypes type, bool bHttps)

@@ -19,7 +19,7 @@ namespace Lorvolin.Bus.AdminConsole.AcRecCamCtrl
     /// <remarks>
     /// 機器が返すページ（行ごとに "キー=値"）:
     ///   /cgi-bin/setdata  … auth_type=0|1（パスワード保護）, auth_method=1|2（1:Basic 2:Digest）
-    ///   /cgi-bin/getinfo  … name, ver, mac, mprid, fidkey, kmskey
+    ///   /cgi-bin/getinfo  … name, ver, mac, serial, mprid, fidkey, kmskey
     /// /cgi-bin/reg_user の応答は "user_auth: 値" / "auth_method: 値" の行です。
     /// /cgi-bin/adam.cgi の応答は JSON です。
     /// </remarks>
@@ -59,6 +59,8 @@ namespace Lorvolin.Bus.AdminConsole.AcRecCamCtrl
             public string ver;
             /// <summary>MACアドレス</summary>
             public string mac;
+            /// <summary>シリアル番号</summary>
+            public string serialNo;
         }
 
         /// <summary>実行状態が変わった時の通知</summary>
@@ -258,6 +260,7 @@ namespace Lorvolin.Bus.AdminConsole.AcRecCamCtrl
             info.name = GetKeywordString2("name", strText);
             info.ver = GetKeywordString2("ver", strText);
             info.mac = GetKeywordString2("mac", strText);
+            info.serialNo = GetKeywordString2("serial", strText);
             return (int)AcCommon.eErrorKind.ERR_NONE;
         }
 

@@ -7,5 +7,11 @@ namespace Lorvolin.Bus.AdminConsole.AcCommon.SystemAdmin
 	{
 		/// <summary>無効</summary>
 		INVALID = -1,
+		/// <summary>160x120</summary>
+		S160x120 = 0,
+		/// <summary>小</summary>
+		Small = 1,
+		/// <summary>Web 表示用</summary>
+		_WEB = 2,
 	}
 }
