@@ -26,6 +26,7 @@ namespace Lorvolin.Bus.AdminConsole.MainConsole
 		public static void Open()
 		{
 			string strFile = Path.Combine(SharedInstance.DataPath, MANUAL_FILENAME);
+			SharedInstance.AppLog.Write("Open manual [" + strFile + "]");
 			try
 			{
 				Process.Start(strFile);
