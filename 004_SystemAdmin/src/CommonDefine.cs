@@ -96,13 +96,13 @@ namespace SystemAdmin
         }
 
         /// <summary>
-        /// Device kinds as eSaDeviceKinds numbers them; MainForm.GetDeviceImageIndex takes these.
+        /// Device kinds as DeviceControl numbers them; MainForm.GetDeviceImageIndex takes these.
         /// </summary>
         public enum eDeviceType
         {
             RECORDER = 0,
             CAMERA = 1,
-            DECODER = 2,
+            DECODER = 3,
         }
 
         public enum eDownloadDeviceInfoRange

@@ -302,15 +302,15 @@ namespace SystemAdmin
                     cmbSDRec.Enabled = false;
                     if (m_PropRec.ModelNo == 2)
                     {
-                        cmbSDRec.SelectedItem = 6;
+                        cmbSDRec.SelectedIndex = FindComboItem(cmbSDRec, 6);
                     }
                     else if (m_PropRec.ModelNo == 3)
                     {
-                        cmbSDRec.SelectedItem = 10;
+                        cmbSDRec.SelectedIndex = FindComboItem(cmbSDRec, 10);
                     }
                     else
                     {
-                        cmbSDRec.SelectedItem = 0;
+                        cmbSDRec.SelectedIndex = FindComboItem(cmbSDRec, 0);
                     }
                 }
                 else
@@ -424,15 +424,15 @@ namespace SystemAdmin
                 if (m_PropRec.ModelNo == 2)
                 {
                     // 6ips
-                    cmbSDRec.SelectedItem = 6;
+                    cmbSDRec.SelectedIndex = FindComboItem(cmbSDRec, 6);
                 }
                 else if (m_PropRec.ModelNo == 3)
                 {
-                    cmbSDRec.SelectedItem = 10;      // 15ips
+                    cmbSDRec.SelectedIndex = FindComboItem(cmbSDRec, 10);     // 15ips
                 }
                 else
                 {
-                    cmbSDRec.SelectedItem = 0;       // 記録しない
+                    cmbSDRec.SelectedIndex = FindComboItem(cmbSDRec, 0);      // 記録しない
                 }
 
                 // 音声記録を「記録する」=SDメモリー記録ありとするため 変更不可
@@ -455,15 +455,15 @@ namespace SystemAdmin
                     if (m_PropRec.ModelNo == 2)
                     {
                         // 6ips
-                        cmbSDRec.SelectedItem = 6;
+                        cmbSDRec.SelectedIndex = FindComboItem(cmbSDRec, 6);
                     }
                     else if (m_PropRec.ModelNo == 3)
                     {
-                        cmbSDRec.SelectedItem = 10;      // 15ips
+                        cmbSDRec.SelectedIndex = FindComboItem(cmbSDRec, 10);      // 15ips
                     }
                     else
                     {
-                        cmbSDRec.SelectedItem = 0;       // 記録しない
+                        cmbSDRec.SelectedIndex = FindComboItem(cmbSDRec, 0);       // 記録しない
                     }
                     return;
                 }

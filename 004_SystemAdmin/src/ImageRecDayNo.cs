@@ -1,17 +1,17 @@
 namespace Lorvolin.Bus.AdminConsole.AcDocument
 {
 	/// <summary>
-	///     スケジュール記録の日の番号（PropRecorder.SchRecDay の添字）。
+	///     スケジュール記録の日の番号（PropRecorder.SchRecDay の添字、月曜日から）。
 	/// </summary>
 	public enum ImageRecDayNo
 	{
-		Sun = 0,
-		Mon,
+		Mon = 0,
 		Tue,
 		Wed,
 		Thu,
 		Fri,
 		Sat,
+		Sun,
 		/// <summary>毎日</summary>
 		Daily,
 		/// <summary>特日</summary>

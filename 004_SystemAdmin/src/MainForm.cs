@@ -180,6 +180,7 @@ namespace SystemAdmin
             {
                 m_MultiPageMenu.AddPage(m_MenuPages[s_nMenuPageNos[nRow]]);
                 m_MultiPageMenu.SetPageTitle(nRow, GetWord(nTitleIds[nRow]));
+                m_MultiPageMenu.SetLabelBackColor(nRow, Color.FromArgb(CommonDefine.BACKCOLOR_SETUPMENU));
                 m_MultiPageMenu.SetLabelTextColor(nRow, Color.White);
 
                 CommonWizardUserControl wizardPage = m_WizardPageInfo.GetWizardPage(s_nMenuPageNos[nRow]);
@@ -338,7 +339,8 @@ namespace SystemAdmin
         {
             m_CurrentTask = CommonDefine.eTaskTypes.UpdateWizardForm;
             m_nDispMode = 0;
-            m_MainMenuForm.Hide();
+            if (null != m_MainMenuForm)
+                m_MainMenuForm.Hide();
             pnlTask.Visible = false;
             pnlMenu.Visible = true;
             pnlWizard.Visible = true;
@@ -422,10 +424,16 @@ namespace SystemAdmin
         {
             m_bClosing = true;
             base.OnFormClosing(e);
+            HideProgressForm();
+            if (null != m_WizardEndForm)
+                m_WizardEndForm.CloseRequest();
+            if (null != m_MainMenuForm)
+                m_MainMenuForm.Close();
         }
 
         private void ShowMainMenu()
         {
+            Text = GetWord((int)eWordIDs.WindowTitle);
             m_CurrentTask = CommonDefine.eTaskTypes.IDLE;
             m_nDispMode = 0;
             m_MainMenuForm.Show();
@@ -603,6 +611,7 @@ namespace SystemAdmin
             m_SystemStructure.Dock = DockStyle.Fill;
             pnlTaskList.Controls.Add(m_SystemStructure);
             pnlTask.Visible = true;
+            Text = GetWord((int)eWordIDs.WindowTitle) + " - " + GetWord(GetTaskWordId(task));
         }
 
         private void btnExecute_Click(object sender, EventArgs e)

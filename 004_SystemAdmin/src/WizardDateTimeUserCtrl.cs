@@ -104,6 +104,9 @@ namespace SystemAdmin
                 // the collection has slots.
                 MainApp.DevicePropertyCtrl.CommonDeviceProperty.SummerTimeSwitchCollection[i] = new SummertimeRange(summertime);    
             }
+
+            // The common settings reach every recorder, camera and decoder.
+            MainApp.DevicePropertyCtrl.ApplyCommonDeviceProerty();
         }
 
 

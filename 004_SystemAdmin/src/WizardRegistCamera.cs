@@ -821,10 +821,10 @@ namespace SystemAdmin
                         {
                             //レコーダが無くなったのでページをクリアー
 
+                            ChangeViewThumbnailList(WizardRegistCamera.ThumbnailType.AllCamera, null);
                             m_ThumbnailPageHash.Clear();
                             m_ThumbnailListHash.Clear();
 
-                            ChangeViewThumbnailList(WizardRegistCamera.ThumbnailType.AllCamera, null);
                         }
 
                     }
@@ -902,7 +902,7 @@ namespace SystemAdmin
             //-------------------------------------------------
             if (m_ThumbnailListAllCamera != null)
             {
-                int nThCnt = m_ThumbnailListAllCamera.ThumbnailCount;
+                int nThCnt = m_ThumbnailListAllCamera.Count;
                 for (int j = 0; j < nThCnt; ++j)
                 {
                     ctrlThmbnail = m_ThumbnailListAllCamera.GetThumbCtrl(j);
@@ -2115,7 +2115,7 @@ namespace SystemAdmin
                 // 全てのカメラ
                 //-------------------------------------------------
                 ThumbnailUserCtrl thumbctl = null;
-                int nLstCnt = m_ThumbnailListAllCamera.ThumbnailCount;
+                int nLstCnt = m_ThumbnailListAllCamera.Count;
                 for (int j = 0; j < nLstCnt; ++j)
                 {
                     thumbctl = m_ThumbnailListAllCamera.GetThumbCtrl(j);

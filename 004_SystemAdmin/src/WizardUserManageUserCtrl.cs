@@ -102,6 +102,9 @@ namespace SystemAdmin
             //password表示文字列発行
             this.txtAdminPassword.Text = DEFAULT_DISPLAY_PASSWORD_TEXT;
             this.txtReAdminPassword.Text = DEFAULT_DISPLAY_PASSWORD_TEXT;
+
+            // The common settings reach every recorder, camera and decoder.
+            MainApp.DevicePropertyCtrl.ApplyCommonDeviceProerty();
         }
 
         public override bool CheckInputData()

@@ -1,8 +1,9 @@
 // Stand-in devices, command line:
 //   CameraDevice.exe [port] [user] [password] [rebootMs] [auth_method 1|2]     one camera on 127.0.0.1
 //   CameraDevice.exe kind:address:port[:name[:mac]] ...                         several devices, kind
-//     cam, rec or dec (a recorder listens on address for both ports, FTP on port+1), user "admin",
-//     password "password"; they answer the search on UDP port 10670.
+//     cam, rec or dec (a recorder listens on address for both ports, FTP on port+1), user "ADMIN",
+//     password "12345" (the set-up program's default account); they answer the search on UDP
+//     port 10670.
 using System;
 using System.Collections.Generic;
 
@@ -22,6 +23,8 @@ namespace Stubs.CameraDevice
 					StandInCamera dev = "rec" == spec[0] ? new StandInRecorder(port) { PcAddress = spec[1] }
 						: "dec" == spec[0] ? new StandInDecoder(port) : new StandInCamera(port);
 					dev.Address = spec[1];
+					dev.UserName = "ADMIN";
+					dev.Password = "12345";
 					if (3 < spec.Length) dev.Name = spec[3];
 					dev.Mac = 4 < spec.Length ? spec[4] : string.Format("00-80-45-00-00-{0:X2}", i + 1);
 					devices.Add(dev);

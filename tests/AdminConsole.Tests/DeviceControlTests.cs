@@ -35,7 +35,6 @@ namespace AdminConsole.Tests
 			SharedInstance.WordingCtrl.LoadFile((int)WordingCtrl.LanguageType.English, new[] { Path.Combine(bin, "words_system_admin.csv"), Path.Combine(bin, "words_Common.csv") });
 			SharedInstance.AppLog = new AppLogCtrl(Path.Combine(Path.GetTempPath(), "sa-devctl.log"), true);
 			SharedInstance.StdFontFaceName = "Arial";
-			AppDomain.CurrentDomain.UnhandledException += (o, e) => SharedInstance.AppLog.Write("DBG unhandled " + e.ExceptionObject);
 			SharedInstance.StdFontSize = 9F;
 			ProtocolBootP.TargetAddress = "127.0.0.1";
 			using (System.Net.Sockets.UdpClient free = new System.Net.Sockets.UdpClient(0))
@@ -144,9 +143,6 @@ namespace AdminConsole.Tests
 			m_dc.DownloadHardInfo(Search(), DeviceControl.eDownloadHardType.ALL);
 
 			PropRecorder rec = (PropRecorder)MainApp.DevicePropertyCtrl.GetDeviceProperty(eSaDeviceKinds.Recorder, 0);
-			PropCamera camx = (PropCamera)MainApp.DevicePropertyCtrl.GetDeviceProperty(eSaDeviceKinds.Camera, 0);
-			SharedInstance.AppLog.Write("DBG rec " + rec.DeviceStatus + " v=" + rec.Version + " n=" + MainApp.DevicePropertyCtrl.GetDevicePropertyCount(eSaDeviceKinds.Recorder) + " cam " + camx.DeviceStatus + " v=" + camx.Version + " errs=" + MainApp.ErrorInfo.GetCount());
-			for (int i = 0; i < MainApp.ErrorInfo.GetCount(); i++) { ErrorInformation e = null; MainApp.ErrorInfo.GetErrInfo(i, ref e); SharedInstance.AppLog.Write("DBG err " + e.TaskCode + " " + e.ErrorCode.ToString("X") + " " + ConvertIp.ToString(e.IPv4Address)); }
 			Assert.Equal(SADeviceProperty.DeviceStates.SUCCESS, rec.DeviceStatus);
 			Assert.Equal("1.20", rec.Version);
 			PropCamera cam = (PropCamera)MainApp.DevicePropertyCtrl.GetDeviceProperty(eSaDeviceKinds.Camera, 0);
@@ -204,6 +200,9 @@ namespace AdminConsole.Tests
 			m_rec.Cameras.Add(new StandInRecorder.RegisteredCamera { Address = "127.0.0.2", Port = 18081, Model = "NT304_V1", User = USER, Password = PASS, Title = "Gate" });
 			DeviceInfo target = new DeviceInfo { DeviceType = 0, ModelNo = 3, IpAddrInfo = Addr("127.0.0.3", m_rec.Mac), UserName = USER, Password = PASS };
 			target.IpAddrInfo.HttpPortNo = 18082;
+
+			// The summary builds the recorder's property without an account: this recorder asks for none.
+			m_rec.AuthType = "0";
 
 			Assert.True(m_dc.DownloadRecorderSummary(new[] { target }));
 

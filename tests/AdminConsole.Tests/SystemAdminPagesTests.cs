@@ -8,7 +8,9 @@ using System.Windows.Forms;
 using Lorvolin.Bus.AdminConsole.AcCommon;
 using Lorvolin.Bus.AdminConsole.AcCommon.SystemAdmin;
 using Lorvolin.Bus.AdminConsole.AcDocument;
+using Lorvolin.Bus.AdminConsole.AcForms;
 using Lorvolin.Bus.AdminConsole.AcProtocol;
+using Stubs.CameraDevice;
 using SystemAdmin;
 using Xunit;
 using Timer = System.Windows.Forms.Timer;
@@ -37,6 +39,7 @@ namespace AdminConsole.Tests
 			MainApp.DeviceControl = new DeviceControl(0);
 			MainApp.s_devicePropertyControl = new DeviceProperty();
 			MainApp.EnableDownloadDeviceInformation = false;
+			MainApp.Online = true;
 			MainApp.s_MainFrom = new MainForm();
 			MainApp.MainForm.Show();
 		}
@@ -47,20 +50,21 @@ namespace AdminConsole.Tests
 			MainApp.s_MainFrom = null;
 		}
 
-		static DetectedDeviceInfoCamera Found(string model, int lastOctet)
+		static DetectedDeviceInfoCamera Found(string model, int lastOctet, int port = 80)
 		{
 			DetectedDeviceInfoCamera d = new DetectedDeviceInfoCamera();
 			d.ModelName = model;
 			d.IpAddr = ConvertIp.ToInt("127.0.0." + lastOctet);
 			d.MacAddr = new byte[] { 0x02, 0, 0, 0, 0, (byte)lastOctet };
+			d.HttpPortNo = port;
 			return d;
 		}
 
 		/// <summary>Adds a found recorder or camera as the search hands them to the store.</summary>
-		static T Add<T>(string model, int lastOctet) where T : SADeviceProperty
+		static T Add<T>(string model, int lastOctet, int port = 80) where T : SADeviceProperty
 		{
 			bool rec = typeof(T) == typeof(PropRecorder);
-			object found = rec ? (object)new DetectedDeviceInfoRecorder { RecPortCamera = Found(model, lastOctet), RecPortPC = Found(model, lastOctet + 100) } : Found(model, lastOctet);
+			object found = rec ? (object)new DetectedDeviceInfoRecorder { RecPortCamera = Found(model, lastOctet), RecPortPC = Found(model, lastOctet + 100) } : Found(model, lastOctet, port);
 			MainApp.DevicePropertyCtrl.AddDetectDevices(rec ? 0 : 1, new Hashtable { { lastOctet, found } });
 			eSaDeviceKinds kind = rec ? eSaDeviceKinds.Recorder : eSaDeviceKinds.Camera;
 			return (T)MainApp.DevicePropertyCtrl.GetDeviceProperty(kind, MainApp.DevicePropertyCtrl.GetDevicePropertyCount(kind) - 1);
@@ -73,22 +77,32 @@ namespace AdminConsole.Tests
 			List<string> boxes = new List<string>();
 			int next = 0;
 			Timer timer = new Timer { Interval = 100 };
+			Exception failed = null;
 			timer.Tick += delegate
 			{
-				Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && (f.Modal || IsBox(f)));
+				Form top = Application.OpenForms.Cast<Form>().Where(f => f.Visible && (f.Modal || IsBox(f))).OrderBy(f => IsBox(f)).LastOrDefault();
 				if (top == null || next >= steps.Length)
 					return;
 				FieldInfo text = IsBox(top) ? top.GetType().GetField("msgbox_text", Any) : null;
-				if (steps[next](top))
+				try
 				{
-					next++;
-					if (text != null)
-						boxes.Add((string)text.GetValue(top));
+					if (!steps[next](top))
+						return;
 				}
+				catch (Exception e)
+				{
+					next = steps.Length;
+					top.Close();
+					return;
+				}
+				next++;
+				if (text != null)
+					boxes.Add((string)text.GetValue(top));
 			};
 			timer.Start();
 			action();
 			timer.Dispose();
+			Assert.Null(failed);
 			Assert.Equal(steps.Length, next);
 			return boxes;
 		}
@@ -98,10 +112,17 @@ namespace AdminConsole.Tests
 			return f.GetType().Name == "MessageBoxForm";
 		}
 
-		/// <summary>A step that clicks the button with this name or text on the top form.</summary>
+		/// <summary>A step that clicks the button with this name or text on the top form, after the
+		///     timer's tick, so that a box it opens is met by the next step.</summary>
 		static Func<Form, bool> Press(string button)
 		{
-			return f => { (Find<Button>(f, button) ?? Find<Button>(f, null, button)).PerformClick(); return true; };
+			return f =>
+			{
+				Button btn = Find<Button>(f, button) ?? Find<Button>(f, null, button);
+				if (btn != null)
+					f.BeginInvoke((MethodInvoker)btn.PerformClick);
+				return btn != null;
+			};
 		}
 
 		/// <summary>A step that fills a dialog of type T and then presses its button.</summary>
@@ -119,6 +140,14 @@ namespace AdminConsole.Tests
 		static void Call(object target, string method, params object[] args)
 		{
 			target.GetType().GetMethod(method, Any, null, args.Select(a => a.GetType()).ToArray(), null).Invoke(target, args);
+		}
+
+		/// <summary>Registers a camera on the recorder's next free channel and marks it for emergency
+		///     recording, as the drop's UpdateRegisteredCameraProperty does (whose tables hold the
+		///     recorder models 0 to 3 only).</summary>
+		static void Regist(PropRecorder rec, PropCamera cam)
+		{
+			rec.EmergencyRecRate[MainApp.DevicePropertyCtrl.RegistCamera(rec, cam)].m_bEmergencyRecording = true;
 		}
 
 		static T Find<T>(Control parent, string name = null, string text = null) where T : Control
@@ -148,6 +177,45 @@ namespace AdminConsole.Tests
 		}
 
 		[Fact]
+		public void RegistPage_DownloadsInfoAndThumbnails_RemovesUnsupportedDevicesWithTheMessage()
+		{
+			PropCamera cam = Add<PropCamera>("NT304_V1", 80, 18095);
+			cam.LoginAdminUserName = "ADMIN";
+			cam.LoginAdminPassword = "12345";
+			StandInCamera device = new StandInCamera(18095) { Address = "127.0.0.80", Name = "NT304_V1", Mac = "02-00-00-00-00-50", UserName = "ADMIN", Password = "12345", Version = "2.10" };
+			PropRecorder hd = Add<PropRecorder>("WJ_HD316", 81);
+			device.Start();
+			try
+			{
+				WizardRegistCamera page = OpenPage<WizardRegistCamera>(2);
+				List<string> boxes = Drive(() =>
+				{
+					Find<Button>(page, "btnRefresh").PerformClick();
+					bool shown = false;
+					for (int i = 0; i < 400 && !(shown && !Application.OpenForms.OfType<ProgressForm>().Any()); i++)
+					{
+						Application.DoEvents();
+						System.Threading.Thread.Sleep(50);
+						shown |= Application.OpenForms.OfType<ProgressForm>().Any();
+					}
+				}, Press("OK"));
+				Assert.Equal(new[] { Word(200105) + Environment.NewLine + "127.0.0.81" }, boxes);
+				Assert.Equal(0, MainApp.DevicePropertyCtrl.GetDevicePropertyCount(eSaDeviceKinds.Recorder));
+				cam = (PropCamera)MainApp.DevicePropertyCtrl.GetDeviceProperty(eSaDeviceKinds.Camera, 0);
+				Assert.Equal("2.10", cam.Version);
+				ThumbnailUserCtrl thumb = ((ThumbnailList)typeof(WizardRegistCamera).GetField("m_ThumbnailListAllCamera", Any).GetValue(page)).GetThumbCtrl(0);
+				Assert.NotSame(SystemAdmin.Properties.Resources.ThumbDef, thumb.Image);
+				Assert.Single(Find<Panel>(page, "pnlThumbnailList").Controls.Cast<Control>().Where(c => c.Visible));
+				TreeNode node = Find<TreeView>(MainApp.MainForm.GetMenuPage(2), "treeAllCamera").Nodes[0].Nodes[0];
+				Assert.Equal(MainApp.MainForm.GetDeviceImageIndex((int)CommonDefine.eDeviceType.CAMERA, cam.ModelNo, (int)MenuPageThumbnail.eDeviceTimeState.UNKNOWN), node.ImageIndex);
+			}
+			finally
+			{
+				device.Stop();
+			}
+		}
+
+		[Fact]
 		public void RegistCamera_DropOnRecorderRegistersIt_DropBackOnCameraListUnregistersIt()
 		{
 			PropRecorder rec = Add<PropRecorder>("ND300", 20);
@@ -168,6 +236,13 @@ namespace AdminConsole.Tests
 			camTree.GetType().GetMethod("UnregistCamera").Invoke(camTree, new object[] { back });
 			Assert.False(rec.RegistCamera[0].m_bRegistCamera);
 			Assert.Empty(recTree.Nodes[0].Nodes[0].Nodes.Cast<TreeNode>());
+
+			// The same camera dropped on the recorder's third thumbnail slot takes that channel.
+			ThumbnailUserCtrl slot = page.GetThumbnailCtrl(rec, 2);
+			DataObject data = new DataObject(new RegCameraDragData(RegCameraDragData.eDragTarget.CAM_TREE_ITEM, null, cam));
+			slot.OnDragDrop(slot, new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+			Assert.True(rec.RegistCamera[2].m_bRegistCamera);
+			Assert.Same(cam, slot.CameraProperty);
 		}
 
 		[Fact]
@@ -192,9 +267,10 @@ namespace AdminConsole.Tests
 		}
 
 		[Fact]
-		public void Schedule_RowsAreAddedToTheRecorderAndDeleted_EmptyAndOverlappingRowsAreRefused()
+		public void Schedule_RowsProgramsAndBuzzerReachTheRecorder_EmptyAndOverlappingRowsAreRefused()
 		{
 			PropRecorder rec = Add<PropRecorder>("WJ_HD316", 40);
+			Regist(rec, Add<PropCamera>("NT304_V1", 41));
 			WizardScheduleUserCtrl page = OpenPage<WizardScheduleUserCtrl>(3);
 			ListView rows = Find<ListView>(page, "lstVwTimeTable");
 			Action add = Find<Button>(page, "btnAddTimeTable").PerformClick;
@@ -212,6 +288,77 @@ namespace AdminConsole.Tests
 			Drive(Find<Button>(page, "btnDelTimeTable").PerformClick, Press("Yes"));
 			Assert.True(slot.IsEmpty());
 			Assert.Empty(rows.Items.Cast<ListViewItem>());
+
+			Drive(Find<Button>(page, "btnEditSchProgam").PerformClick, On<EditSubScheduleProgramListForm>(f => Find<DataGridView>(f).Rows[0].Cells[1].Value = 7, "OK"));
+			Assert.Equal(7, rec.SchRecProgram[0].RateLive[0]);
+			Find<ComboBoxExt>(page, "cmbEventBuzzer").SetInternalVal(2);
+			Assert.True(MainApp.MainForm.ChangeWizardPage(4));
+			Assert.Equal(2, rec.EventBuzzer);
+		}
+
+		[Fact]
+		public void Emergency_EditedRateGoesToAllCamerasOfTheCompression_RecordingTimeIsAppliedOnLeaving()
+		{
+			PropRecorder rec = Add<PropRecorder>("NV_SP500", 50);
+			Regist(rec, Add<PropCamera>("NT304_V1", 51));
+			Regist(rec, Add<PropCamera>("NT304_V1", 52));
+			WizardUrgencyRecordingUserCtrl page = OpenPage<WizardUrgencyRecordingUserCtrl>(4);
+			Assert.Equal(2, Find<ListView>(page, "lstVwEmergencyRec").Items.Count);
+
+			Drive(Find<Button>(page, "btnEdit").PerformClick, On<EditSubEmergencyRecForm>(f => { Find<ComboBox>(f, "cmbEmergencyRecRate").SelectedIndex = 3; f.chkAllCam.Checked = true; }, "btnSave"));
+			Assert.Equal(new[] { 3, 3 }, rec.EmergencyRecRate.Take(2).Select(r => r.EmergencyRecRate));
+
+			Find<ComboBox>(page, "cmbRecTime").SelectedIndex = 2;
+			Assert.True(MainApp.MainForm.ChangeWizardPage(5));
+			Assert.Equal(43, rec.EmergencyRecTime);
+		}
+
+		[Fact]
+		public void DateTime_NtpTimeZoneAndSummerTimeReachEveryDevice_ABadNtpAddressKeepsThePage()
+		{
+			PropRecorder rec = Add<PropRecorder>("ND300", 60);
+			PropCamera cam = Add<PropCamera>("NT304_V1", 61);
+			WizardDateTimeUserCtrl page = OpenPage<WizardDateTimeUserCtrl>(5);
+			TextBox ntp = Find<TextBox>(page, "txtNTPSerAddRec");
+			ntp.Text = "ntp..server";
+			Assert.Single(Drive(() => Assert.False(MainApp.MainForm.ChangeWizardPage(6)), Press("OK")));
+
+			ntp.Text = "127.0.0.1";
+			ComboBox zone = Find<ComboBox>(page, "cmbTimeZone");
+			zone.SelectedIndex = 1;
+			Drive(Find<Button>(page, "btnAddSumTime").PerformClick, On<EditSubSumtimeForm>(f => { f.dateTimeOut.Value = f.dateTimeIn.Value.AddDays(30); f.cmbHourIn.SelectedIndex = 2; }, "OK"));
+			Assert.True(MainApp.MainForm.ChangeWizardPage(6));
+
+			Assert.Equal("127.0.0.1", rec.NtpSvrIpAddr);
+			Assert.True(rec.EnableNtp);
+			Assert.True(rec.SummerTime[0].m_bSummertime);
+			Assert.Equal(2, rec.SummerTime[0].HourFrom);
+			Assert.Equal(DateTime.Today.AddDays(30).Day, rec.SummerTime[0].DayTo);
+			Assert.Equal(((ComboBoxExt)zone).GetInternalVal(), cam.GetValue((int)PropCamera.DeviceProperty.TimeZone));
+		}
+
+		[Fact]
+		public void Users_AdminAndAddedUserReachTheRecorder_ReservedNamesAreRefused()
+		{
+			PropRecorder rec = Add<PropRecorder>("ND300", 70);
+			WizardUserManageUserCtrl page = OpenPage<WizardUserManageUserCtrl>(6);
+			Action<EditSubUserManageForm, string> user = (f, name) =>
+			{
+				Find<TextBox>(f, "txtUserName").Text = name;
+				Find<TextBox>(f, "txtUserPassword").Text = Find<TextBox>(f, "txtReUserPassword").Text = "pass01";
+				Find<ComboBox>(f, "cmbAccessLevel").SelectedIndex = 1;
+			};
+			Assert.Single(Drive(Find<Button>(page, "btnAddUser").PerformClick,
+				On<EditSubUserManageForm>(f => user(f, "root"), "btnSave"), Press("OK"), On<EditSubUserManageForm>(f => user(f, "user01"), "btnSave")));
+			TextBox admin = Find<TextBox>(page, "txtAdminName");
+			admin.Text = "daemon";
+			Assert.Single(Drive(() => Assert.False(MainApp.MainForm.ChangeWizardPage(5)), Press("OK")));
+
+			admin.Text = "admin1";
+			Assert.True(MainApp.MainForm.ChangeWizardPage(5));
+			Assert.Equal("admin1", rec.AdminUserAcct.UserName);
+			RegistUserInformation added = rec.UserAcc.Single(u => u.m_bUserAccount);
+			Assert.Equal(new object[] { "user01", "pass01", 1 }, new object[] { added.UserName, added.Password, added.AccessLevel });
 		}
 
 		static string Word(int id)

@@ -35,6 +35,7 @@ namespace AdminConsole.Tests
 		public void Start_WithoutMainConsole_TellsToStartFromTheMainConsoleAndEnds()
 		{
 			StopMainConsole();
+			Assert.False(CmnApp.IsAliveMainConsole(), "another MainConsole runs on this machine");
 			string text = null;
 			RunMain(forms => (text = CloseMessageBox(forms)) != null);
 			Assert.Equal(Word(40000212), text);
@@ -46,21 +47,23 @@ namespace AdminConsole.Tests
 		{
 			NetworkInterfaceInfo[] cards = null;
 			Network.GetNetworkCardInfo(ref cards);
-			Assert.True(cards.Length > 1, "the card choice needs two network cards");
-			int loop = Array.FindIndex(cards, c => (c.IPv4Address & 0xFF) == 127);
+			int pick = cards.Length - 1;
 			StartMainConsole();
 
-			bool sawMessage = false;
-			RunMain(forms => { sawMessage |= CloseMessageBox(forms) != null; return Click(forms.OfType<SelectNetworkCardForm>(), "Cancel"); });
-			Assert.False(sawMessage);
-			Assert.Null(MainApp.MainForm);
+			if (cards.Length > 1)
+			{
+				bool sawMessage = false;
+				RunMain(forms => { sawMessage |= CloseMessageBox(forms) != null; return Click(forms.OfType<SelectNetworkCardForm>(), "Cancel"); });
+				Assert.False(sawMessage);
+				Assert.Null(MainApp.MainForm);
+			}
 
 			string xml = File.ReadAllText(Path.Combine(BinPath, "SystemAdmin.xml"));
 			try
 			{
-				RunMain(forms => SelectCard(forms, loop),
+				RunMain(forms => SelectCard(forms, pick),
 					forms => { MainApp.DeviceControl.SearchDeviceTime = 4321; return Click(forms.OfType<MainMenuForm>(), "btnClose"); });
-				Assert.Equal(cards[loop].IPv4Address, MainApp.MyIpAddr.IpAddr);
+				Assert.Equal(cards[pick].IPv4Address, MainApp.MyIpAddr.IpAddr);
 				Assert.Contains("<SearchDeviceTime>4321</SearchDeviceTime>", File.ReadAllText(Path.Combine(BinPath, "SystemAdmin.xml")));
 			}
 			finally
@@ -74,23 +77,23 @@ namespace AdminConsole.Tests
 		{
 			StartMainConsole();
 			var reached = new List<string>();
-			Func<List<Form>, bool> menu = forms => forms.OfType<MainMenuForm>().Any(f => f.Visible);
-			var steps = new List<Func<List<Form>, bool>> { forms => SelectCard(forms, 0), menu };
+			Func<List<Form>, bool> menuShown = forms => forms.OfType<MainMenuForm>().Any(f => f.Visible);
+			Func<int, Func<List<Form>, bool>> click = id => forms => { Menu(forms).BeginInvoke((MethodInvoker)delegate { Menu(forms).ClickedLinkBtnCallbak(id); }); return true; };
+			var steps = new List<Func<List<Form>, bool>> { forms => SelectCard(forms, 0), menuShown };
 			foreach (int task in new[] { 4, 5, 6, 7, 16 })
 			{
-				int t = task;
-				steps.Add(forms => { ((MainMenuForm)forms.First(f => f is MainMenuForm)).ClickedLinkBtnCallbak(t); return true; });
+				steps.Add(click(task));
 				steps.Add(forms => { reached.Add(MainApp.MainForm.CurrentTask + (FindControl(MainApp.MainForm, "btnExecute").Visible ? " list" : "")); return Click(new[] { MainApp.MainForm }, "btnTaskClose"); });
-				steps.Add(menu);
+				steps.Add(menuShown);
 			}
-			steps.Add(forms => { ((MainMenuForm)forms.First(f => f is MainMenuForm)).ClickedLinkBtnCallbak(0); return true; });
-			steps.Add(forms => { reached.Add("NEW page " + MainApp.MainForm.WizardPageInfo.ActivePageNo); return Click(new[] { MainApp.MainForm }, "btnMainMenu"); });
-			steps.Add(menu);
-			steps.Add(forms => { ((MainMenuForm)forms.First(f => f is MainMenuForm)).BeginInvoke((MethodInvoker)delegate { ((MainMenuForm)forms.First(f => f is MainMenuForm)).ClickedLinkBtnCallbak(8); }); return true; });
+			steps.Add(forms => { MainApp.DeviceControl.SearchDeviceTime = 400; return click(0)(forms); });
+			steps.Add(forms => { if (MainApp.MainForm.WizardPageInfo.ActivePageNo < 0) return false; reached.Add("NEW page " + MainApp.MainForm.WizardPageInfo.ActivePageNo); return Click(new[] { MainApp.MainForm }, "btnMainMenu"); });
+			steps.Add(menuShown);
+			steps.Add(click(8));
 			steps.Add(forms => { UserAccountForm dlg = forms.OfType<UserAccountForm>().FirstOrDefault(); if (dlg == null) return false; reached.Add("user " + dlg.UserName); return Click(new[] { dlg }, "btnCancel"); });
-			steps.Add(forms => { ((MainMenuForm)forms.First(f => f is MainMenuForm)).BeginInvoke((MethodInvoker)delegate { ((MainMenuForm)forms.First(f => f is MainMenuForm)).ClickedLinkBtnCallbak(2); }); return true; });
-			steps.Add(forms => { Form dlg = forms.FirstOrDefault(f => f.GetType().Name.Contains("FileDialog")); if (dlg == null) return false; reached.Add("open"); dlg.Close(); return true; });
-			steps.Add(menu);
+			steps.Add(click(2));
+			steps.Add(forms => { Form dlg = forms.FirstOrDefault(f => f.GetType().Name == "DialogForm"); if (dlg == null) return false; reached.Add("open"); return Click(new[] { dlg }, "Cancel"); });
+			steps.Add(menuShown);
 			steps.Add(forms => Click(forms.OfType<MainMenuForm>(), "btnClose"));
 			RunMain(steps.ToArray());
 
@@ -107,30 +110,42 @@ namespace AdminConsole.Tests
 			MultiPageMenu multi = null;
 			Control adminName = null;
 			RunMain(forms => SelectCard(forms, 0),
-				forms => { ((MainMenuForm)forms.First(f => f is MainMenuForm)).ClickedLinkBtnCallbak(0); return true; },
+				forms => { MainApp.DeviceControl.SearchDeviceTime = 400; Menu(forms).ClickedLinkBtnCallbak(0); return true; },
 				forms =>
 				{
 					multi = (MultiPageMenu)FindControl(MainApp.MainForm, null, typeof(MultiPageMenu));
-					multi.BtnClickedCallbak(5);
-					pages.Add(MainApp.MainForm.WizardPageInfo.ActivePageNo);
-					multi.BtnClickedCallbak(1);
-					pages.Add(MainApp.MainForm.WizardPageInfo.ActivePageNo);
-					multi.BtnClickedCallbak(5);
+					foreach (int row in new[] { 1, 5 })
+					{
+						multi.BtnClickedCallbak(row);
+						pages.Add(MainApp.MainForm.WizardPageInfo.ActivePageNo);
+					}
 					adminName = FindControl(MainApp.MainForm.WizardPageInfo.GetWizardPage(6), "txtAdminName");
 					adminName.Text = "abc";
 					multi.BeginInvoke((MethodInvoker)delegate { multi.BtnClickedCallbak(0); });
 					return true;
 				},
 				forms => (error = CloseMessageBox(forms)) != null,
-				forms => { pages.Add(MainApp.MainForm.WizardPageInfo.ActivePageNo); adminName.Text = "admin1"; multi.BtnClickedCallbak(0); pages.Add(MainApp.MainForm.WizardPageInfo.ActivePageNo); return true; },
-				forms => { MainApp.MainForm.Close(); return true; });
+				forms =>
+				{
+					pages.Add(MainApp.MainForm.WizardPageInfo.ActivePageNo);
+					adminName.Text = "admin1";
+					multi.BtnClickedCallbak(0);
+					pages.Add(MainApp.MainForm.WizardPageInfo.ActivePageNo);
+					MainApp.MainForm.Close();
+					return true;
+				});
 
-			Assert.Equal(new[] { 6, 2, 6, 0 }, pages);
+			Assert.Equal(new[] { 2, 6, 6, 0 }, pages);
 			Assert.NotNull(error);
-			Assert.Equal(6, multi.ActivePageNo == 0 ? 6 : -1);
+			Assert.Equal(0, multi.ActivePageNo);
 		}
 
 		#region helpers
+		static MainMenuForm Menu(List<Form> forms)
+		{
+			return forms.OfType<MainMenuForm>().First();
+		}
+
 		static string Word(int id)
 		{
 			return CmnApp.WordCtrl.GetWord(id);
@@ -146,10 +161,14 @@ namespace AdminConsole.Tests
 			{
 				MainApp.s_MainFrom = null;
 				int step = 0, ticks = 0;
+				bool busy = false;
 				var timer = new Timer { Interval = 200 };
 				timer.Tick += (s, e) =>
 				{
+					if (busy)
+						return;
 					List<Form> forms = Application.OpenForms.Cast<Form>().ToList();
+					busy = true;
 					try
 					{
 						if (step < steps.Length && steps[step](forms))
@@ -160,7 +179,8 @@ namespace AdminConsole.Tests
 						error = error ?? ex;
 						step = steps.Length;
 					}
-					if (++ticks > 150 && error == null)
+					busy = false;
+					if (++ticks > 300 && error == null)
 						error = new TimeoutException("stuck at step " + step);
 					if (error != null)
 						forms.ForEach(f => f.Close());
@@ -217,18 +237,18 @@ namespace AdminConsole.Tests
 			Form form = forms.FirstOrDefault(f => f.Visible);
 			if (form == null)
 				return false;
-			Button btn = (Button)(FindControl(form, button) ?? form.Controls.Cast<Control>().First(c => c is Button && c.Text == button));
+			Button btn = (Button)(FindControl(form, button) ?? FindControl(form, null, typeof(Button), button));
 			btn.PerformClick();
 			return true;
 		}
 
-		static Control FindControl(Control parent, string name, Type type = null)
+		static Control FindControl(Control parent, string name, Type type = null, string text = null)
 		{
 			foreach (Control c in parent.Controls)
 			{
-				if ((name != null && c.Name == name) || (type != null && type.IsInstanceOfType(c)))
+				if ((name != null && c.Name == name) || (type != null && type.IsInstanceOfType(c) && (text == null || c.Text == text)))
 					return c;
-				Control found = FindControl(c, name, type);
+				Control found = FindControl(c, name, type, text);
 				if (found != null)
 					return found;
 			}

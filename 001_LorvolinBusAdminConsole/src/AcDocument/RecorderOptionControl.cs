@@ -26,6 +26,11 @@ namespace Lorvolin.Bus.AdminConsole.AcDocument
 		static RecorderOptionControl()
 		{
 			s_Options[SupportedCamera] = (int[])Enum.GetValues(typeof(ModelCamera));
+			// スケジュール録画のプログラム番号は PropRecorder.SchRecProgram の添字
+			int[] programs = new int[PropRecorder.SCHEDULE_PROGRAM_COUNT];
+			for (int i = 0; i < programs.Length; i++)
+				programs[i] = i;
+			s_Options[(int)eSaOptionsRecorder.RobSchReProgNoList] = programs;
 		}
 
 		#region パブリック メソッド

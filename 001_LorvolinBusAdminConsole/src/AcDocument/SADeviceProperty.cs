@@ -284,7 +284,7 @@ namespace Lorvolin.Bus.AdminConsole.AcDocument
 			CreateType = source.CreateType;
 			LoginAdminUserName = source.LoginAdminUserName;
 			LoginAdminPassword = source.LoginAdminPassword;
-			foreach (KeyValuePair<int, object> pair in source.m_values)
+			foreach (KeyValuePair<int, object> pair in new Dictionary<int, object>(source.m_values))
 			{
 				Array array = pair.Value as Array;
 				m_values[pair.Key] = (null == array) ? pair.Value : array.Clone();

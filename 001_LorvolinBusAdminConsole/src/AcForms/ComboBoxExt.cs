@@ -69,18 +69,19 @@ namespace Lorvolin.Bus.AdminConsole.AcForms
 		}
 
 		/// <summary>
-		///     項目と選択を別のコンボボックスへ写します。
+		///     項目（Items へ直接加えたものも）・内部値・選択を別のコンボボックスへ写します。
 		/// </summary>
 		public void CopyProperties(ComboBoxExt dest)
 		{
 			dest.Clear();
-			for (int i = 0; i < m_internalVals.Count; i++)
-				dest.Add(m_internalVals[i], Items[i].ToString());
+			dest.m_internalVals.AddRange(m_internalVals);
+			foreach (object item in Items)
+				dest.Items.Add(item);
 			dest.SelectedIndex = SelectedIndex;
 		}
 
 		/// <summary>
-		///     見た目・項目・選択が同じ新しいコンボボックスを返します。
+		///     見た目・項目・選択が同じ新しいコンボボックスを返します（Visible は写しません：ひな形は隠れた行に置かれます）。
 		/// </summary>
 		public ComboBoxExt Clone()
 		{
@@ -91,7 +92,6 @@ namespace Lorvolin.Bus.AdminConsole.AcForms
 			cmb.Location = Location;
 			cmb.Size = Size;
 			cmb.Enabled = Enabled;
-			cmb.Visible = Visible;
 			cmb.TabIndex = TabIndex;
 			cmb.Name = Name;
 			CopyProperties(cmb);

@@ -24,7 +24,6 @@ namespace Lorvolin.Bus.AdminConsole.AcForms
 			lbl.TextAlign = TextAlign;
 			lbl.Location = Location;
 			lbl.Size = Size;
-			lbl.Visible = Visible;
 			lbl.Name = Name;
 			lbl.Text = Text;
 			return lbl;

@@ -243,7 +243,7 @@ namespace Lorvolin.Bus.AdminConsole.AcProtocol
 		private int Exchange(string request, int nTime, Func<Dictionary<string, string>, bool> onReply,
 			DelegateCallbackDetectDeviceProgress callbackProgress, object parm)
 		{
-			bool bSearch = (null != callbackProgress) || request.StartsWith("SEARCH");
+			bool bSearch = request.StartsWith("SEARCH");
 			try
 			{
 				using (UdpClient udp = new UdpClient(new IPEndPoint(IPAddress.Any, 0)))

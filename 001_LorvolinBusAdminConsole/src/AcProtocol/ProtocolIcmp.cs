@@ -43,6 +43,7 @@ namespace Lorvolin.Bus.AdminConsole.AcProtocol
 				return RESULT_ERROR;
 			}
 		}
+
 		/// <summary>
 		///     ping を1回送ります（3秒）。
 		/// </summary>

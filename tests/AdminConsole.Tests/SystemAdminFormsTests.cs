@@ -1,0 +1,289 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Lorvolin.Bus.AdminConsole.AcCommon;
+using Lorvolin.Bus.AdminConsole.AcCommon.SystemAdmin;
+using Lorvolin.Bus.AdminConsole.AcDocument;
+using Lorvolin.Bus.AdminConsole.AcForms;
+using Lorvolin.Bus.AdminConsole.AcProtocol;
+using Stubs.CameraDevice;
+using SystemAdmin;
+using Xunit;
+using Timer = System.Windows.Forms.Timer;
+
+namespace AdminConsole.Tests
+{
+	/// <summary>
+	///     SystemAdmin's IP set-up, manual registration, zoom and device account forms, opened from
+	///     the pages of the MainForm that MainApp builds, against stand-in devices on 127.0.0.x.
+	/// </summary>
+	public class SystemAdminFormsTests : IDisposable
+	{
+		const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
+		readonly StandInCamera m_cam = new StandInCamera(18191) { Address = "127.0.0.61", Name = "NT304_V1", Mac = "00-80-45-00-0E-61" };
+		readonly StandInRecorder m_rec = new StandInRecorder(18192) { Address = "127.0.0.62", PcAddress = "127.0.0.63", Name = "ND400", Mac = "00-80-45-00-0E-62" };
+
+		public SystemAdminFormsTests()
+		{
+			SharedInstance.AppLog = new AppLogCtrl(null);
+			SharedInstance.DataPath = AppDomain.CurrentDomain.BaseDirectory;
+			typeof(MainApp).GetMethod("SetupWordEnvironment", Any).Invoke(null, new object[] { 1, Path.Combine(SharedInstance.DataPath, "words_system_admin.csv") });
+			SADeviceProperty.CreateStaticVariableData(SharedInstance.WordingCtrl);
+			typeof(MainApp).GetField("s_recString", Any).SetValue(null, new RecString(SharedInstance.WordingCtrl));
+			typeof(MainApp).GetField("s_comString", Any).SetValue(null, new ComString(SharedInstance.WordingCtrl));
+			MainApp.s_xmlSystemAdmin = new XmlSystemAdmin("Lorvolin SystemAdmin");
+			MainApp.s_xmlSystemAdmin.Load(Path.Combine(SharedInstance.DataPath, "SystemAdmin.xml"));
+			ProtocolBootP.TargetAddress = "127.0.0.1";
+			MainApp.MyIpAddr = new InfoIpAddr(ConvertIp.ToInt("127.0.0.1"), 0, 0, null, 0, false);
+			SetMask("255.0.0.0");
+			MainApp.Online = true;
+			MainApp.DeviceControl = new DeviceControl(0) { SearchDeviceTime = 2000 };
+			MainApp.s_devicePropertyControl = new DeviceProperty();
+			MainApp.EnableDownloadDeviceInformation = false;
+			MainApp.s_MainFrom = new MainForm();
+			MainApp.MainForm.Show();
+			m_cam.Start();
+			m_rec.Start();
+		}
+
+		public void Dispose()
+		{
+			m_cam.Stop();
+			m_rec.Stop();
+			MainApp.MainForm.Dispose();
+			MainApp.s_MainFrom = null;
+		}
+
+		static void SetMask(string mask)
+		{
+			typeof(MainApp).GetField("s_nMySubnetMask", Any).SetValue(null, ConvertIp.ToInt(mask));
+		}
+
+		/// <summary>Searches as the main menu's New does, starts the wizard and opens a page.</summary>
+		static CommonWizardUserControl SearchAndOpenPage(int nPageNo)
+		{
+			typeof(MainForm).GetMethod("DetectAllDevices", Any).Invoke(MainApp.MainForm, null);
+			typeof(MainForm).GetMethod("StartWizard", Any).Invoke(MainApp.MainForm, null);
+			Assert.True(MainApp.MainForm.ChangeWizardPage(nPageNo));
+			Application.DoEvents();
+			return MainApp.MainForm.WizardPageInfo.GetWizardPage(nPageNo);
+		}
+
+		/// <summary>Runs an action that opens modal forms (also from other threads); a timer hands
+		///     the topmost one to each step in turn. Returns the texts of the message boxes met.</summary>
+		static string[] Drive(Action action, params Func<Form, bool>[] steps)
+		{
+			var boxes = new System.Collections.Generic.List<string>();
+			int next = 0;
+			bool posted = false;
+			DateTime end = DateTime.Now.AddSeconds(20);
+			using (Timer timer = new Timer { Interval = 100 })
+			{
+				// Mono does not tick a timer again while its handler runs, so each step is posted
+				// and runs from the form's own loop; a form it opens then gets the next ticks.
+				timer.Tick += delegate
+				{
+					Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && (f.Modal || f.GetType().Name == "MessageBoxForm"));
+					if (top != null && DateTime.Now > end)
+						top.Close();
+					if (top == null || posted || next >= steps.Length)
+						return;
+					posted = true;
+					top.BeginInvoke((MethodInvoker)delegate
+					{
+						posted = false;
+						FieldInfo text = top.GetType().GetField("msgbox_text", Any);
+						string strText = (text != null) ? (string)text.GetValue(top) : null;
+						int i = next++;
+						if (!steps[i](top))
+							next = i;
+						else if (strText != null)
+							boxes.Add(strText);
+					});
+				};
+				timer.Start();
+				action();
+				while (next < steps.Length && DateTime.Now < end)
+					Pump(50);
+			}
+			Assert.Equal(steps.Length, next);
+			return boxes.ToArray();
+		}
+
+		static void Pump(int ms)
+		{
+			Application.DoEvents();
+			System.Threading.Thread.Sleep(ms);
+		}
+
+		static Func<Form, bool> Press(string button)
+		{
+			return f => { (Find<Button>(f, button) ?? Find<Button>(f, null, button)).PerformClick(); return true; };
+		}
+
+		/// <summary>A step that types into the named boxes of a form of type T, then presses a button.</summary>
+		static Func<Form, bool> On<T>(string button, params string[] nameValues) where T : Form
+		{
+			return f =>
+			{
+				if (!(f is T))
+					return false;
+				for (int i = 0; i < nameValues.Length; i += 2)
+					Find<Control>(f, nameValues[i]).Text = nameValues[i + 1];
+				return Press(button)(f);
+			};
+		}
+
+		static string[] Ip(string prefix, string ip)
+		{
+			string[] o = ip.Split('.');
+			return new[] { prefix + 1, o[0], prefix + 2, o[1], prefix + 3, o[2], prefix + 4, o[3] };
+		}
+
+		static T Find<T>(Control parent, string name = null, string text = null) where T : Control
+		{
+			foreach (Control c in parent.Controls)
+			{
+				if (c is T && (name == null || c.Name == name) && (text == null || c.Text == text))
+					return (T)c;
+				T inner = Find<T>(c, name, text);
+				if (inner != null)
+					return inner;
+			}
+			return null;
+		}
+
+		static string Word(int id)
+		{
+			return SharedInstance.WordingCtrl.GetWord(id);
+		}
+
+		[Fact]
+		public void IpSetup_DetailFormsMoveTheStandInsByMac_BadInputGetsTheFormsMessages()
+		{
+			CommonWizardUserControl page = SearchAndOpenPage(0);
+			ListView list = Find<ListView>(page, "lstVwDevice");
+			Assert.Equal(new[] { "ND400", "NT304_V1" }, list.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text));
+
+			list.Items[1].Selected = true;
+			string[] gw = Ip("txtGwIP", "127.0.0.254");
+			Assert.Equal(new[] { Word(40000003), Word(12700009), Word(12700009) }, Drive(Find<Button>(page, "btnDetail").PerformClick,
+				On<IpSetupDetailForm>("btnSaveProperty", "txtIP4", ""), Press("OK"),
+				On<IpSetupDetailForm>("btnSaveProperty", Ip("txtIP", "127.0.0.1").Concat(gw).ToArray()), Press("OK"),
+				On<IpSetupDetailForm>("btnSaveProperty", Ip("txtIP", list.Items[0].SubItems[3].Text).Concat(gw).ToArray()), Press("OK")));
+			Drive(Find<Button>(page, "btnDetail").PerformClick, On<IpSetupDetailForm>("btnSaveProperty", Ip("txtIP", "127.0.0.71").Concat(gw).ToArray()));
+			list.Items[0].Selected = true;
+			Drive(Find<Button>(page, "btnDetail").PerformClick,
+				On<IpSetupDetailNd300Form>("btnSaveProperty", Ip("txtCamIP", "127.0.0.72").Concat(Ip("txtPcIP", "127.0.0.73")).Concat(gw).ToArray()));
+			Assert.Equal("127.0.0.71", list.Items[1].SubItems[6].Text);
+
+			Find<Button>(page, "btnApply").PerformClick();
+			Assert.Equal("127.0.0.71", m_cam.Address);
+			Assert.Equal(new[] { "127.0.0.72", "127.0.0.73" }, m_rec.Addresses());
+			Assert.Equal(new[] { "127.0.0.73", "127.0.0.71" }, list.Items.Cast<ListViewItem>().Select(i => i.SubItems[3].Text));
+
+			// Every loopback address answers the ping, so the free-address finder has none to offer.
+			SetMask("255.255.255.252");
+			Assert.Equal(new[] { Word(20990014) }, Drive(Find<Button>(page, "btnAutoAssign").PerformClick, Press("OK")));
+		}
+
+		/// <summary>A step that waits for the condition on a form of type T, then presses a button.</summary>
+		static Func<Form, bool> When<T>(Func<T, bool> ready, string button) where T : Form
+		{
+			return f => f is T && ready((T)f) && Press(button)(f);
+		}
+
+		static T Last<T>(eSaDeviceKinds kind) where T : SADeviceProperty
+		{
+			return (T)MainApp.DevicePropertyCtrl.GetDeviceProperty(kind, MainApp.DevicePropertyCtrl.GetDevicePropertyCount(kind) - 1);
+		}
+
+		static void Call(object target, string method, params object[] args)
+		{
+			target.GetType().GetMethod(method, Any).Invoke(target, args);
+		}
+
+		[Fact]
+		public void ManualRegist_RecorderCameraEncoderDecoder_ChecksRefuseBadValues_CameraShowsItsThumbnail()
+		{
+			SearchAndOpenPage(2);
+			object menu = MainApp.MainForm.GetMenuPage(2);
+			PropCamera found = Last<PropCamera>(eSaDeviceKinds.Camera);
+			found.LoginAdminUserName = "admin";
+			found.LoginAdminPassword = "password";
+
+			Assert.Equal(new[] { Word(40000001), Word(40000003) }, Drive(() => Call(menu, "OnNewRecorder", (int)ModelRecorder.ND400),
+				On<ManualRegistRecForm>("btnSave", Ip("txtCamIp", "127.0.0.1")), Press("OK"),
+				On<ManualRegistRecForm>("btnSave", Ip("txtCamIp", "127.0.0.81").Concat(Ip("txtPcIp", "127.0.0.82")).Concat(new[] { "txtRecHttpPortNo", "" }).ToArray()), Press("OK"),
+				On<ManualRegistRecForm>("btnSave", "txtRecHttpPortNo", "80")));
+			PropRecorder rec = Last<PropRecorder>(eSaDeviceKinds.Recorder);
+			Assert.Equal(new[] { "127.0.0.81", "127.0.0.82" }, rec.IpAddrInfo.Select(a => ConvertIp.ToString(a.IpAddr)));
+			Assert.Equal(SADeviceProperty.CreateTypes.ManualAdd, rec.CreateType);
+
+			// An NT314 may not share the NT304's address; the encoder's multicast base comes from MulticastForm.
+			string[] mult = null;
+			Func<Form, bool> autoSet = f =>
+			{
+				Control tab = Find<ManualRegistCamTabPageMpeg>(f);
+				Call(tab, "btnMulcastAutoSet_Click", null, EventArgs.Empty);
+				mult = Enumerable.Range(1, 4).Select(n => Find<TextBox>(tab, "txtMultIP" + n).Text).ToArray();
+				return true;
+			};
+			Assert.Equal(new[] { Word(40000001), Word(40000003) }, Drive(() => Call(menu, "OnNewCamera", (int)ModelCamera.NT314_V1),
+				On<ManualRegistCamForm>("btnSave", Ip("txtIP", "127.0.0.61")), Press("OK"),
+				autoSet, On<MulticastForm>("btnOK", "txtIP1", "10"), Press("OK"), On<MulticastForm>("btnOK", "txtIP1", "239", "txtIP2", "192"),
+				On<ManualRegistCamForm>("btnSave", Ip("txtIP", "127.0.0.84").Concat(new[] { "txtCamTitle", "Gate" }).ToArray())));
+			Assert.Contains(Enumerable.Range(0, MainApp.DevicePropertyCtrl.GetDevicePropertyCount(eSaDeviceKinds.Camera)).Select(i => (PropCamera)MainApp.DevicePropertyCtrl.GetDeviceProperty(eSaDeviceKinds.Camera, i)),
+				c => c.ModelNo == (int)ModelCamera.NT314_V1 && "127.0.0.84" == ConvertIp.ToString(c.IpAddrInfo.IpAddr));
+			Assert.Equal(new[] { "239", "192" }, mult.Take(2));
+
+			Assert.Equal(new[] { Word(40000003) }, Drive(() => Call(menu, "OnNewDecoder", 0),
+				On<ManualRegistDecForm>("btnSave", Ip("txtIPoctet", "127.0.0.85").Concat(new[] { "txtHttpPortNo", "0" }).ToArray()), Press("OK"),
+				On<ManualRegistDecForm>("btnSave", "txtHttpPortNo", "80")));
+			Assert.Equal("127.0.0.85", ConvertIp.ToString(Last<PropDecoder>(eSaDeviceKinds.Decoder).IpAddrInfo.IpAddr));
+			File.AppendAllText("/tmp/SA-D/t.log", "mult=" + string.Join(".", mult) + "\n");
+
+			Drive(() => Call(menu, "OnEditDevicePopup", new ToolStripMenuItem { Tag = found }, EventArgs.Empty),
+				When<ManualRegistCamForm>(f => null != MainApp.DeviceControl.ThumbCamInfo.m_ThumbImage
+					&& Find<PictureBox>(f, "picBxThumbnail").BackgroundImage == MainApp.DeviceControl.ThumbCamInfo.m_ThumbImage, "btnCancel"));
+		}
+
+		[Fact]
+		public void Zoom_ShowsTheCameraSnapshotFromTheStandIn()
+		{
+			WizardRegistCamera page = (WizardRegistCamera)SearchAndOpenPage(2);
+			PropCamera cam = Last<PropCamera>(eSaDeviceKinds.Camera);
+			cam.LoginAdminUserName = "admin";
+			cam.LoginAdminPassword = "password";
+			page.ChangeViewThumbnailList(WizardRegistCamera.ThumbnailType.AllCamera, null);
+			((ThumbnailList)typeof(WizardRegistCamera).GetField("m_ThumbnailListAllCamera", Any).GetValue(page)).FocusedThumbnailCtrl(0);
+
+			Bitmap shown = null;
+			Drive(() => Call(page, "btnZoom_Click", null, EventArgs.Empty),
+				When<RegCameraZoomForm>(f => null != (shown = f.ThumbnailImage), "btnClose"));
+			Assert.True(shown.Width > 0 && shown.Height > 0);
+		}
+
+		[Fact]
+		public void DeviceList_AccountFormInTaskModes_WebPageElsewhere()
+		{
+			typeof(MainForm).GetMethod("DetectAllDevices", Any).Invoke(MainApp.MainForm, null);
+			typeof(MainForm).GetMethod("ShowTaskPage", Any).Invoke(MainApp.MainForm, new object[] { CommonDefine.eTaskTypes.UPLOAD });
+			SystemStructureUserCtrl list = (SystemStructureUserCtrl)typeof(MainForm).GetField("m_SystemStructure", Any).GetValue(MainApp.MainForm);
+			ListView recs = (ListView)typeof(SystemStructureUserCtrl).GetField("lstVwRecorder", Any).GetValue(list);
+			recs.Items[0].Selected = true;
+			PropRecorder rec = (PropRecorder)recs.Items[0].Tag;
+
+			Drive(() => Call(list, "lstVwRecorder_DoubleClick", recs, EventArgs.Empty),
+				On<UserAccountForm>("btnOK", "txtUserName", "admin2", "txtPassword", "pw2"));
+			Assert.Equal(new[] { "admin2", "pw2" }, new[] { rec.LoginAdminUserName, rec.LoginAdminPassword });
+
+			// Outside those modes the device's web page is opened; Mono here has no handler for the address.
+			typeof(MainForm).GetField("m_nDispMode", Any).SetValue(MainApp.MainForm, 0);
+			Assert.Equal(new[] { Word(40000107) }, Drive(() => Call(list, "lstVwRecorder_DoubleClick", recs, EventArgs.Empty), Press("OK")));
+		}
+	}
+}
