@@ -431,6 +431,16 @@ namespace SystemAdmin
                 m_MainMenuForm.Close();
         }
 
+        /// <summary>
+        /// 破棄の時はメインメニューも破棄します。
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && null != m_MainMenuForm)
+                m_MainMenuForm.Dispose();
+            base.Dispose(disposing);
+        }
+
         private void ShowMainMenu()
         {
             Text = GetWord((int)eWordIDs.WindowTitle);

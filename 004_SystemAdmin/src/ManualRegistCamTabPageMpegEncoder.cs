@@ -150,7 +150,7 @@ namespace SystemAdmin
 			System.Net.IPAddress iPAddress = null;
 			MainApp.DevicePropertyCtrl.AutomaticallySetMulticastIPv4Address(
 				this.m_basicMulticastAddress,
-				this.m_PropertyTypes[PropCamera.DeviceProperty.MpegDeliveryMulticastIPv4Address],
+				this.m_PropertyTypes[PropCamera.DeviceProperty.MPEG_MULTCAST_ADDRESS],
 				(SADeviceProperty) this.ParentForm.CameraProperty,
 				out iPAddress
 			);

@@ -23,8 +23,8 @@ namespace AdminConsole.Tests
 	public class SystemAdminFormsTests : IDisposable
 	{
 		const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
-		readonly StandInCamera m_cam = new StandInCamera(18191) { Address = "127.0.0.61", Name = "NT304_V1", Mac = "00-80-45-00-0E-61" };
-		readonly StandInRecorder m_rec = new StandInRecorder(18192) { Address = "127.0.0.62", PcAddress = "127.0.0.63", Name = "ND400", Mac = "00-80-45-00-0E-62" };
+		readonly StandInCamera m_cam = new StandInCamera(18291) { Address = "127.0.0.61", Name = "NT304_V1", Mac = "00-80-45-00-0E-61" };
+		readonly StandInRecorder m_rec = new StandInRecorder(18292) { Address = "127.0.0.62", PcAddress = "127.0.0.63", Name = "ND400", Mac = "00-80-45-00-0E-62" };
 
 		public SystemAdminFormsTests()
 		{
@@ -37,6 +37,8 @@ namespace AdminConsole.Tests
 			MainApp.s_xmlSystemAdmin = new XmlSystemAdmin("Lorvolin SystemAdmin");
 			MainApp.s_xmlSystemAdmin.Load(Path.Combine(SharedInstance.DataPath, "SystemAdmin.xml"));
 			ProtocolBootP.TargetAddress = "127.0.0.1";
+			// A search port of these tests' own, so that other test runs on the machine do not answer.
+			ProtocolBootP.Port = SearchResponder.Port = 10681;
 			MainApp.MyIpAddr = new InfoIpAddr(ConvertIp.ToInt("127.0.0.1"), 0, 0, null, 0, false);
 			SetMask("255.0.0.0");
 			MainApp.Online = true;
@@ -53,6 +55,7 @@ namespace AdminConsole.Tests
 		{
 			m_cam.Stop();
 			m_rec.Stop();
+			ProtocolBootP.Port = SearchResponder.Port = 10670;
 			MainApp.MainForm.Dispose();
 			MainApp.s_MainFrom = null;
 		}
@@ -62,10 +65,20 @@ namespace AdminConsole.Tests
 			typeof(MainApp).GetField("s_nMySubnetMask", Any).SetValue(null, ConvertIp.ToInt(mask));
 		}
 
-		/// <summary>Searches as the main menu's New does, starts the wizard and opens a page.</summary>
-		static CommonWizardUserControl SearchAndOpenPage(int nPageNo)
+		static DetectedDeviceInfoCamera Found(StandInCamera d, string ip)
 		{
-			typeof(MainForm).GetMethod("DetectAllDevices", Any).Invoke(MainApp.MainForm, null);
+			return new DetectedDeviceInfoCamera { ModelName = d.Name, MacAddr = ProtocolCommon.StringToMac(d.Mac), IpAddr = ConvertIp.ToInt(ip),
+				SubnetIpAddr = ConvertIp.ToInt(d.Mask), GatewayIpAddr = ConvertIp.ToInt(d.Gateway), HttpPortNo = d.Port };
+		}
+
+		/// <summary>Hands the stand-ins to the device store as the main menu's New search does (the
+		///     search itself is DeviceControl's test), then starts the wizard and opens a page.</summary>
+		CommonWizardUserControl SearchAndOpenPage(int nPageNo)
+		{
+			MainApp.DevicePropertyCtrl.AddDetectDevices(0, new System.Collections.Hashtable { { m_rec.Mac, new DetectedDeviceInfoRecorder { RecPortCamera = Found(m_rec, m_rec.Address), RecPortPC = Found(m_rec, m_rec.PcAddress) } } });
+			MainApp.DevicePropertyCtrl.AddDetectDevices(1, new System.Collections.Hashtable { { m_cam.Mac, Found(m_cam, m_cam.Address) } });
+			MainApp.MainForm.UpdateAllWizardPages(CommonDefine.eUpdateRecTypes.REC_APPLY_ALL, MainApp.DevicePropertyCtrl.DependencyPropertyCollectionRecorder);
+			MainApp.MainForm.UpdateAllMenuPages(CommonDefine.eUpdateRecTypes.REC_APPLY_ALL, MainApp.DevicePropertyCtrl.DependencyPropertyCollectionRecorder);
 			typeof(MainForm).GetMethod("StartWizard", Any).Invoke(MainApp.MainForm, null);
 			Assert.True(MainApp.MainForm.ChangeWizardPage(nPageNo));
 			Application.DoEvents();
@@ -88,7 +101,12 @@ namespace AdminConsole.Tests
 				{
 					Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && (f.Modal || f.GetType().Name == "MessageBoxForm"));
 					if (top != null && DateTime.Now > end)
+					{
+						// An unexpected form: note a message box's text and close it, so the test fails instead of hanging.
+						FieldInfo unexpected = top.GetType().GetField("msgbox_text", Any);
+						boxes.Add(unexpected != null ? (string)unexpected.GetValue(top) : top.GetType().Name);
 						top.Close();
+					}
 					if (top == null || posted || next >= steps.Length)
 						return;
 					posted = true;
@@ -180,7 +198,7 @@ namespace AdminConsole.Tests
 				On<IpSetupDetailNd300Form>("btnSaveProperty", Ip("txtCamIP", "127.0.0.72").Concat(Ip("txtPcIP", "127.0.0.73")).Concat(gw).ToArray()));
 			Assert.Equal("127.0.0.71", list.Items[1].SubItems[6].Text);
 
-			Find<Button>(page, "btnApply").PerformClick();
+			Assert.Empty(Drive(Find<Button>(page, "btnApply").PerformClick));
 			Assert.Equal("127.0.0.71", m_cam.Address);
 			Assert.Equal(new[] { "127.0.0.72", "127.0.0.73" }, m_rec.Addresses());
 			Assert.Equal(new[] { "127.0.0.73", "127.0.0.71" }, list.Items.Cast<ListViewItem>().Select(i => i.SubItems[3].Text));
@@ -238,17 +256,33 @@ namespace AdminConsole.Tests
 				On<ManualRegistCamForm>("btnSave", Ip("txtIP", "127.0.0.84").Concat(new[] { "txtCamTitle", "Gate" }).ToArray())));
 			Assert.Contains(Enumerable.Range(0, MainApp.DevicePropertyCtrl.GetDevicePropertyCount(eSaDeviceKinds.Camera)).Select(i => (PropCamera)MainApp.DevicePropertyCtrl.GetDeviceProperty(eSaDeviceKinds.Camera, i)),
 				c => c.ModelNo == (int)ModelCamera.NT314_V1 && "127.0.0.84" == ConvertIp.ToString(c.IpAddrInfo.IpAddr));
-			Assert.Equal(new[] { "239", "192" }, mult.Take(2));
+			// Base 239.192, plus the encoder's channel (0), then the camera's last two octets.
+			Assert.Equal(new[] { "239", "192", "0", "61" }, mult);
 
 			Assert.Equal(new[] { Word(40000003) }, Drive(() => Call(menu, "OnNewDecoder", 0),
 				On<ManualRegistDecForm>("btnSave", Ip("txtIPoctet", "127.0.0.85").Concat(new[] { "txtHttpPortNo", "0" }).ToArray()), Press("OK"),
 				On<ManualRegistDecForm>("btnSave", "txtHttpPortNo", "80")));
 			Assert.Equal("127.0.0.85", ConvertIp.ToString(Last<PropDecoder>(eSaDeviceKinds.Decoder).IpAddrInfo.IpAddr));
-			File.AppendAllText("/tmp/SA-D/t.log", "mult=" + string.Join(".", mult) + "\n");
 
 			Drive(() => Call(menu, "OnEditDevicePopup", new ToolStripMenuItem { Tag = found }, EventArgs.Empty),
 				When<ManualRegistCamForm>(f => null != MainApp.DeviceControl.ThumbCamInfo.m_ThumbImage
 					&& Find<PictureBox>(f, "picBxThumbnail").BackgroundImage == MainApp.DeviceControl.ThumbCamInfo.m_ThumbImage, "btnCancel"));
+		}
+
+		[Fact]
+		public void InputModes_NumericTakesDigitsOnly_NoneOnlyTheGivenCharacters()
+		{
+			TextBoxExt box = new TextBoxExt();
+			Func<char, bool> takes = c =>
+			{
+				KeyPressEventArgs e = new KeyPressEventArgs(c);
+				typeof(TextBoxExt).GetMethod("OnKeyPress", Any).Invoke(box, new object[] { e });
+				return !e.Handled;
+			};
+			box.SetInputMode(TextBoxExt.InputMode.Numeric);
+			Assert.Equal(new[] { true, false, false, true }, "7a.\b".Select(takes));
+			box.SetInputMode(TextBoxExt.InputMode.None, "abc:");
+			Assert.Equal(new[] { true, true, false, false }, "a:d1".Select(takes));
 		}
 
 		[Fact]
@@ -270,7 +304,7 @@ namespace AdminConsole.Tests
 		[Fact]
 		public void DeviceList_AccountFormInTaskModes_WebPageElsewhere()
 		{
-			typeof(MainForm).GetMethod("DetectAllDevices", Any).Invoke(MainApp.MainForm, null);
+			SearchAndOpenPage(0);
 			typeof(MainForm).GetMethod("ShowTaskPage", Any).Invoke(MainApp.MainForm, new object[] { CommonDefine.eTaskTypes.UPLOAD });
 			SystemStructureUserCtrl list = (SystemStructureUserCtrl)typeof(MainForm).GetField("m_SystemStructure", Any).GetValue(MainApp.MainForm);
 			ListView recs = (ListView)typeof(SystemStructureUserCtrl).GetField("lstVwRecorder", Any).GetValue(list);

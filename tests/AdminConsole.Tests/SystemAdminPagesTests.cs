@@ -91,6 +91,7 @@ namespace AdminConsole.Tests
 				}
 				catch (Exception e)
 				{
+					failed = e;
 					next = steps.Length;
 					top.Close();
 					return;
@@ -163,8 +164,8 @@ namespace AdminConsole.Tests
 			return null;
 		}
 
-		/// <summary>Starts the wizard as the main menu's New does after its search and page updates, then opens a
-		///     page as its menu header does and lets the page's Load run.</summary>
+		/// <summary>Updates the pages and starts the wizard as the main menu's New does after its
+		///     search, then opens a page as its menu header does and lets the page's Load run.</summary>
 		static T OpenPage<T>(int pageNo) where T : CommonWizardUserControl
 		{
 			Application.DoEvents();
@@ -183,7 +184,7 @@ namespace AdminConsole.Tests
 			cam.LoginAdminUserName = "ADMIN";
 			cam.LoginAdminPassword = "12345";
 			StandInCamera device = new StandInCamera(18095) { Address = "127.0.0.80", Name = "NT304_V1", Mac = "02-00-00-00-00-50", UserName = "ADMIN", Password = "12345", Version = "2.10" };
-			PropRecorder hd = Add<PropRecorder>("WJ_HD316", 81);
+			Add<PropRecorder>("WJ_HD316", 81);
 			device.Start();
 			try
 			{

@@ -62,7 +62,7 @@ namespace AdminConsole.Tests
 			try
 			{
 				RunMain(forms => SelectCard(forms, pick),
-					forms => { MainApp.DeviceControl.SearchDeviceTime = 4321; return Click(forms.OfType<MainMenuForm>(), "btnClose"); });
+					forms => { MainApp.DeviceControl.SearchDeviceTime = 4321; return Click(new[] { Menu(forms) }, "btnClose"); });
 				Assert.Equal(cards[pick].IPv4Address, MainApp.MyIpAddr.IpAddr);
 				Assert.Contains("<SearchDeviceTime>4321</SearchDeviceTime>", File.ReadAllText(Path.Combine(BinPath, "SystemAdmin.xml")));
 			}
@@ -77,7 +77,7 @@ namespace AdminConsole.Tests
 		{
 			StartMainConsole();
 			var reached = new List<string>();
-			Func<List<Form>, bool> menuShown = forms => forms.OfType<MainMenuForm>().Any(f => f.Visible);
+			Func<List<Form>, bool> menuShown = forms => forms.OfType<MainMenuForm>().Any(f => f.Owner == MainApp.MainForm && f.Visible);
 			Func<int, Func<List<Form>, bool>> click = id => forms => { Menu(forms).BeginInvoke((MethodInvoker)delegate { Menu(forms).ClickedLinkBtnCallbak(id); }); return true; };
 			var steps = new List<Func<List<Form>, bool>> { forms => SelectCard(forms, 0), menuShown };
 			foreach (int task in new[] { 4, 5, 6, 7, 16 })
@@ -86,7 +86,7 @@ namespace AdminConsole.Tests
 				steps.Add(forms => { reached.Add(MainApp.MainForm.CurrentTask + (FindControl(MainApp.MainForm, "btnExecute").Visible ? " list" : "")); return Click(new[] { MainApp.MainForm }, "btnTaskClose"); });
 				steps.Add(menuShown);
 			}
-			steps.Add(forms => { MainApp.DeviceControl.SearchDeviceTime = 400; return click(0)(forms); });
+			steps.Add(forms => { MainApp.DeviceControl.SearchDeviceTime = 0; return click(0)(forms); });
 			steps.Add(forms => { if (MainApp.MainForm.WizardPageInfo.ActivePageNo < 0) return false; reached.Add("NEW page " + MainApp.MainForm.WizardPageInfo.ActivePageNo); return Click(new[] { MainApp.MainForm }, "btnMainMenu"); });
 			steps.Add(menuShown);
 			steps.Add(click(8));
@@ -94,7 +94,7 @@ namespace AdminConsole.Tests
 			steps.Add(click(2));
 			steps.Add(forms => { Form dlg = forms.FirstOrDefault(f => f.GetType().Name == "DialogForm"); if (dlg == null) return false; reached.Add("open"); return Click(new[] { dlg }, "Cancel"); });
 			steps.Add(menuShown);
-			steps.Add(forms => Click(forms.OfType<MainMenuForm>(), "btnClose"));
+			steps.Add(forms => Click(new[] { Menu(forms) }, "btnClose"));
 			RunMain(steps.ToArray());
 
 			Assert.Equal(new[] { "GET_LOG list", "CONFIRM_CONNECTION list", "UPLOAD list", "DOWNLOAD list", "FORMAT_SD list", "NEW page 0", "user ADMIN", "open" }, reached);
@@ -110,7 +110,7 @@ namespace AdminConsole.Tests
 			MultiPageMenu multi = null;
 			Control adminName = null;
 			RunMain(forms => SelectCard(forms, 0),
-				forms => { MainApp.DeviceControl.SearchDeviceTime = 400; Menu(forms).ClickedLinkBtnCallbak(0); return true; },
+				forms => { MainApp.DeviceControl.SearchDeviceTime = 0; Menu(forms).ClickedLinkBtnCallbak(0); return true; },
 				forms =>
 				{
 					multi = (MultiPageMenu)FindControl(MainApp.MainForm, null, typeof(MultiPageMenu));
@@ -143,7 +143,7 @@ namespace AdminConsole.Tests
 		#region helpers
 		static MainMenuForm Menu(List<Form> forms)
 		{
-			return forms.OfType<MainMenuForm>().First();
+			return forms.OfType<MainMenuForm>().First(f => f.Owner == MainApp.MainForm);
 		}
 
 		static string Word(int id)
@@ -157,6 +157,8 @@ namespace AdminConsole.Tests
 			Exception error = null;
 			var done = new ManualResetEvent(false);
 			SharedInstance.DataPath = BinPath;
+			// Main reads the word file from a path fixed when MainApp is first touched (maybe by another test).
+			typeof(MainApp).GetField("STR_WORD_FILE", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, Path.Combine(BinPath, "words_system_admin.csv"));
 			s_uiQueue.Add(() =>
 			{
 				MainApp.s_MainFrom = null;
@@ -215,7 +217,7 @@ namespace AdminConsole.Tests
 		{
 			SelectNetworkCardForm card = forms.OfType<SelectNetworkCardForm>().FirstOrDefault();
 			if (card == null)
-				return forms.OfType<MainMenuForm>().Any();
+				return MainApp.MainForm != null && forms.OfType<MainMenuForm>().Any(f => f.Owner == MainApp.MainForm);
 			((ListBox)FindControl(card, null, typeof(ListBox))).SelectedIndex = index;
 			return Click(new[] { card }, "OK");
 		}

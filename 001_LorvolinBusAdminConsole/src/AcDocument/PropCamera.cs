@@ -177,6 +177,8 @@ namespace Lorvolin.Bus.AdminConsole.AcDocument
 		public PropCamera(int nModelNo) : base(eSaDeviceKinds.Camera, nModelNo)
 		{
 			IpAddrInfo = new InfoIpAddr();
+			// カメラのアドレスは 1 つなので、PC と同一サブネットのアドレスもそれです
+			SameSubnet = IpAddrInfo;
 			UploadTargetFlag = new bool[UPLOAD_TARGET_COUNT];
 			AlarmNoticeInformation[] notices = new AlarmNoticeInformation[ALARM_NOTICE_COUNT];
 			for (int i = 0; i < notices.Length; i++)
