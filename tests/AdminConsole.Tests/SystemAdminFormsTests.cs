@@ -87,7 +87,7 @@ namespace AdminConsole.Tests
 
 		/// <summary>Runs an action that opens modal forms (also from other threads); a timer hands
 		///     the topmost one to each step in turn. Returns the texts of the message boxes met.</summary>
-		static string[] Drive(Action action, params Func<Form, bool>[] steps)
+		internal static string[] Drive(Action action, params Func<Form, bool>[] steps)
 		{
 			var boxes = new System.Collections.Generic.List<string>();
 			int next = 0;

@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -13,7 +12,6 @@ using Lorvolin.Bus.AdminConsole.AcProtocol;
 using Stubs.CameraDevice;
 using SystemAdmin;
 using Xunit;
-using Timer = System.Windows.Forms.Timer;
 
 namespace AdminConsole.Tests
 {
@@ -70,58 +68,23 @@ namespace AdminConsole.Tests
 			return (T)MainApp.DevicePropertyCtrl.GetDeviceProperty(kind, MainApp.DevicePropertyCtrl.GetDevicePropertyCount(kind) - 1);
 		}
 
-		/// <summary>Runs an action that opens modal forms; a timer on the same message loop hands
-		///     the topmost one to each step in turn. Returns the texts of the message boxes met.</summary>
-		static List<string> Drive(Action action, params Func<Form, bool>[] steps)
+		/// <summary>Runs an action that opens modal forms with SystemAdminFormsTests' driver: it posts
+		///     each step to the topmost form, so the step runs outside the timer's tick (Mono does not
+		///     tick the timer again during a modal loop the tick opens), and after 20 s it closes the
+		///     forms left, so the test fails instead of hanging. Returns the message boxes' texts.</summary>
+		static string[] Drive(Action action, params Func<Form, bool>[] steps)
 		{
-			List<string> boxes = new List<string>();
-			int next = 0;
-			Timer timer = new Timer { Interval = 100 };
-			Exception failed = null;
-			timer.Tick += delegate
-			{
-				Form top = Application.OpenForms.Cast<Form>().Where(f => f.Visible && (f.Modal || IsBox(f))).OrderBy(f => IsBox(f)).LastOrDefault();
-				if (top == null || next >= steps.Length)
-					return;
-				FieldInfo text = IsBox(top) ? top.GetType().GetField("msgbox_text", Any) : null;
-				try
-				{
-					if (!steps[next](top))
-						return;
-				}
-				catch (Exception e)
-				{
-					failed = e;
-					next = steps.Length;
-					top.Close();
-					return;
-				}
-				next++;
-				if (text != null)
-					boxes.Add((string)text.GetValue(top));
-			};
-			timer.Start();
-			action();
-			timer.Dispose();
-			Assert.Null(failed);
-			Assert.Equal(steps.Length, next);
-			return boxes;
+			return SystemAdminFormsTests.Drive(action, steps);
 		}
 
-		static bool IsBox(Form f)
-		{
-			return f.GetType().Name == "MessageBoxForm";
-		}
-
-		/// <summary>A step that clicks the button with this name or text on the top form, after the
-		///     timer's tick, so that a box it opens is met by the next step.</summary>
+		/// <summary>A step that clicks the button with this name or text on the top form.</summary>
 		static Func<Form, bool> Press(string button)
 		{
 			return f =>
 			{
 				Button btn = Find<Button>(f, button) ?? Find<Button>(f, null, button);
 				if (btn != null)
-					f.BeginInvoke((MethodInvoker)btn.PerformClick);
+					btn.PerformClick();
 				return btn != null;
 			};
 		}
@@ -189,7 +152,7 @@ namespace AdminConsole.Tests
 			try
 			{
 				WizardRegistCamera page = OpenPage<WizardRegistCamera>(2);
-				List<string> boxes = Drive(() =>
+				string[] boxes = Drive(() =>
 				{
 					Find<Button>(page, "btnRefresh").PerformClick();
 					bool shown = false;
