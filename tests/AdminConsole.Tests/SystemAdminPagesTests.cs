@@ -34,6 +34,10 @@ namespace AdminConsole.Tests
 			typeof(MainApp).GetField("s_comString", Any).SetValue(null, new ComString(SharedInstance.WordingCtrl));
 			MainApp.s_xmlSystemAdmin = new XmlSystemAdmin("Lorvolin SystemAdmin");
 			MainApp.s_xmlSystemAdmin.Load(Path.Combine(SharedInstance.DataPath, "SystemAdmin.xml"));
+			// The test devices have no subnet mask: with none on this PC either, the IP set-up page
+			// counts them in this PC's subnet.
+			MainApp.MyIpAddr = new InfoIpAddr(ConvertIp.ToInt("127.0.0.1"), 0, 0, null, 0, false);
+			typeof(MainApp).GetField("s_nMySubnetMask", Any).SetValue(null, 0);
 			MainApp.DeviceControl = new DeviceControl(0);
 			MainApp.s_devicePropertyControl = new DeviceProperty();
 			MainApp.EnableDownloadDeviceInformation = false;

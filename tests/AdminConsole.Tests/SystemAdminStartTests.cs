@@ -159,6 +159,8 @@ namespace AdminConsole.Tests
 			SharedInstance.DataPath = BinPath;
 			// Main reads the word file from a path fixed when MainApp is first touched (maybe by another test).
 			typeof(MainApp).GetField("STR_WORD_FILE", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, Path.Combine(BinPath, "words_system_admin.csv"));
+			// Main loads SystemAdmin.xml only when no other test has left a settings instance.
+			MainApp.s_xmlSystemAdmin = null;
 			s_uiQueue.Add(() =>
 			{
 				MainApp.s_MainFrom = null;
