@@ -69,22 +69,6 @@ namespace SystemAdmin
 
         #region Event Bindings
         /// <summary>
-        /// 右クリックしたノードを選択してからイベントを通知する
-        /// </summary>
-        protected override void OnMouseDown(MouseEventArgs e)
-        {
-            if (MouseButtons.Right == e.Button)
-            {
-                TreeNode node = this.GetNodeAt(e.X, e.Y);
-                if (null != node)
-                {
-                    this.SelectedNode = node;
-                }
-            }
-            base.OnMouseDown(e);
-        }
-
-        /// <summary>
         /// 選択したレコーダのサムネイルを表示する
         /// </summary>
         private void OnAfterSelect(object sender, TreeViewEventArgs e)

@@ -177,6 +177,10 @@ namespace SystemAdmin
         /// </summary>
         private void OnMouseDown(System.Object sender, MouseEventArgs e)
         {
+            // A right click selects its node first, so that the pop-up menu acts on it.
+            if (MouseButtons.Right == e.Button && null != this.GetNodeAt(e.X, e.Y))
+                this.SelectedNode = this.GetNodeAt(e.X, e.Y);
+
             if (MouseButtons.Left != e.Button)
             {
                 return;
