@@ -211,7 +211,8 @@ namespace SystemAdmin
         {
             if (InvokeRequired)
             {
-                Invoke(new DelegateUpdatePages(UpdateAllMenuPages), new object[] { updtTyp, chgInfo });
+                // 機器スレッドからは UI スレッドを待たずに渡す（UI スレッドがそのスレッドの終了を待つことがある）
+                BeginInvoke(new DelegateUpdatePages(UpdateAllMenuPages), new object[] { updtTyp, chgInfo });
                 return;
             }
             foreach (CommonMenuPage page in m_MenuPages)
@@ -230,7 +231,8 @@ namespace SystemAdmin
         {
             if (InvokeRequired)
             {
-                Invoke(new DelegateUpdatePages(UpdateAllWizardPages), new object[] { updtTyp, chgInfo });
+                // 機器スレッドからは UI スレッドを待たずに渡す（UI スレッドがそのスレッドの終了を待つことがある）
+                BeginInvoke(new DelegateUpdatePages(UpdateAllWizardPages), new object[] { updtTyp, chgInfo });
                 return;
             }
             foreach (int nPageNo in s_nMenuPageNos)
@@ -244,7 +246,8 @@ namespace SystemAdmin
         {
             if (InvokeRequired)
             {
-                Invoke(new DelegateUpdateWizardPage(UpdateWizardPage), new object[] { pageNo, updtTyp, chgInfo });
+                // 機器スレッドからは UI スレッドを待たずに渡す（UI スレッドがそのスレッドの終了を待つことがある）
+                BeginInvoke(new DelegateUpdateWizardPage(UpdateWizardPage), new object[] { pageNo, updtTyp, chgInfo });
                 return;
             }
             CommonWizardUserControl page = m_WizardPageInfo.GetWizardPage((int)pageNo);
@@ -539,10 +542,11 @@ namespace SystemAdmin
         }
 
         /// <summary>
-        /// 設定ファイルを選んでウィザードを開きます。
+        /// 設定ファイルを選び、保存された機器（SaveProperties の形式）を読み込んでウィザードを開きます。
         /// </summary>
         private void OpenSetupFile()
         {
+            string strFile;
             using (OpenFileDialog dlg = new OpenFileDialog())
             {
                 dlg.InitialDirectory = MainApp.DevicePropertySaveLoadPath;
@@ -550,8 +554,34 @@ namespace SystemAdmin
                 dlg.Filter = "*" + CommonDefine.DEFAULT_SYSTEMADMIN_FILE_EXT + "|*" + CommonDefine.DEFAULT_SYSTEMADMIN_FILE_EXT;
                 if (DialogResult.OK != dlg.ShowDialog(m_MainMenuForm))
                     return;
-                MainApp.DevicePropertySaveLoadPath = Path.GetDirectoryName(dlg.FileName);
+                strFile = dlg.FileName;
+                MainApp.DevicePropertySaveLoadPath = Path.GetDirectoryName(strFile);
             }
+            DeviceInfoBasic[] devices = null;
+            if (!new Lorvolin.Bus.AdminConsole.AcFileIO.DeviceInfoBasicCsv().IsSuccess(new Lorvolin.Bus.AdminConsole.AcFileIO.DeviceInfoBasicCsv().Load(strFile, ref devices)))
+            {
+                ShowErrMsg((int)eWordIDs.ErrTaskFailed, (int)eWordIDs.ErrTitle);
+                return;
+            }
+            ClearAllDevices();
+            foreach (DeviceInfoBasic device in devices)
+            {
+                SADeviceProperty prop = null;
+                if (!SADeviceProperty.IsSuccess(SADeviceProperty.CreateInstance((eSaDeviceKinds)device.DeviceType, device.ModelNo, ref prop)))
+                    continue;
+                if (prop is PropRecorder)
+                    ((PropRecorder)prop).IpAddrInfo = new InfoIpAddr[] { device.IpAddrInfo, device.IpAddrInfo.Clone() };
+                else if (prop is PropCamera)
+                    ((PropCamera)prop).IpAddrInfo = device.IpAddrInfo;
+                else if (prop is PropDecoder)
+                    ((PropDecoder)prop).IpAddrInfo = device.IpAddrInfo;
+                prop.SameSubnet = device.IpAddrInfo;
+                prop.LoginAdminUserName = device.UserName;
+                prop.LoginAdminPassword = device.Password;
+                prop.CreateType = SADeviceProperty.CreateTypes.ManualAdd;
+                MainApp.DevicePropertyCtrl.AddDeviceProperty((eSaDeviceKinds)device.DeviceType, prop);
+            }
+            UpdateAllWizardPages(CommonDefine.eUpdateRecTypes.REC_APPLY_ALL, MainApp.DevicePropertyCtrl.DependencyPropertyCollectionRecorder);
             MainApp.ApplicationMode = MainApp.ApplicationModes.OpenSetupFile;
             StartWizard();
         }
@@ -675,6 +705,9 @@ namespace SystemAdmin
                     break;
                 case CommonDefine.eTaskTypes.CONFIRM_CONNECTION:
                     MainApp.DeviceControl.PingDevices(targets);
+                    // 同じアドレスの機器にも結果を反映する（PingDevices は 1 アドレス 1 回）
+                    foreach (DeviceInfo target in targets)
+                        MainApp.DevicePropertyCtrl.ApplyAllDeviceState(target.IpAddrInfo.IpAddr, target.UserSetupProperty.DeviceStatus);
                     break;
                 case CommonDefine.eTaskTypes.UPLOAD:
                     bRet = MainApp.DeviceControl.UploadProperties(targets);

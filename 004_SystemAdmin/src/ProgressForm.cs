@@ -34,6 +34,10 @@ namespace SystemAdmin
         private ListView lstVwDevice;
         private Button btnCancel;
         private bool m_bCanceled = false;
+        // 進捗バーの範囲と位置（どのスレッドからも待たずに読めるように持つ）
+        private int m_nMin = 0;
+        private int m_nMax = 100;
+        private int m_nPos = 0;
         #endregion
 
         #region プロパティ
@@ -118,6 +122,8 @@ namespace SystemAdmin
         /// <param name="nMax">最大値</param>
         public void SetProgressBarRange(int nMin, int nMax)
         {
+            m_nMin = m_nPos = nMin;
+            m_nMax = nMax;
             RunOnUiThread(delegate { prgBar.Minimum = nMin; prgBar.Maximum = nMax; prgBar.Value = nMin; });
         }
 
@@ -127,7 +133,9 @@ namespace SystemAdmin
         /// <param name="nPos">位置</param>
         public void SetProgressBarPos(int nPos)
         {
-            RunOnUiThread(delegate { prgBar.Value = Math.Max(prgBar.Minimum, Math.Min(prgBar.Maximum, nPos)); });
+            m_nPos = Math.Max(m_nMin, Math.Min(m_nMax, nPos));
+            int nValue = m_nPos;
+            RunOnUiThread(delegate { prgBar.Value = Math.Max(prgBar.Minimum, Math.Min(prgBar.Maximum, nValue)); });
         }
 
         /// <summary>
@@ -136,9 +144,7 @@ namespace SystemAdmin
         /// <returns>位置</returns>
         public int GetCurProressPercent()
         {
-            int nPos = 0;
-            RunOnUiThread(delegate { nPos = prgBar.Value; });
-            return nPos;
+            return m_nPos;
         }
 
         /// <summary>
@@ -161,13 +167,14 @@ namespace SystemAdmin
 
         #region 内部処理
         /// <summary>
-        /// フォームを作ったスレッドで処理する
+        /// フォームを作ったスレッドで処理する。他のスレッドからは待たずに渡す
+        /// （UI スレッドが機器の処理の終わりを待っている間にも呼ばれるため）
         /// </summary>
         private void RunOnUiThread(MethodInvoker method)
         {
             if (IsHandleCreated && InvokeRequired)
             {
-                Invoke(method);
+                BeginInvoke(method);
             }
             else
             {

@@ -20,7 +20,7 @@ namespace Stubs.CameraDevice
 				{
 					string[] spec = args[i].Split(':');
 					int port = int.Parse(spec[2]);
-					StandInCamera dev = "rec" == spec[0] ? new StandInRecorder(port) { PcAddress = spec[1] }
+					StandInCamera dev = "rec" == spec[0] ? new StandInRecorder(port) { PcAddress = spec[1], FtpPort = 21 }
 						: "dec" == spec[0] ? new StandInDecoder(port) : new StandInCamera(port);
 					dev.Address = spec[1];
 					dev.UserName = "ADMIN";

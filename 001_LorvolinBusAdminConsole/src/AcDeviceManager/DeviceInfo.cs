@@ -37,6 +37,8 @@ namespace Lorvolin.Bus.AdminConsole.AcDeviceManager
 			IpAddrInfo = new InfoIpAddr();
 			UserName = string.Empty;
 			Password = string.Empty;
+			// The recorder's FTP port (SystemAdmin's CommonDefine.ePort.REC_FTP).
+			FtpPortNo = 21;
 		}
 
 		/// <summary>ファイルに保存する基本情報に変換します。</summary>

@@ -16,11 +16,27 @@ namespace Lorvolin.Bus.AdminConsole.AcDocument
 	{
 		#region 列挙型
 		/// <summary>機器の状態</summary>
+		/// <remarks>
+		///     ツリーのアイコンは 1 を ON、2 を OFF として、機器一覧の色表（10 色）は値を添字として使うため、
+		///     一覧に出る状態を 0～9 に置きます。
+		/// </remarks>
 		public enum DeviceStates
 		{
 			Default = 0,
+			ON,
+			OFF,
+			/// <summary>通信成功</summary>
+			SUCCESS,
+			/// <summary>応答しない（使用不可）</summary>
+			Disabled,
+			/// <summary>認証エラー</summary>
+			AUTH_ERROR,
+			/// <summary>通信エラー</summary>
+			COM_ERR,
 			Unload,
 			Alive,
+			/// <summary>IP アドレスの重複</summary>
+			Duplicated,
 			NOT,
 			NotSupport,
 			Deleted,
@@ -30,16 +46,8 @@ namespace Lorvolin.Bus.AdminConsole.AcDocument
 			NewDetect,
 			/// <summary>処理対象として見つかった</summary>
 			TargetFound,
-			/// <summary>通信成功</summary>
-			SUCCESS,
 			OK,
 			NG,
-			ON,
-			OFF,
-			/// <summary>応答しない（使用不可）</summary>
-			Disabled,
-			/// <summary>IP アドレスの重複</summary>
-			Duplicated,
 			/// <summary>IP アドレスが不正</summary>
 			IPAddressBad,
 			/// <summary>機種が違う</summary>
@@ -48,10 +56,6 @@ namespace Lorvolin.Bus.AdminConsole.AcDocument
 			UnknownDevice,
 			/// <summary>使用できない機種</summary>
 			ProhibitionModel,
-			/// <summary>認証エラー</summary>
-			AUTH_ERROR,
-			/// <summary>通信エラー</summary>
-			COM_ERR,
 			/// <summary>ファイルエラー</summary>
 			FILE_ERROR,
 			/// <summary>ファームウェア書き込み中</summary>
