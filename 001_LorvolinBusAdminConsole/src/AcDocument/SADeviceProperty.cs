@@ -46,7 +46,6 @@ namespace Lorvolin.Bus.AdminConsole.AcDocument
 			NewDetect,
 			/// <summary>処理対象として見つかった</summary>
 			TargetFound,
-			OK,
 			NG,
 			/// <summary>IP アドレスが不正</summary>
 			IPAddressBad,
@@ -64,6 +63,8 @@ namespace Lorvolin.Bus.AdminConsole.AcDocument
 			NWPROFILE_ERR,
 			/// <summary>ユーザアカウントのエラー</summary>
 			USERACCT_ERR,
+			/// <summary>通信成功（SUCCESS と同じ。接続確認のあとに OK として調べる呼び出し元がある）</summary>
+			OK = SUCCESS,
 		}
 
 		/// <summary>プロパティの作成種別</summary>
