@@ -3222,7 +3222,7 @@ namespace SystemAdmin
                                                     ConvertIp.ToString((IpAddr != null) ? IpAddr.IpAddr : 0),//detail
                                                     strKey)));
 
-            MainApp.MainForm.SetDeviceStateOnProgressForm(eSaDeviceKinds.Recorder,
+            MainApp.MainForm.SetDeviceStateOnProgressForm(eSaDeviceKinds.Camera,
                                                             nModelNo,
                                                             IpAddr.IpAddr,
                                                             stat,
@@ -3727,7 +3727,7 @@ namespace SystemAdmin
                     stat = ProgressForm.DeviceStates.SUCCESS;
                 }
 
-                MainApp.MainForm.SetDeviceStateOnProgressForm(eSaDeviceKinds.Recorder,
+                MainApp.MainForm.SetDeviceStateOnProgressForm(eSaDeviceKinds.Camera,
                                                                 nModelNo,
                                                                 infoIpAddr.IpAddr,
                                                                 stat,

@@ -720,20 +720,27 @@ namespace SystemAdmin
                     break;
             }
             SetProgressBarPos(100);
-            HideProgressForm();
 
-            if (0 < MainApp.ErrorInfo.GetCount())
+            // 進捗フォームの機器ごとの結果は、結果の表示を閉じるまで残す
+            try
             {
-                using (ErrorInfoForm errForm = new ErrorInfoForm(this))
-                    errForm.ShowDialog(this);
-                return false;
+                if (0 < MainApp.ErrorInfo.GetCount())
+                {
+                    using (ErrorInfoForm errForm = new ErrorInfoForm(this))
+                        errForm.ShowDialog(this);
+                    return false;
+                }
+                if (!bRet)
+                {
+                    ShowErrMsg((int)eWordIDs.ErrTaskFailed, (int)eWordIDs.ErrTitle);
+                    return false;
+                }
+                ShowMsg((int)eWordIDs.MsgTaskDone, nTitleId, MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
             }
-            if (!bRet)
+            finally
             {
-                ShowErrMsg((int)eWordIDs.ErrTaskFailed, (int)eWordIDs.ErrTitle);
-                return false;
+                HideProgressForm();
             }
-            ShowMsg((int)eWordIDs.MsgTaskDone, nTitleId, MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
             if (null != m_SystemStructure && pnlTask.Visible)
                 ShowTaskPage(task);
             return true;

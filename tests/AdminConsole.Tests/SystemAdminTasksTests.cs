@@ -157,7 +157,11 @@ namespace AdminConsole.Tests
 			Find<RadioButton>(end, "radioSaveUpload").Checked = true;
 
 			string file = Path.Combine(m_dir, "bus.csv");
-			Assert.Equal(new[] { Word(700933) }, SystemAdminFormsTests.Drive(Find<Button>(end, "btnStart").PerformClick, PickFile(file), Press("OK")));
+			string[] rows = null;
+			Func<Form, bool> results = f => (rows = All(Application.OpenForms.OfType<ProgressForm>().Single()).OfType<ListView>().Single().Items.Cast<ListViewItem>().Select(i => i.Text).ToArray()) != null;
+			Assert.Equal(new[] { Word(700933) }, SystemAdminFormsTests.Drive(Find<Button>(end, "btnStart").PerformClick, PickFile(file), f => results(f) && Press("OK")(f)));
+			Assert.DoesNotContain(rows, r => r.EndsWith("127.0.0.71") && !r.StartsWith("NT304_V1"));
+			Assert.Contains("ND300 127.0.0.72", rows);
 
 			Assert.Equal(3, File.ReadAllLines(file).Length);
 			Assert.Contains("Title=Gate", m_cam.Settings["1"]);

@@ -71,7 +71,10 @@ namespace Lorvolin.Bus.AdminConsole.AcFileIO
 			sb.AppendLine("IpAddr," + ConvertIp.ToString(propCam.IpAddrInfo.IpAddr));
 			foreach (KeyValuePair<int, object> pair in propCam.Values)
 			{
-				if (!(pair.Value is Array))
+				// An account is written by its user name only.
+				if (pair.Value is RegistUserInformation)
+					sb.AppendLine(pair.Key + "," + ((RegistUserInformation)pair.Value).UserName);
+				else if (!(pair.Value is Array))
 					sb.AppendLine(pair.Key + "," + Convert.ToString(pair.Value));
 			}
 			try
