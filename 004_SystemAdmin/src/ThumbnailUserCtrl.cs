@@ -255,7 +255,7 @@ namespace SystemAdmin
           string format = "{0:s} - {1:s}";
           object[] objArray = new object[2];
           int index1 = 0;
-          string modelName = SADeviceProperty.GetModelName(Lorvolin.Bus.AdminConsole.AcCommon.SystemAdmin.eSaDeviceKinds.Recorder, this.m_PropCam.ModelNo);
+          string modelName = SADeviceProperty.GetModelName(Lorvolin.Bus.AdminConsole.AcCommon.SystemAdmin.eSaDeviceKinds.Camera, this.m_PropCam.ModelNo);
           objArray[index1] = (object) modelName;
           int index2 = 1;
           string str = Lorvolin.Bus.AdminConsole.AcCommon.ConvertIp.ToString(this.m_PropCam.IpAddrInfo.IpAddr);
