@@ -103,8 +103,9 @@ namespace SystemAdmin
                 return;
             }
             m_IWizTreeCamera.DragData = new RegCameraDragData(RegCameraDragData.eDragTarget.CAM_TREE_ITEM, null, camItem.CamProp);
-            this.DoDragDrop(m_IWizTreeCamera.DragData, DragDropEffects.Copy);
+            // ドラッグ中のマウス移動で次のドラッグを始めないように、先に押下位置を消す
             m_MouseDownPos = Point.Empty;
+            this.DoDragDrop(m_IWizTreeCamera.DragData, DragDropEffects.Copy);
         }
 
         /// <summary>

@@ -108,8 +108,9 @@ namespace SystemAdmin
             int nChNo = (null == camItem.ThumbnailCtrl) ? -1 : camItem.ThumbnailCtrl.ChNo;
             m_IDeviceTree.DragData = new RegCameraDragData(RegCameraDragData.eDragTarget.REC_TREE_ITEM,
                                                            GetNodeRecorder(m_DragNode), camItem.CamProp, nChNo);
-            this.DoDragDrop(m_IDeviceTree.DragData, DragDropEffects.Copy);
+            // ドラッグ中のマウス移動で次のドラッグを始めないように、先に押下位置を消す
             m_MouseDownPos = Point.Empty;
+            this.DoDragDrop(m_IDeviceTree.DragData, DragDropEffects.Copy);
         }
 
         /// <summary>
