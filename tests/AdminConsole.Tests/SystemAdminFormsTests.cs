@@ -28,14 +28,7 @@ namespace AdminConsole.Tests
 
 		public SystemAdminFormsTests()
 		{
-			SharedInstance.AppLog = new AppLogCtrl(null);
-			SharedInstance.DataPath = AppDomain.CurrentDomain.BaseDirectory;
-			typeof(MainApp).GetMethod("SetupWordEnvironment", Any).Invoke(null, new object[] { 1, Path.Combine(SharedInstance.DataPath, "words_system_admin.csv") });
-			SADeviceProperty.CreateStaticVariableData(SharedInstance.WordingCtrl);
-			typeof(MainApp).GetField("s_recString", Any).SetValue(null, new RecString(SharedInstance.WordingCtrl));
-			typeof(MainApp).GetField("s_comString", Any).SetValue(null, new ComString(SharedInstance.WordingCtrl));
-			MainApp.s_xmlSystemAdmin = new XmlSystemAdmin("Lorvolin SystemAdmin");
-			MainApp.s_xmlSystemAdmin.Load(Path.Combine(SharedInstance.DataPath, "SystemAdmin.xml"));
+			SetUpLikeMain(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SystemAdmin.xml"));
 			ProtocolBootP.TargetAddress = "127.0.0.1";
 			// A search port of these tests' own, so that other test runs on the machine do not answer.
 			ProtocolBootP.Port = SearchResponder.Port = 10681;
@@ -49,6 +42,19 @@ namespace AdminConsole.Tests
 			MainApp.MainForm.Show();
 			m_cam.Start();
 			m_rec.Start();
+		}
+
+		/// <summary>Words, device tables and settings file as SystemAdmin's Main sets them up.</summary>
+		internal static void SetUpLikeMain(string strSettingsFile)
+		{
+			SharedInstance.AppLog = new AppLogCtrl(null);
+			SharedInstance.DataPath = AppDomain.CurrentDomain.BaseDirectory;
+			typeof(MainApp).GetMethod("SetupWordEnvironment", Any).Invoke(null, new object[] { 1, Path.Combine(SharedInstance.DataPath, "words_system_admin.csv") });
+			SADeviceProperty.CreateStaticVariableData(SharedInstance.WordingCtrl);
+			typeof(MainApp).GetField("s_recString", Any).SetValue(null, new RecString(SharedInstance.WordingCtrl));
+			typeof(MainApp).GetField("s_comString", Any).SetValue(null, new ComString(SharedInstance.WordingCtrl));
+			MainApp.s_xmlSystemAdmin = new XmlSystemAdmin("Lorvolin SystemAdmin");
+			MainApp.s_xmlSystemAdmin.Load(strSettingsFile);
 		}
 
 		public void Dispose()

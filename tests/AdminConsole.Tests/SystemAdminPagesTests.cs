@@ -26,14 +26,7 @@ namespace AdminConsole.Tests
 
 		public SystemAdminPagesTests()
 		{
-			SharedInstance.AppLog = new AppLogCtrl(null);
-			SharedInstance.DataPath = AppDomain.CurrentDomain.BaseDirectory;
-			typeof(MainApp).GetMethod("SetupWordEnvironment", Any).Invoke(null, new object[] { 1, Path.Combine(SharedInstance.DataPath, "words_system_admin.csv") });
-			SADeviceProperty.CreateStaticVariableData(SharedInstance.WordingCtrl);
-			typeof(MainApp).GetField("s_recString", Any).SetValue(null, new RecString(SharedInstance.WordingCtrl));
-			typeof(MainApp).GetField("s_comString", Any).SetValue(null, new ComString(SharedInstance.WordingCtrl));
-			MainApp.s_xmlSystemAdmin = new XmlSystemAdmin("Lorvolin SystemAdmin");
-			MainApp.s_xmlSystemAdmin.Load(Path.Combine(SharedInstance.DataPath, "SystemAdmin.xml"));
+			SystemAdminFormsTests.SetUpLikeMain(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SystemAdmin.xml"));
 			// The test devices have no subnet mask: with none on this PC either, the IP set-up page
 			// counts them in this PC's subnet.
 			MainApp.MyIpAddr = new InfoIpAddr(ConvertIp.ToInt("127.0.0.1"), 0, 0, null, 0, false);

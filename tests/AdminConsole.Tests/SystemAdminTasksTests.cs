@@ -31,17 +31,10 @@ namespace AdminConsole.Tests
 
 		public SystemAdminTasksTests()
 		{
-			SharedInstance.AppLog = new AppLogCtrl(null);
-			SharedInstance.DataPath = AppDomain.CurrentDomain.BaseDirectory;
-			typeof(MainApp).GetMethod("SetupWordEnvironment", Any).Invoke(null, new object[] { 1, Path.Combine(SharedInstance.DataPath, "words_system_admin.csv") });
-			SADeviceProperty.CreateStaticVariableData(SharedInstance.WordingCtrl);
-			typeof(MainApp).GetField("s_recString", Any).SetValue(null, new RecString(SharedInstance.WordingCtrl));
-			typeof(MainApp).GetField("s_comString", Any).SetValue(null, new ComString(SharedInstance.WordingCtrl));
 			Directory.CreateDirectory(m_dir);
 			m_xml = Path.Combine(m_dir, "SystemAdmin.xml");
-			File.Copy(Path.Combine(SharedInstance.DataPath, "SystemAdmin.xml"), m_xml);
-			MainApp.s_xmlSystemAdmin = new XmlSystemAdmin("Lorvolin SystemAdmin");
-			MainApp.s_xmlSystemAdmin.Load(m_xml);
+			File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SystemAdmin.xml"), m_xml);
+			SystemAdminFormsTests.SetUpLikeMain(m_xml);
 			MainApp.MyIpAddr = new InfoIpAddr(ConvertIp.ToInt("127.0.0.1"), 0, 0, null, 0, false);
 			typeof(MainApp).GetField("s_nMySubnetMask", Any).SetValue(null, ConvertIp.ToInt("255.0.0.0"));
 			MainApp.Online = true;
