@@ -558,7 +558,8 @@ namespace SystemAdmin
                 MainApp.DevicePropertySaveLoadPath = Path.GetDirectoryName(strFile);
             }
             DeviceInfoBasic[] devices = null;
-            if (!new Lorvolin.Bus.AdminConsole.AcFileIO.DeviceInfoBasicCsv().IsSuccess(new Lorvolin.Bus.AdminConsole.AcFileIO.DeviceInfoBasicCsv().Load(strFile, ref devices)))
+            Lorvolin.Bus.AdminConsole.AcFileIO.DeviceInfoBasicCsv csv = new Lorvolin.Bus.AdminConsole.AcFileIO.DeviceInfoBasicCsv();
+            if (!csv.IsSuccess(csv.Load(strFile, ref devices)))
             {
                 ShowErrMsg((int)eWordIDs.ErrTaskFailed, (int)eWordIDs.ErrTitle);
                 return;

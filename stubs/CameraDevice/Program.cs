@@ -1,7 +1,7 @@
 // Stand-in devices, command line:
 //   CameraDevice.exe [port] [user] [password] [rebootMs] [auth_method 1|2]     one camera on 127.0.0.1
 //   CameraDevice.exe kind:address:port[:name[:mac]] ...                         several devices, kind
-//     cam, rec or dec (a recorder listens on address for both ports, FTP on port+1), user "ADMIN",
+//     cam, rec or dec (a recorder listens on address for both ports, FTP on port 21), user "ADMIN",
 //     password "12345" (the set-up program's default account); they answer the search on UDP
 //     port 10670.
 using System;

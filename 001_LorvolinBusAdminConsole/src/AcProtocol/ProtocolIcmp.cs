@@ -43,7 +43,6 @@ namespace Lorvolin.Bus.AdminConsole.AcProtocol
 				return RESULT_ERROR;
 			}
 		}
-
 		/// <summary>
 		///     ping を1回送ります（3秒）。
 		/// </summary>
