@@ -192,6 +192,8 @@ namespace Lorvolin.Bus.AdminConsole.MainConsole
                 // fit the smaller client size set below.
                 btnDownload.Location = new Point(20, 53);
                 btnUpload.Location = new Point(20, 96);
+                btnManual.Location = new Point(20, 139);
+                btnDownload.Visible = true;
 
                 //カメラメンテナンス用のアイコンリソースとイメージリソース
                 Assembly assembly = Assembly.GetExecutingAssembly();
@@ -269,10 +271,11 @@ namespace Lorvolin.Bus.AdminConsole.MainConsole
             int topKeep = this.Left;
             int leftKeep = this.Top;
             this.Visible = false;
+            Application.DoEvents();
             
             // クリックされたボタンのTagからExe名を取得してパスを完成させる
             Button btnClicked      = (Button)sender;
-            string targetLaunchExe = MainApp.ExePath + "\\" + (string)btnClicked.Tag;
+            string targetLaunchExe = Path.Combine(MainApp.ExePath, (string)btnClicked.Tag);
 
             // PropEditor goes through SelectPropForm so the country choice from
             // CountryDestinationTypeCheck reaches it. Every other tool is started directly.
@@ -352,7 +355,7 @@ namespace Lorvolin.Bus.AdminConsole.MainConsole
         {
             // ExistsExes and ExeButtons_Clicked must build the same path, or a button could be
             // enabled for a file that will not launch.
-            string targetLaunchExe = MainApp.ExePath + "\\" + exeName;
+            string targetLaunchExe = Path.Combine(MainApp.ExePath, exeName);
 
             //ファイルの実在チェック
             if (File.Exists(targetLaunchExe))
