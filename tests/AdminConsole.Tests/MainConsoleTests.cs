@@ -1,9 +1,11 @@
 using System;
 using System.Collections.Concurrent;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
@@ -39,6 +41,10 @@ namespace AdminConsole.Tests
 
 		public void Dispose()
 		{
+			// A tool still running from the temp folder keeps the menu waiting: end it by its id.
+			foreach (string p in Directory.GetDirectories("/proc").Where(p => char.IsDigit(Path.GetFileName(p)[0])))
+				try { if (File.ReadAllText(p + "/cmdline").Contains(m_dir)) Process.GetProcessById(int.Parse(Path.GetFileName(p))).Kill(); }
+				catch (IOException) { }
 			for (int i = 0; i < 50 && m_main != null && !m_main.WaitOne(200); i++)
 				foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
 					try { f.BeginInvoke((Action)f.Close); } catch (InvalidOperationException) { }
@@ -131,6 +137,20 @@ namespace AdminConsole.Tests
 			return m_main.WaitOne(10000);
 		}
 
+		[DllImport("libX11")] static extern IntPtr XOpenDisplay(IntPtr name);
+		[DllImport("libX11")] static extern int XGetWindowAttributes(IntPtr display, IntPtr window, int[] attributes);
+		[DllImport("libX11")] static extern int XCloseDisplay(IntPtr display);
+
+		/// <summary>Whether the X server shows the window now, asked on a connection of the test's own.</summary>
+		static bool OnScreen(IntPtr window)
+		{
+			IntPtr display = XOpenDisplay(IntPtr.Zero);
+			int[] attributes = new int[34];	// XWindowAttributes on a 64-bit machine: map_state is its 24th int
+			XGetWindowAttributes(display, window, attributes);
+			XCloseDisplay(display);
+			return attributes[23] == 2;	// IsViewable
+		}
+
 		[Fact]
 		public void FirstStart_EntryFormRefusesAnEmptyField_SavesAccountAndOptionDefaults_OpensMenu()
 		{
@@ -181,23 +201,35 @@ namespace AdminConsole.Tests
 		}
 
 		[Fact]
-		public void Menu_ShowsVersionAndWords_EnablesButtonsOfPresentExes_ClickStartsExeWithLogAndLanguage()
+		public void Menu_ShowsVersionAndWords_EnablesButtonsOfPresentExes_ClickStartsExeWithLogAndLanguage_HiddenWhileItRuns()
 		{
 			Tool("SendCameraCGI.exe");
+			foreach (string f in new[] { "FirmVerUp.exe", "LorvolinBusAdminConsole.dll", "words_Common.csv" })
+				File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, f), Path.Combine(m_dir, "exe", f));
 			Option("<Language>0</Language><Log>1</Log>");
 			Account("admin", "pw1");
 			Start(Guid);
 			MainForm menu = On<MainForm>();
+			IntPtr window = IntPtr.Zero;
 			menu.Invoke((Action)(() =>
 			{
+				window = menu.Handle;
 				Assert.Contains(Application.ProductVersion, menu.Text);
 				Assert.Equal("機器の一括設定", Ctl<Button>(menu, "btnCameraSend").Text);
 				Assert.True(Ctl<Button>(menu, "btnCameraSend").Enabled);
-				Assert.False(Ctl<Button>(menu, "btnFirmUp").Enabled);
+				Assert.False(Ctl<Button>(menu, "btnEditor").Enabled);
 				Assert.False(Ctl<Label>(menu, "lblEvaluation").Visible);
 			}));
 			Click(menu, "btnCameraSend");
 			Assert.Equal("SendCameraCGI.exe True Japanese", Launched());
+
+			// The real FirmVerUp.exe loads the library beside it: its log is the first thing it writes.
+			Click(menu, "btnFirmUp");
+			string log = Path.Combine(m_dir, "exe", "FirmVerUp.log");
+			for (int i = 0; i < 150 && !File.Exists(log); i++)
+				Thread.Sleep(100);
+			Assert.True(File.Exists(log));
+			Assert.False(OnScreen(window));
 		}
 
 		[Fact]
@@ -215,6 +247,8 @@ namespace AdminConsole.Tests
 				Assert.True(Ctl<Button>(menu, "btnDownload").Enabled);
 				Assert.False(Ctl<Button>(menu, "btnUpload").Enabled);
 				Assert.Equal(241, menu.ClientSize.Height);
+				foreach (string n in new[] { "btnDownload", "btnUpload", "btnManual" })
+					Assert.True(Ctl<Button>(menu, n).Visible && menu.ClientRectangle.Contains(Ctl<Button>(menu, n).Bounds), n);
 				Assert.True(Ctl<Label>(menu, "lblEvaluation").Visible);
 			}));
 		}
