@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Threading;
 using Lorvolin.Bus.AdminConsole.AcCamCtrl;
 using Lorvolin.Bus.AdminConsole.AcCommon;
 using Lorvolin.Bus.AdminConsole.AcRecCamCtrl;
@@ -66,18 +67,36 @@ namespace AdminConsole.Tests
 		}
 
 		[Fact]
-		public void AddApplicationS2_InstallsTheApplicationAndRegistersItsKeyOverDigest()
+		public void AddApplicationS2_InstallsTheApplicationAndRegistersAKeyFiveTimesInOneProcessOverDigest()
 		{
 			m_cam.AuthMethod = "2";
-			DeviceDataInfo info = Info("ABCD-1234-EFGH-5678");
+			DeviceDataInfo info = Info();
 			info.AddApplication = WriteFile("app.ext", "APPLICATION 3 counter\ndata");
 			info.KmsFuncIdData = "3";
-			Assert.Equal(0, new DeviceCtrl().AddApplicationS2(IP, m_port, info, null));
+			// Five calls in one process, each from its own object kept alive: a parallel-run permit
+			// kept by a call would stop the fifth (four permits).
+			List<DeviceCtrl> ctrls = new List<DeviceCtrl>();
+			List<int> results = new List<int>();
+			Thread calls = new Thread(() =>
+			{
+				for (int i = 1; i <= 5; i++)
+				{
+					DeviceCtrl ctrl = new DeviceCtrl();
+					ctrls.Add(ctrl);
+					info.RegKey = "ABCD-1234-EFGH-567" + i;
+					results.Add(ctrl.AddApplicationS2(IP, m_port, info, null));
+				}
+			}) { IsBackground = true };
+			calls.Start();
+			Assert.True(calls.Join(TimeSpan.FromSeconds(120)), "an AddApplicationS2 call did not return");
+			Assert.Equal(new[] { 0, 0, 0, 0, 0 }, results);
 			Assert.Equal("3", m_cam.Applications[0].FuncId);
-			Assert.Equal(new KeyValuePair<string, string>("3", "ABCD1234EFGH5678"), m_cam.RegKeys[0]);
-			// Run again, the key is already there: refused without a second install.
+			Assert.Equal(new KeyValuePair<string, string>("3", "ABCD1234EFGH5671"), m_cam.RegKeys[0]);
+			Assert.Equal(5, m_cam.RegKeys.Count);
+			info.RegKey = "ABCD-1234-EFGH-5671";
+			// Run again, the key is already there: refused without a sixth install.
 			Assert.Equal((2 << 16) | (int)DevErr.OTHER_CAM_AREA_REGIST_ERR, new DeviceCtrl().AddApplicationS2(IP, m_port, info, null));
-			Assert.Single(m_cam.Applications);
+			Assert.Equal("5", Assert.Single(m_cam.Applications).InstallId);
 		}
 
 		[Fact]

@@ -648,9 +648,10 @@ namespace Lorvolin.Bus.AdminConsole.AcRecCamCtrl
             // カメラにアプリケーションを登録
             if (bRegApply == true)
             {
-                // The lock is released around the update and taken again afterwards, even if the
-                // update fails. The update result is checked only after the lock is restored.
+                // A lock held on entry is released around the update and taken again afterwards, even
+                // if the update fails. The update result is checked only after the lock is restored.
                 AcCamCtrl.CamCtrl cam_cls = new AcCamCtrl.CamCtrl();
+                bool bLocked = m_LockExecutiveParallel;
                 //寝ているかもしれないので復帰させる
                 Lock(LockKids.ExecutiveParallel, false);
                 // アプリケーションS2更新処理を行う
@@ -663,7 +664,7 @@ namespace Lorvolin.Bus.AdminConsole.AcRecCamCtrl
                       dataInfo.Https);
 
                 //寝ているかもしれないので復帰させる
-                Lock(LockKids.ExecutiveParallel, true);
+                Lock(LockKids.ExecutiveParallel, bLocked);
                 uiRet = (uint)(nRet >> 16);
                 if (((uint)AcAdmin.eErrorKind.ERR_NONE) != uiRet
                   && ((uint)AcAdmin.eErrorKind.ERR_INVALID_OPERATION) != uiRet)
