@@ -15,8 +15,8 @@
 //    in LF: "FIRMWARE <version>" or "APPLICATION <funcId> <name>"; the rest is data.
 //    POST /cgi-bin/upload (multipart: file part "pics", "initial" 0|1) keeps the file in
 //      UploadFolder; a FIRMWARE file sets Version, an APPLICATION file installs the application;
-//      initial=1 clears the registration keys. Then the camera is away (connections are cut)
-//      for RebootMs.
+//      initial=1 clears the registration keys. Then the camera is away (every request is
+//      refused with 503) for RebootMs.
 //    POST /cgi-bin/adam_install.cgi (multipart: "methodName"=installApplication, file part
 //      "applicationPackage") installs an APPLICATION file, then is away for RebootMs.
 //  * POST /cgi-bin/adam.cgi (form, methodName=...) answers JSON:
@@ -195,7 +195,7 @@ namespace Stubs.CameraDevice
 			HttpListenerRequest req = ctx.Request;
 			if (IsAway)
 			{
-				ctx.Response.Abort();
+				Reply(ctx, 503, "Service Unavailable");
 				return;
 			}
 			byte[] body = ReadAll(req.InputStream);

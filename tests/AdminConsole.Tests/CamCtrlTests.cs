@@ -52,17 +52,23 @@ namespace AdminConsole.Tests
 		}
 
 		[Fact]
-		public void UpdateFirmware_RefusesAWrongPasswordThenLeavesTheCameraOnTheNewVersion()
+		public void UpdateFirmware_RefusesAWrongPasswordThenReturnsWhenTheCameraAnswersOnTheNewVersion()
 		{
+			// Model 12 (NT304_V1) also initialises the web server and waits for the camera again.
+			m_cam.AuthMethod = "2";
+			m_cam.RebootMs = 5000;
 			string firm = WriteFile("cam.img", "FIRMWARE 1.30\ndata");
-			CamCtrl ctrl = new CamCtrl { ModelNo = 97 };
-			int ret = ctrl.UpdateFirmware(IP, m_port, USER, "wrong", "1.00", firm, "", "CAM", false, true);
+			CamCtrl ctrl = new CamCtrl { ModelNo = 12 };
+			int ret = ctrl.UpdateFirmware(IP, m_port, USER, "wrong", "1.00", firm, "", "CAM", false, false);
 			Assert.Equal(401, DeviceCtrl.GetDllErrDetail(ret));
 			Assert.Equal("1.00", m_cam.Version);
 
-			ret = ctrl.UpdateFirmware(IP, m_port, USER, PASS, "1.00", firm, "", "CAM", false, true);
+			ret = ctrl.UpdateFirmware(IP, m_port, USER, PASS, "1.00", firm, "", "CAM", false, false);
 			Assert.Equal(0, ret);
-			Assert.Equal("1.30", m_cam.Version);
+			Assert.Equal(1, m_cam.InitialCount);
+			string ver = null;
+			Assert.Equal(0, ctrl.GetCurrentFirmwareSystemVersion(IP, m_port, USER, PASS, "CAM", ref ver, false));
+			Assert.Equal("1.30", ver);
 			Assert.Equal("FIRMWARE 1.30\ndata", File.ReadAllText(m_cam.LastUploadFile));
 		}
 
