@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
@@ -24,7 +25,7 @@ namespace Lorvolin.Bus.AdminConsole.AcCamCtrl
 	///     機器の CGI: /cgi-bin/getinfo（name, ver, mac, serial）、/cgi-bin/sdstatus（sd, account）、
 	///     /cgi-bin/getsetting?ch=n（設定文書）、POST /cgi-bin/setsetting?ch=n（設定文書を保存）、
 	///     /cgi-bin/snapshot?size=WxH&amp;ch=n（画像）。設定文書は "名前=値" の行で、プロパティの
-	///     書き換えできる単純な値（文字列・数値・真偽・列挙）です。ch はエンコーダのチャンネル（0 は共通）。
+	///     書き換えできる値（入れ子・配列・リストの中まで、ToSettingText）です。ch はエンコーダのチャンネル（0 は共通）。
 	/// </remarks>
 	public class SACamControl
 	{
@@ -272,19 +273,13 @@ namespace Lorvolin.Bus.AdminConsole.AcCamCtrl
 
 		#region 設定文書
 		/// <summary>
-		///     プロパティの書き換えできる単純な値を "名前=値" の行にします。
+		///     プロパティの書き換えできる値を "名前=値" の行にします。入れ子の値は "名前.メンバー"、配列・リストの
+		///     要素は "名前[番号]"、機器の設定値（SADeviceProperty.Values）は "Values[キー]" の名前です。
 		/// </summary>
 		internal static string ToSettingText(object prop)
 		{
 			StringBuilder text = new StringBuilder();
-			foreach (PropertyInfo pi in SettingProperties(prop))
-			{
-				object value = pi.GetValue(prop, null);
-				if (null != value)
-				{
-					text.AppendFormat("{0}={1}\r\n", pi.Name, Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture).Replace("\r", " ").Replace("\n", " "));
-				}
-			}
+			VisitSetting(string.Empty, prop, prop.GetType(), null, text, null);
 			return text.ToString();
 		}
 
@@ -293,40 +288,80 @@ namespace Lorvolin.Bus.AdminConsole.AcCamCtrl
 		/// </summary>
 		internal static void ApplySettingText(object prop, string strText)
 		{
-			foreach (PropertyInfo pi in SettingProperties(prop))
+			Dictionary<string, string> values = new Dictionary<string, string>();
+			foreach (string line in (strText ?? string.Empty).Split('\r', '\n'))
 			{
-				foreach (string line in (strText ?? string.Empty).Split('\r', '\n'))
+				if (0 < line.IndexOf('='))
 				{
-					if (!line.StartsWith(pi.Name + "=", StringComparison.Ordinal))
-					{
-						continue;
-					}
-					string value = line.Substring(pi.Name.Length + 1);
+					values[line.Substring(0, line.IndexOf('='))] = line.Substring(line.IndexOf('=') + 1);
+				}
+			}
+			VisitSetting(string.Empty, prop, prop.GetType(), null, null, values);
+		}
+
+		/// <summary>
+		///     値の中をたどり、単純な値（文字列・数値・真偽・列挙・IP アドレス）を text に書くか、values にある値を
+		///     set で反映します。列挙は数値で書きます。たどるのは公開の書き換えできるプロパティ・公開フィールド・
+		///     配列とリストの要素・機器の設定値で、最上位の s_excludedNames と入れ子の機器のプロパティ
+		///     （登録カメラ自身の設定）は除きます。
+		/// </summary>
+		private static void VisitSetting(string strName, object value, Type type, Action<object> set, StringBuilder text, Dictionary<string, string> values)
+		{
+			string strValue;
+			if (type.IsPrimitive || type.IsEnum || typeof(string) == type || typeof(IPAddress).IsAssignableFrom(type))
+			{
+				if (null != text && null != value)
+				{
+					text.AppendFormat("{0}={1}\r\n", strName, Convert.ToString(type.IsEnum ? Convert.ToInt64(value) : value, System.Globalization.CultureInfo.InvariantCulture).Replace("\r", " ").Replace("\n", " "));
+				}
+				else if (null != values && values.TryGetValue(strName, out strValue))
+				{
 					try
 					{
-						pi.SetValue(prop, pi.PropertyType.IsEnum ? Enum.Parse(pi.PropertyType, value)
-							: Convert.ChangeType(value, pi.PropertyType, System.Globalization.CultureInfo.InvariantCulture), null);
+						set(type.IsEnum ? Enum.Parse(type, strValue) : typeof(IPAddress).IsAssignableFrom(type) ? IPAddress.Parse(strValue)
+							: Convert.ChangeType(strValue, type, System.Globalization.CultureInfo.InvariantCulture));
 					}
 					catch (Exception)
 					{
 					}
 				}
+				return;
 			}
-		}
-
-		private static List<PropertyInfo> SettingProperties(object prop)
-		{
-			List<PropertyInfo> list = new List<PropertyInfo>();
-			foreach (PropertyInfo pi in prop.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance))
+			if (null == value || (0 < strName.Length && value is SADeviceProperty))
 			{
-				Type t = pi.PropertyType;
-				if (pi.CanRead && pi.CanWrite && 0 == pi.GetIndexParameters().Length && Array.IndexOf(s_excludedNames, pi.Name) < 0
-					&& (t == typeof(string) || t == typeof(int) || t == typeof(bool) || t.IsEnum))
+				return;
+			}
+			string strPrefix = (0 < strName.Length) ? strName + "." : string.Empty;
+			IList list = value as IList;
+			if (null != list)
+			{
+				for (int i = 0; i < list.Count; i++)
 				{
-					list.Add(pi);
+					int nIndex = i;
+					VisitSetting(strName + "[" + i + "]", list[i], (null != list[i]) ? list[i].GetType() : (type.GetElementType() ?? typeof(object)), delegate (object v) { list[nIndex] = v; }, text, values);
+				}
+				return;
+			}
+			SADeviceProperty prop = value as SADeviceProperty;
+			if (null != prop)
+			{
+				foreach (KeyValuePair<int, object> pair in new List<KeyValuePair<int, object>>(prop.Values))
+				{
+					int nKey = pair.Key;
+					VisitSetting(strPrefix + "Values[" + nKey + "]", pair.Value, (null != pair.Value) ? pair.Value.GetType() : typeof(object), delegate (object v) { prop.SetValue(nKey, v); }, text, values);
 				}
 			}
-			return list;
+			foreach (PropertyInfo pi in value.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance))
+			{
+				if (pi.CanRead && pi.CanWrite && 0 == pi.GetIndexParameters().Length && (0 < strName.Length || Array.IndexOf(s_excludedNames, pi.Name) < 0))
+				{
+					VisitSetting(strPrefix + pi.Name, pi.GetValue(value, null), pi.PropertyType, delegate (object v) { pi.SetValue(value, v, null); }, text, values);
+				}
+			}
+			foreach (FieldInfo fi in value.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
+			{
+				VisitSetting(strPrefix + fi.Name, fi.GetValue(value), fi.FieldType, delegate (object v) { fi.SetValue(value, v); }, text, values);
+			}
 		}
 		#endregion
 
