@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Text;
 using System.Xml;
+using Lorvolin.Bus.AdminConsole.AcCamCtrl;
 using Lorvolin.Bus.AdminConsole.AcCommon;
 using Lorvolin.Bus.AdminConsole.AcDocument;
 
@@ -10,7 +11,8 @@ namespace Lorvolin.Bus.AdminConsole.AcFileIO
 {
 	/// <summary>
 	///     機器から取得した設定値のファイル出力。録画機は XML（ルート Recorder の下に機種・バージョン・
-	///     アドレス・登録カメラ・Property key="番号" の設定値）、カメラは CSV（"キー,値" の行）です。
+	///     アドレス・登録カメラ・Property key="番号" の設定値・Setting name="設定文書の名前" の値）、カメラは
+	///     CSV（"キー,値" の行）です。
 	/// </summary>
 	public class DeviceFileFormat
 	{
@@ -46,6 +48,13 @@ namespace Lorvolin.Bus.AdminConsole.AcFileIO
 			}
 			foreach (KeyValuePair<int, object> pair in propRec.Values)
 				AddText(root, "Property", Convert.ToString(pair.Value)).SetAttribute("key", pair.Key.ToString());
+			// The settings document's values (schedule, users, summer time, emergency recording, ...); no password is written.
+			foreach (string line in SACamControl.ToSettingText(propRec).Split(new string[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries))
+			{
+				string strName = line.Substring(0, line.IndexOf('='));
+				if (!strName.EndsWith("Password", StringComparison.Ordinal))
+					AddText(root, "Setting", line.Substring(strName.Length + 1)).SetAttribute("name", strName);
+			}
 			try
 			{
 				doc.Save(strFileName);
