@@ -3,7 +3,12 @@
 //  * Two addresses: Address is the camera-side port, PcAddress the PC-side port; it answers HTTP
 //    on both (same Port) and the search as kind "rec" with pcip, pcmask, pcgw, pcport.
 //  * GET /cgi-bin/getstructure: name=<Name>, ip=<PcAddress>, port=<Port>, then one line per
-//    registered camera "cam=<ip>,<port>,<model>,<user>,<password>,<title>".
+//    channel "cam=<ip>,<port>,<model>,<user>,<password>,<title>" (ip 0.0.0.0: no camera). The
+//    channels are the registrations of the settings text of channel "0" (lines
+//    "RegistCamera[n].m_bRegistCamera", ".IpAddrInfo.IpAddr" as int with the first octet in the
+//    low byte, ".IpAddrInfo.HttpPortNo", ".ModelNo", ".UserAccountInfo.UserName"/".Password",
+//    ".Title"); the model is the name of the stand-in of this process on that address and port
+//    (else the model number). Before any settings arrived they are Cameras.
 //  * FTP on FtpPort (PcAddress): USER/PASS (530 on a wrong account), PASV, STOR <file> stores the
 //    file as the settings text of channel "0" (the one getsetting answers), QUIT; other commands
 //    answer 200.
@@ -91,9 +96,32 @@ namespace Stubs.CameraDevice
 			if ("/cgi-bin/getstructure" != path)
 				return base.HandleMore(path, form, ref nStatus);
 			StringBuilder text = new StringBuilder(string.Format("name={0}\r\nip={1}\r\nport={2}\r\n", Name, PcAddress, Port));
-			foreach (RegisteredCamera cam in Cameras)
+			foreach (RegisteredCamera cam in Registrations())
 				text.AppendFormat("cam={0},{1},{2},{3},{4},{5}\r\n", cam.Address, cam.Port, cam.Model, cam.User, cam.Password, cam.Title);
 			return text.ToString();
+		}
+
+		/// <summary>The cameras of the registrations in the settings last sent, else Cameras.</summary>
+		private List<RegisteredCamera> Registrations()
+		{
+			string text;
+			lock (Settings)
+				if (!Settings.TryGetValue("0", out text))
+					return Cameras;
+			Dictionary<string, string> values = new Dictionary<string, string>();
+			foreach (string line in text.Split('\r', '\n').Where(l => 0 < l.IndexOf('=')))
+				values[line.Substring(0, line.IndexOf('='))] = line.Substring(line.IndexOf('=') + 1);
+			List<RegisteredCamera> cameras = new List<RegisteredCamera>();
+			for (int ch = 0; values.ContainsKey("RegistCamera[" + ch + "].m_bRegistCamera"); ch++)
+			{
+				Func<string, string> value = member => values.TryGetValue("RegistCamera[" + ch + "]." + member, out string v) ? v : string.Empty;
+				string address = "True" == value("m_bRegistCamera") ? new IPAddress(BitConverter.GetBytes(int.Parse(value("IpAddrInfo.IpAddr")))).ToString() : "0.0.0.0";
+				int port = int.Parse(value("IpAddrInfo.HttpPortNo"));
+				StandInCamera device = SearchResponder.Find(address, port);
+				cameras.Add(new RegisteredCamera { Address = address, Port = port, Model = null != device ? device.Name : value("ModelNo"),
+					User = value("UserAccountInfo.UserName"), Password = value("UserAccountInfo.Password"), Title = value("Title") });
+			}
+			return cameras;
 		}
 
 		private void ServeFtp(TcpListener listener)
