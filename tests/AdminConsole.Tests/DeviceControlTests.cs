@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using Lorvolin.Bus.AdminConsole.AcCommon;
@@ -176,13 +177,21 @@ namespace AdminConsole.Tests
 		{
 			m_dc.DownloadHardInfo(Search(), DeviceControl.eDownloadHardType.ALL);
 			DeviceInfo[] infos = Targets();
-			((PropRecorder)infos[0].UserSetupProperty).EventBuzzer = 1;
+			PropRecorder rec = (PropRecorder)infos[0].UserSetupProperty;
+			rec.EventBuzzer = 1;
 			((PropCamera)infos[1].UserSetupProperty).Title = "Gate";
+			// The registration page's drop, the emergency page's rate, the date and time page's summer time and camera time zone.
+			rec.EmergencyRecRate[MainApp.DevicePropertyCtrl.RegistCamera(rec, (PropCamera)infos[1].UserSetupProperty)].EmergencyRecRate = 3;
+			MainApp.DevicePropertyCtrl.CommonDeviceProperty.SummerTimeSwitchCollection[0].SetDateFrom(new DateTime(2030, 3, 30, 2, 0, 0));
+			MainApp.DevicePropertyCtrl.CommonDeviceProperty.TimeZoneCam = 5;
 
 			Assert.True(m_dc.UploadProperties(infos));
 			Assert.True(m_dc.DownloadDeviceProperties(infos, false));
-			Assert.Equal(1, m_dc.RecInfos[0].EventBuzzer);
+			PropRecorder back = m_dc.RecInfos[0];
+			Assert.Equal(new object[] { 1, true, m_cam.Address, 3, true, 2030 }, new object[] { back.EventBuzzer, back.RegistCamera[0].m_bRegistCamera,
+				ConvertIp.ToString(back.RegistCamera[0].IpAddrInfo.IpAddr), back.EmergencyRecRate[0].EmergencyRecRate, back.SummerTime[0].m_bSummertime, back.SummerTime[0].YearFrom });
 			Assert.Equal("Gate", m_dc.CamInfos[0].Title);
+			Assert.Equal(5, m_dc.CamInfos[0].GetValue((int)PropCamera.DeviceProperty.TimeZone));
 
 			PropCamera copy = new PropCamera((int)ModelCamera.NT304_V1) { Title = "Door" };
 			Assert.True(m_dc.UploadCopyDeviceProperty(copy, 1, new[] { infos[1] }));
@@ -192,6 +201,7 @@ namespace AdminConsole.Tests
 			Directory.CreateDirectory(dir);
 			Assert.True(DeviceControl.SaveFileDevicePorperties(infos, dir));
 			Assert.Equal(2, Directory.GetFiles(dir).Length);
+			Assert.Contains("<Setting name=\"SummerTime[0].YearFrom\">2030</Setting>", File.ReadAllText(Directory.GetFiles(dir, "ND400*").Single()));
 		}
 
 		[Fact]

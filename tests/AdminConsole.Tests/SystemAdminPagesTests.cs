@@ -23,6 +23,7 @@ namespace AdminConsole.Tests
 	public class SystemAdminPagesTests : IDisposable
 	{
 		const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
+		StandInRecorder m_device;
 
 		public SystemAdminPagesTests()
 		{
@@ -41,6 +42,7 @@ namespace AdminConsole.Tests
 
 		public void Dispose()
 		{
+			m_device?.Stop();
 			MainApp.MainForm.Dispose();
 			MainApp.s_MainFrom = null;
 		}
@@ -59,7 +61,7 @@ namespace AdminConsole.Tests
 		static T Add<T>(string model, int lastOctet, int port = 80) where T : SADeviceProperty
 		{
 			bool rec = typeof(T) == typeof(PropRecorder);
-			object found = rec ? (object)new DetectedDeviceInfoRecorder { RecPortCamera = Found(model, lastOctet), RecPortPC = Found(model, lastOctet + 100) } : Found(model, lastOctet, port);
+			object found = rec ? (object)new DetectedDeviceInfoRecorder { RecPortCamera = Found(model, lastOctet, port), RecPortPC = Found(model, lastOctet + 100, port) } : Found(model, lastOctet, port);
 			MainApp.DevicePropertyCtrl.AddDetectDevices(rec ? 0 : 1, new Hashtable { { lastOctet, found } });
 			eSaDeviceKinds kind = rec ? eSaDeviceKinds.Recorder : eSaDeviceKinds.Camera;
 			return (T)MainApp.DevicePropertyCtrl.GetDeviceProperty(kind, MainApp.DevicePropertyCtrl.GetDevicePropertyCount(kind) - 1);
@@ -109,6 +111,27 @@ namespace AdminConsole.Tests
 		static void Regist(PropRecorder rec, PropCamera cam)
 		{
 			rec.EmergencyRecRate[MainApp.DevicePropertyCtrl.RegistCamera(rec, cam)].m_bEmergencyRecording = true;
+		}
+
+		/// <summary>Starts a stand-in recorder on the addresses and port the store holds for a recorder (FTP on port 21,
+		///     where the upload sends it), with the account set as the device list's account form sets it.</summary>
+		void StartDevice(PropRecorder rec)
+		{
+			rec.LoginAdminUserName = "ADMIN";
+			rec.LoginAdminPassword = "12345";
+			m_device = new StandInRecorder(rec.SameSubnet.HttpPortNo) { Address = ConvertIp.ToString(rec.IpAddrInfo[0].IpAddr), PcAddress = ConvertIp.ToString(rec.SameSubnet.IpAddr),
+				Name = rec.ModelName, UserName = "ADMIN", Password = "12345", FtpPort = 21 };
+			m_device.Start();
+		}
+
+		/// <summary>Runs the main menu's Confirm connection (which marks an answering recorder as reachable, as the
+		///     upload wants it) and Upload on the recorders; returns the settings that the stand-in got.</summary>
+		string Upload()
+		{
+			DeviceInfo[] recs = MainApp.DevicePropertyCtrl.GetTargetDeviceInfoCollection().Where(d => d.DeviceType == 0).ToArray();
+			Drive(() => MainApp.MainForm.RunDeviceTask(CommonDefine.eTaskTypes.CONFIRM_CONNECTION, recs), Press("OK"));
+			Drive(() => MainApp.MainForm.RunDeviceTask(CommonDefine.eTaskTypes.UPLOAD, recs), Press("OK"));
+			return m_device.Settings.TryGetValue("0", out string text) ? text : string.Empty;
 		}
 
 		static T Find<T>(Control parent, string name = null, string text = null) where T : Control
@@ -230,7 +253,8 @@ namespace AdminConsole.Tests
 		[Fact]
 		public void Schedule_RowsProgramsAndBuzzerReachTheRecorder_EmptyAndOverlappingRowsAreRefused()
 		{
-			PropRecorder rec = Add<PropRecorder>("WJ_HD316", 40);
+			PropRecorder rec = Add<PropRecorder>("WJ_HD316", 40, 18340);
+			StartDevice(rec);
 			Regist(rec, Add<PropCamera>("NT304_V1", 41));
 			WizardScheduleUserCtrl page = OpenPage<WizardScheduleUserCtrl>(3);
 			ListView rows = Find<ListView>(page, "lstVwTimeTable");
@@ -249,12 +273,16 @@ namespace AdminConsole.Tests
 			Drive(Find<Button>(page, "btnDelTimeTable").PerformClick, Press("Yes"));
 			Assert.True(slot.IsEmpty());
 			Assert.Empty(rows.Items.Cast<ListViewItem>());
+			// The row again, for the upload.
+			Drive(add, On(monday8to12, "btnSave"));
 
 			Drive(Find<Button>(page, "btnEditSchProgam").PerformClick, On<EditSubScheduleProgramListForm>(f => Find<DataGridView>(f).Rows[0].Cells[1].Value = 7, "OK"));
 			Assert.Equal(7, rec.SchRecProgram[0].RateLive[0]);
 			Find<ComboBoxExt>(page, "cmbEventBuzzer").SetInternalVal(2);
 			Assert.True(MainApp.MainForm.ChangeWizardPage(4));
 			Assert.Equal(2, rec.EventBuzzer);
+			string sent = Upload();
+			Assert.All(new[] { "SchRecDay[0].SchRecTime[0].HourFrom=8", "SchRecDay[0].SchRecTime[0].HourTo=12", "SchRecProgram[0].RateLive[0]=7", "EventBuzzer=2" }, l => Assert.Contains(l + "\r\n", sent));
 		}
 
 		[Fact]
@@ -301,7 +329,8 @@ namespace AdminConsole.Tests
 		[Fact]
 		public void Users_AdminAndAddedUserReachTheRecorder_ReservedNamesAreRefused()
 		{
-			PropRecorder rec = Add<PropRecorder>("ND300", 70);
+			PropRecorder rec = Add<PropRecorder>("ND300", 70, 18370);
+			StartDevice(rec);
 			WizardUserManageUserCtrl page = OpenPage<WizardUserManageUserCtrl>(6);
 			Action<EditSubUserManageForm, string> user = (f, name) =>
 			{
@@ -320,6 +349,9 @@ namespace AdminConsole.Tests
 			Assert.Equal("admin1", rec.AdminUserAcct.UserName);
 			RegistUserInformation added = rec.UserAcc.Single(u => u.m_bUserAccount);
 			Assert.Equal(new object[] { "user01", "pass01", 1 }, new object[] { added.UserName, added.Password, added.AccessLevel });
+			string sent = Upload();
+			int n = Array.IndexOf(rec.UserAcc, added);
+			Assert.All(new[] { "AdminUserAcct.UserName=admin1", "UserAcc[" + n + "].UserName=user01", "UserAcc[" + n + "].Password=pass01", "UserAcc[" + n + "].AccessLevel=1" }, l => Assert.Contains(l + "\r\n", sent));
 		}
 
 		static string Word(int id)
