@@ -479,6 +479,20 @@ namespace SystemAdmin
                     }
                 }
             }
+
+            // Found devices that have no account yet take the system user's ("Change system user"),
+            // the defaults where SystemAdmin.xml holds none.
+            string strUser = MainApp.xmlSystemAdmin.GetDefaultUserName();
+            string strPassword = MainApp.xmlSystemAdmin.GetDefaultPassword();
+            MainApp.xmlSystemAdmin.GetUserAccount(ref strUser, ref strPassword);
+            foreach (DeviceInfo found in GetTargetDeviceInfoCollection())
+            {
+                if (string.IsNullOrEmpty(found.UserSetupProperty.LoginAdminUserName))
+                {
+                    found.UserSetupProperty.LoginAdminUserName = strUser;
+                    found.UserSetupProperty.LoginAdminPassword = strPassword;
+                }
+            }
         }
 
         /// <summary>		
