@@ -84,7 +84,7 @@ namespace SystemAdmin
             }
             else
             {
-                newPropRec.DeviceStatus = SADeviceProperty.DeviceStates.Alive;
+                newPropRec.DeviceStatus = SADeviceProperty.DeviceStates.Unload;
             }
             // CASE bootp検出
             if (SADeviceProperty.CreateTypes.Bootp == newPropRec.CreateType)

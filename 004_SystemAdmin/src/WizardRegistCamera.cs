@@ -1897,12 +1897,13 @@ namespace SystemAdmin
                 if (copys[i].UserSetupProperty != null)
                 {
                     bAdd = false;
-                    // With NEW_DETECT, only devices still in the NewDetect state are downloaded.
+                    // With NEW_DETECT, only devices still in the Unload state (added cameras and
+                    // recorders that nothing has downloaded yet) are downloaded.
                     // Any other value, including ALL, takes every device that has a
                     // UserSetupProperty.
                     if (eRange == ePingTargetRange.NEW_DETECT)
                     {
-                        if (copys[i].UserSetupProperty.DeviceStatus == SADeviceProperty.DeviceStates.NewDetect)
+                        if (copys[i].UserSetupProperty.DeviceStatus == SADeviceProperty.DeviceStates.Unload)
                         {
                             bAdd = true;
                         }
