@@ -212,16 +212,19 @@ namespace SystemAdmin
             lstVwDevice.BeginUpdate();
             lstVwDevice.Items.Clear();
             int nNo = 1;
+            // A four-channel encoder is stored as four cameras sharing one address: one row per address.
+            List<InfoIpAddr> listedAddrs = new List<InfoIpAddr>();
             foreach (eSaDeviceKinds kind in new eSaDeviceKinds[] { eSaDeviceKinds.Recorder, eSaDeviceKinds.Camera, eSaDeviceKinds.Decoder })
             {
                 int nCnt = MainApp.DevicePropertyCtrl.GetDevicePropertyCount(kind);
                 for (int i = 0; i < nCnt; i++)
                 {
                     SADeviceProperty prop = MainApp.DevicePropertyCtrl.GetDeviceProperty(kind, i);
-                    if (prop == null || prop.SameSubnet == null)
+                    if (prop == null || prop.SameSubnet == null || listedAddrs.Contains(prop.SameSubnet))
                     {
                         continue;
                     }
+                    listedAddrs.Add(prop.SameSubnet);
                     IPListItem item = (kind == eSaDeviceKinds.Recorder) ? (IPListItem)new IpRecItem((PropRecorder)prop)
                                                                          : new IpDeviceItem(kind, prop);
                     item.Text = (nNo++).ToString();
