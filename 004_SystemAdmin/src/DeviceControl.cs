@@ -2155,6 +2155,8 @@ namespace SystemAdmin
             int nLoop;
             DeviceInfo targetInfo = null;
             RecorderStructure recStructTmp = null;
+            // The ticked recorder of each downloaded structure, whose account the rebuilt recorder takes.
+            List<DeviceInfo> recTargetInfos = new List<DeviceInfo>();
             for (nLoop = 0; nLoop < nTargetCount; nLoop++)
             {
                 targetInfo = TargetDevInfoCollection[nLoop];
@@ -2171,6 +2173,7 @@ namespace SystemAdmin
                 }
 
                 m_RecStruct.Add(recStructTmp);
+                recTargetInfos.Add(targetInfo);
             }
             #endregion
 
@@ -2195,6 +2198,8 @@ namespace SystemAdmin
                     propRcd.IpAddrInfo[0].SubnetIpAddr = MainApp.MySubnetMask;
                     propRcd.SameSubnet = (propRcd.IpAddrInfo[0]);
                     propRcd.CreateType = SADeviceProperty.CreateTypes.OnLine;
+                    propRcd.LoginAdminUserName = recTargetInfos[nLoop].UserName;
+                    propRcd.LoginAdminPassword = recTargetInfos[nLoop].Password;
 
                     int nRegistCameraCount = recStructTmp.RegistCamInfo.Count;
                     for (int k = 0; k < nRegistCameraCount; k++)
