@@ -71,7 +71,7 @@ namespace AdminConsole.Tests
 			MainApp.s_MainFrom.Dispose();
 		}
 
-		/// <summary>Both searches as a new set-up runs them (pages cleared first); the found devices with the account set.</summary>
+		/// <summary>Both searches as a new set-up runs them (pages cleared first); the found devices with the account the search gives them.</summary>
 		private DeviceInfo[] Search()
 		{
 			for (int i = 0; i < WizardPageInfomation.WizardPageCount; i++)
@@ -89,11 +89,7 @@ namespace AdminConsole.Tests
 		{
 			DeviceInfo[] infos = MainApp.DevicePropertyCtrl.GetTargetDeviceInfoCollection();
 			foreach (DeviceInfo info in infos)
-			{
-				info.UserName = info.UserSetupProperty.LoginAdminUserName = USER;
-				info.Password = info.UserSetupProperty.LoginAdminPassword = PASS;
 				info.FtpPortNo = 18083;
-			}
 			return infos;
 		}
 
@@ -198,13 +194,10 @@ namespace AdminConsole.Tests
 		public void DownloadRecorderSummary_BuildsTheRecorderAndItsRegisteredCameras()
 		{
 			m_rec.Cameras.Add(new StandInRecorder.RegisteredCamera { Address = "127.0.0.2", Port = 18081, Model = "NT304_V1", User = USER, Password = PASS, Title = "Gate" });
-			DeviceInfo target = new DeviceInfo { DeviceType = 0, ModelNo = 3, IpAddrInfo = Addr("127.0.0.3", m_rec.Mac), UserName = USER, Password = PASS };
-			target.IpAddrInfo.HttpPortNo = 18082;
-
-			// The summary builds the recorder's property without an account: this recorder asks for none.
-			m_rec.AuthType = "0";
+			DeviceInfo target = Search()[0];
 
 			Assert.True(m_dc.DownloadRecorderSummary(new[] { target }));
+			Assert.Equal(0, MainApp.ErrorInfo.GetCount());
 
 			PropRecorder rec = (PropRecorder)MainApp.DevicePropertyCtrl.GetDeviceProperty(eSaDeviceKinds.Recorder, 0);
 			Assert.Equal("1.20", rec.Version);

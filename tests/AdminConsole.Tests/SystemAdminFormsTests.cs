@@ -23,8 +23,8 @@ namespace AdminConsole.Tests
 	public class SystemAdminFormsTests : IDisposable
 	{
 		const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
-		readonly StandInCamera m_cam = new StandInCamera(18291) { Address = "127.0.0.61", Name = "NT304_V1", Mac = "00-80-45-00-0E-61" };
-		readonly StandInRecorder m_rec = new StandInRecorder(18292) { Address = "127.0.0.62", PcAddress = "127.0.0.63", Name = "ND400", Mac = "00-80-45-00-0E-62" };
+		readonly StandInCamera m_cam = new StandInCamera(18291) { Address = "127.0.0.61", Name = "NT304_V1", Mac = "00-80-45-00-0E-61", UserName = "ADMIN", Password = "12345" };
+		readonly StandInRecorder m_rec = new StandInRecorder(18292) { Address = "127.0.0.62", PcAddress = "127.0.0.63", Name = "ND400", Mac = "00-80-45-00-0E-62", UserName = "ADMIN", Password = "12345" };
 
 		public SystemAdminFormsTests()
 		{
@@ -188,9 +188,13 @@ namespace AdminConsole.Tests
 		[Fact]
 		public void IpSetup_DetailFormsMoveTheStandInsByMac_BadInputGetsTheFormsMessages()
 		{
-			CommonWizardUserControl page = SearchAndOpenPage(0);
+			// A four-channel encoder: four cameras on one address, one row, which the page's check
+			// (run when the page is opened again) lets pass without a message.
+			m_cam.Name = "NT314_V5";
+			CommonWizardUserControl page = null;
+			Assert.Empty(Drive(() => page = SearchAndOpenPage(0)));
 			ListView list = Find<ListView>(page, "lstVwDevice");
-			Assert.Equal(new[] { "ND400", "NT304_V1" }, list.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text));
+			Assert.Equal(new[] { "ND400", "NT314_V5" }, list.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text));
 
 			list.Items[1].Selected = true;
 			string[] gw = Ip("txtGwIP", "127.0.0.254");
@@ -236,8 +240,6 @@ namespace AdminConsole.Tests
 			SearchAndOpenPage(2);
 			object menu = MainApp.MainForm.GetMenuPage(2);
 			PropCamera found = Last<PropCamera>(eSaDeviceKinds.Camera);
-			found.LoginAdminUserName = "admin";
-			found.LoginAdminPassword = "password";
 
 			Assert.Equal(new[] { Word(40000001), Word(40000003) }, Drive(() => Call(menu, "OnNewRecorder", (int)ModelRecorder.ND400),
 				On<ManualRegistRecForm>("btnSave", Ip("txtCamIp", "127.0.0.1")), Press("OK"),
@@ -295,9 +297,6 @@ namespace AdminConsole.Tests
 		public void Zoom_ShowsTheCameraSnapshotFromTheStandIn()
 		{
 			WizardRegistCamera page = (WizardRegistCamera)SearchAndOpenPage(2);
-			PropCamera cam = Last<PropCamera>(eSaDeviceKinds.Camera);
-			cam.LoginAdminUserName = "admin";
-			cam.LoginAdminPassword = "password";
 			page.ChangeViewThumbnailList(WizardRegistCamera.ThumbnailType.AllCamera, null);
 			((ThumbnailList)typeof(WizardRegistCamera).GetField("m_ThumbnailListAllCamera", Any).GetValue(page)).FocusedThumbnailCtrl(0);
 

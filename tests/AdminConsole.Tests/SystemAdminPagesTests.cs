@@ -141,17 +141,17 @@ namespace AdminConsole.Tests
 		public void RegistPage_DownloadsInfoAndThumbnails_RemovesUnsupportedDevicesWithTheMessage()
 		{
 			PropCamera cam = Add<PropCamera>("NT304_V1", 80, 18095);
-			cam.LoginAdminUserName = "ADMIN";
-			cam.LoginAdminPassword = "12345";
 			StandInCamera device = new StandInCamera(18095) { Address = "127.0.0.80", Name = "NT304_V1", Mac = "02-00-00-00-00-50", UserName = "ADMIN", Password = "12345", Version = "2.10" };
 			Add<PropRecorder>("WJ_HD316", 81);
 			device.Start();
 			try
 			{
-				WizardRegistCamera page = OpenPage<WizardRegistCamera>(2);
+				// The page downloads the devices the search added when it opens, as the program's default has it.
+				MainApp.EnableDownloadDeviceInformation = true;
+				WizardRegistCamera page = null;
 				string[] boxes = Drive(() =>
 				{
-					Find<Button>(page, "btnRefresh").PerformClick();
+					page = OpenPage<WizardRegistCamera>(2);
 					bool shown = false;
 					for (int i = 0; i < 400 && !(shown && !Application.OpenForms.OfType<ProgressForm>().Any()); i++)
 					{

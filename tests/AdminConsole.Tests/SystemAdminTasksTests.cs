@@ -63,17 +63,11 @@ namespace AdminConsole.Tests
 			return new DetectedDeviceInfoCamera { ModelName = d.Name, MacAddr = ProtocolCommon.StringToMac(d.Mac), IpAddr = ConvertIp.ToInt(d.Address), SubnetIpAddr = ConvertIp.ToInt("255.0.0.0"), HttpPortNo = d.Port };
 		}
 
-		/// <summary>Hands the stand-ins to the store as New's search does and sets their account as
-		///     the device list's account form does.</summary>
+		/// <summary>Hands the stand-ins to the store as New's search does.</summary>
 		void Found()
 		{
 			MainApp.DevicePropertyCtrl.AddDetectDevices(0, new Hashtable { { m_rec.Mac, new DetectedDeviceInfoRecorder { RecPortCamera = Found(m_rec), RecPortPC = Found(m_rec) } } });
 			MainApp.DevicePropertyCtrl.AddDetectDevices(1, new Hashtable { { m_cam.Mac, Found(m_cam) } });
-			foreach (DeviceInfo info in MainApp.DevicePropertyCtrl.GetTargetDeviceInfoCollection())
-			{
-				info.UserSetupProperty.LoginAdminUserName = "ADMIN";
-				info.UserSetupProperty.LoginAdminPassword = "12345";
-			}
 			// The device lists show a recorder's cameras under it.
 			MainApp.DevicePropertyCtrl.RegistCamera(Rec, Cam);
 		}
@@ -193,10 +187,9 @@ namespace AdminConsole.Tests
 		public void Download_RebuildsTheStoreFromTheRecordersSummary()
 		{
 			m_rec.Cameras.Add(new StandInRecorder.RegisteredCamera { Address = m_cam.Address, Port = m_cam.Port, Model = m_cam.Name, User = "ADMIN", Password = "12345", Title = "Door" });
-			// The summary builds the recorder's property without an account: this recorder asks for none.
-			m_rec.AuthType = "0";
 			Found();
 			Assert.Equal(new[] { Word(700933) }, RunTask(CommonDefine.eTaskTypes.DOWNLOAD, Press("OK")));
+			Assert.Equal(0, MainApp.ErrorInfo.GetCount());
 
 			Assert.Equal("Door", Cam.Title);
 			Assert.Equal("CAM71", Cam.SerialNo);
