@@ -1578,7 +1578,8 @@ namespace SystemAdmin
 
             UpdateWizardPage(CommonDefine.eUpdateRecTypes.ChangeLineState, null);
 
-            Shown();
+            // The page change that made the page visible (and so loaded it) calls Shown next: a
+            // second call here would start a second download of the same devices at the same time.
         }
 
 

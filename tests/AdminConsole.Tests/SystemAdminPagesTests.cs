@@ -165,7 +165,8 @@ namespace AdminConsole.Tests
 				cam = (PropCamera)MainApp.DevicePropertyCtrl.GetDeviceProperty(eSaDeviceKinds.Camera, 0);
 				Assert.Equal("2.10", cam.Version);
 				ThumbnailUserCtrl thumb = ((ThumbnailList)typeof(WizardRegistCamera).GetField("m_ThumbnailListAllCamera", Any).GetValue(page)).GetThumbCtrl(0);
-				Assert.NotSame(SystemAdmin.Properties.Resources.ThumbDef, thumb.Image);
+				// The stand-in's snapshot, not the 16 x 16 default or error image.
+				Assert.Equal(new System.Drawing.Size(160, 120), thumb.Image.Size);
 				Assert.Single(Find<Panel>(page, "pnlThumbnailList").Controls.Cast<Control>().Where(c => c.Visible));
 				TreeNode node = Find<TreeView>(MainApp.MainForm.GetMenuPage(2), "treeAllCamera").Nodes[0].Nodes[0];
 				Assert.Equal(MainApp.MainForm.GetDeviceImageIndex((int)CommonDefine.eDeviceType.CAMERA, cam.ModelNo, (int)MenuPageThumbnail.eDeviceTimeState.UNKNOWN), node.ImageIndex);
