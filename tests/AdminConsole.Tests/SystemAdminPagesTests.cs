@@ -164,17 +164,17 @@ namespace AdminConsole.Tests
 		public void RegistPage_DownloadsInfoAndThumbnails_RemovesUnsupportedDevicesWithTheMessage()
 		{
 			PropCamera cam = Add<PropCamera>("NT304_V1", 80, 18095);
-			cam.LoginAdminUserName = "ADMIN";
-			cam.LoginAdminPassword = "12345";
 			StandInCamera device = new StandInCamera(18095) { Address = "127.0.0.80", Name = "NT304_V1", Mac = "02-00-00-00-00-50", UserName = "ADMIN", Password = "12345", Version = "2.10" };
 			Add<PropRecorder>("WJ_HD316", 81);
 			device.Start();
 			try
 			{
-				WizardRegistCamera page = OpenPage<WizardRegistCamera>(2);
+				// The page downloads the devices the search added when it opens, as the program's default has it.
+				MainApp.EnableDownloadDeviceInformation = true;
+				WizardRegistCamera page = null;
 				string[] boxes = Drive(() =>
 				{
-					Find<Button>(page, "btnRefresh").PerformClick();
+					page = OpenPage<WizardRegistCamera>(2);
 					bool shown = false;
 					for (int i = 0; i < 400 && !(shown && !Application.OpenForms.OfType<ProgressForm>().Any()); i++)
 					{
@@ -188,7 +188,8 @@ namespace AdminConsole.Tests
 				cam = (PropCamera)MainApp.DevicePropertyCtrl.GetDeviceProperty(eSaDeviceKinds.Camera, 0);
 				Assert.Equal("2.10", cam.Version);
 				ThumbnailUserCtrl thumb = ((ThumbnailList)typeof(WizardRegistCamera).GetField("m_ThumbnailListAllCamera", Any).GetValue(page)).GetThumbCtrl(0);
-				Assert.NotSame(SystemAdmin.Properties.Resources.ThumbDef, thumb.Image);
+				// The stand-in's snapshot, not the 16 x 16 default or error image.
+				Assert.Equal(new System.Drawing.Size(160, 120), thumb.Image.Size);
 				Assert.Single(Find<Panel>(page, "pnlThumbnailList").Controls.Cast<Control>().Where(c => c.Visible));
 				TreeNode node = Find<TreeView>(MainApp.MainForm.GetMenuPage(2), "treeAllCamera").Nodes[0].Nodes[0];
 				Assert.Equal(MainApp.MainForm.GetDeviceImageIndex((int)CommonDefine.eDeviceType.CAMERA, cam.ModelNo, (int)MenuPageThumbnail.eDeviceTimeState.UNKNOWN), node.ImageIndex);
