@@ -714,7 +714,8 @@ namespace SystemAdmin
                     bRet = MainApp.DeviceControl.UploadProperties(targets);
                     break;
                 case CommonDefine.eTaskTypes.DOWNLOAD:
-                    bRet = MainApp.DeviceControl.DownloadRecorderSummary(targets);
+                    // 録画機の概要を読む（登録カメラは録画機とともに来る）
+                    bRet = MainApp.DeviceControl.DownloadRecorderSummary(Array.FindAll(targets, t => (int)eSaDeviceKinds.Recorder == t.DeviceType));
                     break;
                 case CommonDefine.eTaskTypes.FORMAT_SD:
                     MainApp.DeviceControl.CameraFormatSD(targets);

@@ -114,11 +114,9 @@ namespace AdminConsole.Tests
 		}
 
 		/// <summary>Starts a stand-in recorder on the addresses and port the store holds for a recorder (FTP on port 21,
-		///     where the upload sends it), with the account set as the device list's account form sets it.</summary>
+		///     where the upload sends it), with the account that found devices take.</summary>
 		void StartDevice(PropRecorder rec)
 		{
-			rec.LoginAdminUserName = "ADMIN";
-			rec.LoginAdminPassword = "12345";
 			m_device = new StandInRecorder(rec.SameSubnet.HttpPortNo) { Address = ConvertIp.ToString(rec.IpAddrInfo[0].IpAddr), PcAddress = ConvertIp.ToString(rec.SameSubnet.IpAddr),
 				Name = rec.ModelName, UserName = "ADMIN", Password = "12345", FtpPort = 21 };
 			m_device.Start();

@@ -117,8 +117,7 @@ namespace AdminConsole.Tests
 
 		static readonly Func<Form, bool> ErrorList = f => f is ErrorInfoForm && Press("btnOK")(f);
 
-		/// <summary>Chooses a task from the main menu, ticks every device of its list (only the
-		///     recorders for Download, which reads recorders) and presses Execute.</summary>
+		/// <summary>Chooses a task from the main menu, ticks every device of its list and presses Execute.</summary>
 		static string[] RunTask(CommonDefine.eTaskTypes task, params Func<Form, bool>[] steps)
 		{
 			MainApp.MainForm.SelectedMenuCallback((int)task);
@@ -126,7 +125,7 @@ namespace AdminConsole.Tests
 			Application.DoEvents();
 			foreach (ListView view in new[] { "lstVwRecorder" }.Select(n => Find<ListView>(list, n)).Concat((ListView[])typeof(SystemStructureUserCtrl).GetField("m_CamLists", Any).GetValue(list)))
 				foreach (ListViewItem item in view.Items)
-					item.Checked = item.Tag is PropRecorder || (item.Tag != null && task != CommonDefine.eTaskTypes.DOWNLOAD);
+					item.Checked = item.Tag != null;
 			return SystemAdminFormsTests.Drive(Find<Button>(MainApp.MainForm, "btnExecute").PerformClick, steps);
 		}
 
