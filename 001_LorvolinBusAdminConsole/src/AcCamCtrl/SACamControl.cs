@@ -119,7 +119,7 @@ namespace Lorvolin.Bus.AdminConsole.AcCamCtrl
 		public int GetSnapshotCameraImage(InfoIpAddr IpAddr, string strUser, string strPass, int nModelNo,
 			int nCamSelect, eSaImageCaptureSizeKinds imageQuality, ref Bitmap bmp)
 		{
-			string strSize = imageQuality.ToString().TrimStart('S');
+			string strSize = (eSaImageCaptureSizeKinds.Small == imageQuality) ? "320x240" : "160x120";
 			string strUri = string.Format("/cgi-bin/snapshot?size={0}&ch={1}", strSize, nCamSelect);
 			ProtocolHttp http = CreateHttp(IpAddr, strUser, strPass);
 			int nState = -1;
