@@ -5,6 +5,19 @@ namespace Lorvolin.Bus.AdminConsole.AcCommon.SystemAdmin
 	/// </summary>
 	public enum ModelCamera
 	{
+		// 0～11: the camera series of the registration page's New menu (MenuPageRegistCamera.RClickCamModels)
+		NTXXX = 0,
+		NPXXX = 1,
+		NFXXX = 2,
+		NVXXX = 3,
+		NEXXX = 4,
+		NW683_NW784 = 5,
+		NW652_3_4 = 6,
+		NW684_NW784S = 7,
+		NW555_6_9 = 8,
+		NW656_NW659_DN = 9,
+		NW758_9_60 = 10,
+		NS202_A = 11,
 		/// <summary>NT304 チャンネル1</summary>
 		NT304_V1 = 12,
 		/// <summary>NT304 チャンネル2</summary>
