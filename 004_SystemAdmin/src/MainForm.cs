@@ -128,7 +128,7 @@ namespace SystemAdmin
             get { return m_CmnImageList; }
         }
 
-        /// <summary>機器一覧の表示モード（ConstDef.eDispMode、ウィザード中は 0）</summary>
+        /// <summary>機器一覧の表示モード（ConstDef.eDispMode、ウィザード中と接続確認は 0）</summary>
         public int DispMode
         {
             get { return m_nDispMode; }
@@ -641,7 +641,8 @@ namespace SystemAdmin
         private void ShowTaskPage(CommonDefine.eTaskTypes task)
         {
             m_CurrentTask = task;
-            m_nDispMode = (int)ConstDef.eDispMode.DOWNCAMSTATUS;
+            // Confirm connection pings without an account: its list opens a device's web page.
+            m_nDispMode = (CommonDefine.eTaskTypes.CONFIRM_CONNECTION == task) ? 0 : (int)ConstDef.eDispMode.DOWNCAMSTATUS;
             m_MainMenuForm.Hide();
             if (null != m_SystemStructure)
             {
