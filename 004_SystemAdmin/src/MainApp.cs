@@ -253,7 +253,7 @@ namespace SystemAdmin
         [STAThread]
         static void Main(string[] args)
         {
-            SharedInstance.AppLog = new AppLogCtrl(null);	// ログ出力機能は初期化OFF状態.
+            SharedInstance.AppLog = new AppLogCtrl(Path.Combine(SharedInstance.DataPath, "SystemAdmin.log"));	// ログ出力機能は初期化OFF状態.
 
 
             MainApp app = new MainApp();
@@ -321,6 +321,7 @@ namespace SystemAdmin
 					else
 						SharedInstance.EnableLog = true;
 				}
+				SharedInstance.AppLog.EnableLogging = SharedInstance.EnableLog;
 
 		        int nRet = CheckSystemRequire();
 			    if (nRet != (int)eRET.RET_NORMAL)
