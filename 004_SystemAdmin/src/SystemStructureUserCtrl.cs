@@ -1576,6 +1576,8 @@ namespace SystemAdmin
                 {
                     m_ThisPtr.m_nDownloadRet = (int)eDownloadDeviceRets.ERR_NETWORK;	//NG
                 }
+                frmProgress.Close();
+                frmProgress.Dispose();
                 return;
             }
             frmProgress.SetProgressBarPos(frmProgress.GetCurProressPercent() + nUnit);
@@ -1585,6 +1587,8 @@ namespace SystemAdmin
             if (0 != nRet)
             {
                 m_ThisPtr.m_nDownloadRet = (int)eDownloadDeviceRets.ERR_VER;
+                frmProgress.Close();
+                frmProgress.Dispose();
                 return;
             }
             frmProgress.SetProgressBarPos(frmProgress.GetCurProressPercent() + nUnit);
@@ -1596,6 +1600,8 @@ namespace SystemAdmin
                 if (0 != nRet)
                 {
                     m_ThisPtr.m_nDownloadRet = (int)eDownloadDeviceRets.ERR_SERIAL;
+                    frmProgress.Close();
+                    frmProgress.Dispose();
                     return;
                 }
             }
