@@ -304,7 +304,26 @@ namespace AdminConsole.Tests
 			Bitmap shown = null;
 			Drive(() => Call(page, "btnZoom_Click", null, EventArgs.Empty),
 				When<RegCameraZoomForm>(f => null != (shown = f.ThumbnailImage), "btnClose"));
-			Assert.True(shown.Width > 0 && shown.Height > 0);
+			// The stand-in answers the size the zoom asks for.
+			Assert.Equal(new Size(320, 240), shown.Size);
+		}
+
+		[Fact]
+		public void NewPopup_NamesEachCameraModel_TheCameraItAddsCarriesTheName()
+		{
+			WizardRegistCamera page = (WizardRegistCamera)SearchAndOpenPage(2);
+			page.ShowPopupMenuDeviceMaint(null);
+			// Mono keeps every tool strip in ToolStripManager's list; the pop-up is the visible context menu.
+			ContextMenuStrip popup = ((System.Collections.Generic.List<WeakReference>)typeof(ToolStripManager).GetField("toolstrips", Any).GetValue(null))
+				.Select(r => r.Target).OfType<ContextMenuStrip>().Last(m => m.Visible);
+			ToolStripMenuItem cameras = (ToolStripMenuItem)((ToolStripMenuItem)popup.Items[0]).DropDownItems[1];
+			Assert.Equal(12, cameras.DropDownItems.Count);
+			Assert.DoesNotContain(cameras.DropDownItems.Cast<ToolStripItem>(), i => string.IsNullOrEmpty(i.Text));
+
+			Assert.Empty(Drive(cameras.DropDownItems[0].PerformClick, On<ManualRegistCamForm>("btnSave", Ip("txtIP", "127.0.0.86").Concat(new[] { "txtCamTitle", "Door" }).ToArray())));
+			popup.Close();
+			TreeView tree = Find<TreeView>((Control)MainApp.MainForm.GetMenuPage(2), "treeAllCamera");
+			Assert.Contains("NTXXX 127.0.0.86", tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
 		}
 
 		[Fact]
@@ -321,8 +340,19 @@ namespace AdminConsole.Tests
 				On<UserAccountForm>("btnOK", "txtUserName", "admin2", "txtPassword", "pw2"));
 			Assert.Equal(new[] { "admin2", "pw2" }, new[] { rec.LoginAdminUserName, rec.LoginAdminPassword });
 
-			// Outside those modes the device's web page is opened; Mono here has no handler for the address.
-			typeof(MainForm).GetField("m_nDispMode", Any).SetValue(MainApp.MainForm, 0);
+			// A wrong camera password: the account form asks again, and no progress form is left open.
+			ListView cams = (ListView)typeof(SystemStructureUserCtrl).GetField("m_AllCamList", Any).GetValue(list);
+			Find<RadioButton>(list, "radioDispModeAllcameras").PerformClick();
+			cams.Items[0].Selected = true;
+			Drive(() => Call(list, "lstVwCamera_DoubleClick", cams, EventArgs.Empty),
+				On<UserAccountForm>("btnOK", "txtUserName", "admin", "txtPassword", "wrong"), Press("OK"), On<UserAccountForm>("btnCancel"));
+			Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f is ProgressForm && f.Visible);
+
+			// Confirm connection needs no account: its list opens the device's web page; Mono here has no handler for the address.
+			typeof(MainForm).GetMethod("ShowTaskPage", Any).Invoke(MainApp.MainForm, new object[] { CommonDefine.eTaskTypes.CONFIRM_CONNECTION });
+			list = (SystemStructureUserCtrl)typeof(MainForm).GetField("m_SystemStructure", Any).GetValue(MainApp.MainForm);
+			recs = (ListView)typeof(SystemStructureUserCtrl).GetField("lstVwRecorder", Any).GetValue(list);
+			recs.Items[0].Selected = true;
 			Assert.Equal(new[] { Word(40000107) }, Drive(() => Call(list, "lstVwRecorder_DoubleClick", recs, EventArgs.Empty), Press("OK")));
 		}
 	}

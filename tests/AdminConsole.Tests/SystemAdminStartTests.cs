@@ -140,6 +140,19 @@ namespace AdminConsole.Tests
 			Assert.Equal(0, multi.ActivePageNo);
 		}
 
+		[Fact]
+		public void Start_WritesItsLogBesideItsDataOnlyWithLoggingOn()
+		{
+			StartMainConsole();
+			string log = Path.Combine(BinPath, "SystemAdmin.log");
+			File.Delete(log);
+			RunMain(forms => SelectCard(forms, 0), forms => Click(new[] { Menu(forms) }, "btnClose"));
+			Assert.False(File.Exists(log));
+			RunMain("True", forms => SelectCard(forms, 0), forms => Click(new[] { Menu(forms) }, "btnClose"));
+			Assert.Contains("Starting : Start success.", File.ReadAllText(log));
+			File.Delete(log);
+		}
+
 		#region helpers
 		static MainMenuForm Menu(List<Form> forms)
 		{
@@ -151,8 +164,13 @@ namespace AdminConsole.Tests
 			return CmnApp.WordCtrl.GetWord(id);
 		}
 
-		/// <summary>Runs Main("False", "English"); each step sees the open forms every 200 ms until it returns true.</summary>
 		static void RunMain(params Func<List<Form>, bool>[] steps)
+		{
+			RunMain("False", steps);
+		}
+
+		/// <summary>Runs Main(strLog, "English"); each step sees the open forms every 200 ms until it returns true.</summary>
+		static void RunMain(string strLog, params Func<List<Form>, bool>[] steps)
 		{
 			Exception error = null;
 			var done = new ManualResetEvent(false);
@@ -192,7 +210,7 @@ namespace AdminConsole.Tests
 				timer.Start();
 				try
 				{
-					typeof(MainApp).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { new[] { "False", "English" } });
+					typeof(MainApp).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { new[] { strLog, "English" } });
 				}
 				catch (Exception ex)
 				{
