@@ -320,8 +320,13 @@ namespace AdminConsole.Tests
 			Assert.Equal(12, cameras.DropDownItems.Count);
 			Assert.DoesNotContain(cameras.DropDownItems.Cast<ToolStripItem>(), i => string.IsNullOrEmpty(i.Text));
 
-			Assert.Empty(Drive(cameras.DropDownItems[0].PerformClick, On<ManualRegistCamForm>("btnSave", Ip("txtIP", "127.0.0.86").Concat(new[] { "txtCamTitle", "Door" }).ToArray())));
+			// A click closes the menu before its item acts.
 			popup.Close();
+			Assert.Empty(Drive(cameras.DropDownItems[0].PerformClick, On<ManualRegistCamForm>("btnSave", Ip("txtIP", "127.0.0.86").Concat(new[] { "txtCamTitle", "Door" }).ToArray())));
+			// The page then reads device information in a thread that shows its progress form on the main form: let it end here.
+			bool shown = false;
+			for (int i = 0; i < 200 && !(shown && !Application.OpenForms.OfType<ProgressForm>().Any()); i++, Pump(10))
+				shown |= Application.OpenForms.OfType<ProgressForm>().Any();
 			TreeView tree = Find<TreeView>((Control)MainApp.MainForm.GetMenuPage(2), "treeAllCamera");
 			Assert.Contains("NTXXX 127.0.0.86", tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
 		}
