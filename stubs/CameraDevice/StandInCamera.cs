@@ -37,7 +37,9 @@
 //    encoder channel, 0 the common part):
 //      GET  /cgi-bin/sdstatus            sd=<SdStatus>, account=1
 //      GET  /cgi-bin/getsetting?ch=n     the settings text last stored for ch (empty at first)
-//      POST /cgi-bin/setsetting?ch=n     stores the body as the settings text of ch
+//      POST /cgi-bin/setsetting?ch=n     stores the body as the settings text of ch; the user that
+//                                        it registers (Values[6].UserName / .Password) is accepted
+//                                        from then on besides UserName / Password
 //      GET  /cgi-bin/snapshot?size=WxH   a W x H PNG image (160 x 120 when size is not WxH)
 //  * Search and change of address: UDP, see SearchResponder.cs. The device listens on Address.
 using System;
@@ -441,7 +443,7 @@ namespace Stubs.CameraDevice
 			if ("1" == AuthMethod && auth.StartsWith("Basic "))
 			{
 				string pair = Encoding.UTF8.GetString(Convert.FromBase64String(auth.Substring(6).Trim()));
-				return pair == UserName + ":" + Password;
+				return Accounts().Any(a => pair == a.Key + ":" + a.Value);
 			}
 			if ("2" != AuthMethod || !auth.StartsWith("Digest "))
 				return false;
@@ -458,12 +460,30 @@ namespace Stubs.CameraDevice
 				if (!f.TryGetValue("nonce", out nonce) || !m_nonces.Contains(nonce) || !f.ContainsKey("uri") || !f.ContainsKey("response"))
 					return false;
 			}
-			string ha1 = Md5(UserName + ":" + REALM + ":" + Password);
 			string ha2 = Md5(req.HttpMethod + ":" + f["uri"]);
-			string expect = f.ContainsKey("qop")
-				? Md5(string.Join(":", ha1, nonce, f["nc"], f["cnonce"], f["qop"], ha2))
-				: Md5(string.Join(":", ha1, nonce, ha2));
-			return f.ContainsKey("username") && f["username"] == UserName && expect == f["response"];
+			return f.ContainsKey("username") && Accounts().Any(a =>
+			{
+				string ha1 = Md5(a.Key + ":" + REALM + ":" + a.Value);
+				string expect = f.ContainsKey("qop")
+					? Md5(string.Join(":", ha1, nonce, f["nc"], f["cnonce"], f["qop"], ha2))
+					: Md5(string.Join(":", ha1, nonce, ha2));
+				return f["username"] == a.Key && expect == f["response"];
+			});
+		}
+
+		/// <summary>The accounts it accepts: its own, and the user that a stored settings text registers
+		///     on it (Values[6], the property model's RegistUserInformation).</summary>
+		private IEnumerable<KeyValuePair<string, string>> Accounts()
+		{
+			yield return new KeyValuePair<string, string>(UserName, Password);
+			foreach (string text in Settings.Values.ToArray())
+			{
+				Dictionary<string, string> lines = text.Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries).Where(l => 0 < l.IndexOf('='))
+					.GroupBy(l => l.Substring(0, l.IndexOf('='))).ToDictionary(g => g.Key, g => g.Last().Substring(g.Key.Length + 1));
+				string user;
+				if (lines.TryGetValue("Values[6].UserName", out user))
+					yield return new KeyValuePair<string, string>(user, lines.TryGetValue("Values[6].Password", out string password) ? password : string.Empty);
+			}
 		}
 
 		private string NewNonce()

@@ -153,6 +153,10 @@ namespace AdminConsole.Tests
 			Assert.Contains("Title=Gate", m_cam.Settings["1"]);
 			Assert.Contains("EventBuzzer=1", m_rec.Settings["0"]);
 			Assert.False(MainApp.MainForm.WizardPageInfo.GetWizardPage(0).Visible);
+
+			// The recorder now reaches its camera with the wizard's administrator, which the camera got too.
+			Assert.Equal(new[] { Word(700933) }, RunTask(CommonDefine.eTaskTypes.DOWNLOAD, Press("OK")));
+			Assert.Equal(0, MainApp.ErrorInfo.GetCount());
 		}
 
 		[Fact]
