@@ -313,6 +313,7 @@ namespace AdminConsole.Tests
 
 			ntp.Text = "127.0.0.1";
 			ComboBox zone = Find<ComboBox>(page, "cmbTimeZone");
+			Assert.Equal(MainApp.DevicePropertyCtrl.CommonDeviceProperty.TimeZoneCam, ((ComboBoxExt)zone).GetInternalVal());
 			zone.SelectedIndex = 1;
 			Drive(Find<Button>(page, "btnAddSumTime").PerformClick, On<EditSubSumtimeForm>(f => { f.dateTimeOut.Value = f.dateTimeIn.Value.AddDays(30); f.cmbHourIn.SelectedIndex = 2; }, "OK"));
 			Assert.True(MainApp.MainForm.ChangeWizardPage(6));

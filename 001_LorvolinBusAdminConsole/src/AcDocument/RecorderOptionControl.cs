@@ -26,6 +26,8 @@ namespace Lorvolin.Bus.AdminConsole.AcDocument
 		static RecorderOptionControl()
 		{
 			s_Options[SupportedCamera] = (int[])Enum.GetValues(typeof(ModelCamera));
+			// タイムゾーンは eSaTimeZoneKinds の番号（SystemAdmin.xml の TimeZone と同じ）
+			s_Options[(int)SADeviceProperty.ePropSetValue.TimeZoneCam] = (int[])Enum.GetValues(typeof(eSaTimeZoneKinds));
 			// スケジュール録画のプログラム番号は PropRecorder.SchRecProgram の添字
 			int[] programs = new int[PropRecorder.SCHEDULE_PROGRAM_COUNT];
 			for (int i = 0; i < programs.Length; i++)
