@@ -58,13 +58,6 @@ namespace Stubs.CameraDevice
 			}
 		}
 
-		/// <summary>The device of this process that answers HTTP on address:port, or null.</summary>
-		public static StandInCamera Find(string address, int port)
-		{
-			lock (s_devices)
-				return s_devices.FirstOrDefault(d => d.Port == port && d.Addresses().Contains(address));
-		}
-
 		private static void Serve(UdpClient udp)
 		{
 			while (true)

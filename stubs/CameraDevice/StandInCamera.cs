@@ -478,12 +478,20 @@ namespace Stubs.CameraDevice
 			yield return new KeyValuePair<string, string>(UserName, Password);
 			foreach (string text in Settings.Values.ToArray())
 			{
-				Dictionary<string, string> lines = text.Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries).Where(l => 0 < l.IndexOf('='))
-					.GroupBy(l => l.Substring(0, l.IndexOf('='))).ToDictionary(g => g.Key, g => g.Last().Substring(g.Key.Length + 1));
+				Dictionary<string, string> values = SettingValues(text);
 				string user;
-				if (lines.TryGetValue("Values[6].UserName", out user))
-					yield return new KeyValuePair<string, string>(user, lines.TryGetValue("Values[6].Password", out string password) ? password : string.Empty);
+				if (values.TryGetValue("Values[6].UserName", out user))
+					yield return new KeyValuePair<string, string>(user, values.TryGetValue("Values[6].Password", out string password) ? password : string.Empty);
 			}
+		}
+
+		/// <summary>The "name=value" lines of a settings text by name.</summary>
+		protected static Dictionary<string, string> SettingValues(string text)
+		{
+			Dictionary<string, string> values = new Dictionary<string, string>();
+			foreach (string line in text.Split('\r', '\n').Where(l => 0 < l.IndexOf('=')))
+				values[line.Substring(0, line.IndexOf('='))] = line.Substring(line.IndexOf('=') + 1);
+			return values;
 		}
 
 		private string NewNonce()

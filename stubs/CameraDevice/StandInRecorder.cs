@@ -6,9 +6,8 @@
 //    channel "cam=<ip>,<port>,<model>,<user>,<password>,<title>" (ip 0.0.0.0: no camera). The
 //    channels are the registrations of the settings text of channel "0" (lines
 //    "RegistCamera[n].m_bRegistCamera", ".IpAddrInfo.IpAddr" as int with the first octet in the
-//    low byte, ".IpAddrInfo.HttpPortNo", ".ModelNo", ".UserAccountInfo.UserName"/".Password",
-//    ".Title"); the model is the name of the stand-in of this process on that address and port
-//    (else the model number). Before any settings arrived they are Cameras.
+//    low byte, ".IpAddrInfo.HttpPortNo", ".UserAccountInfo.UserName"/".Password",
+//    ".Title", ".IpAddrInfo.ModelName" as the model). Before any settings arrived they are Cameras.
 //  * FTP on FtpPort (PcAddress): USER/PASS (530 on a wrong account), PASV, STOR <file> stores the
 //    file as the settings text of channel "0" (the one getsetting answers), QUIT; other commands
 //    answer 200.
@@ -108,17 +107,13 @@ namespace Stubs.CameraDevice
 			lock (Settings)
 				if (!Settings.TryGetValue("0", out text))
 					return Cameras;
-			Dictionary<string, string> values = new Dictionary<string, string>();
-			foreach (string line in text.Split('\r', '\n').Where(l => 0 < l.IndexOf('=')))
-				values[line.Substring(0, line.IndexOf('='))] = line.Substring(line.IndexOf('=') + 1);
+			Dictionary<string, string> values = SettingValues(text);
 			List<RegisteredCamera> cameras = new List<RegisteredCamera>();
 			for (int ch = 0; values.ContainsKey("RegistCamera[" + ch + "].m_bRegistCamera"); ch++)
 			{
 				Func<string, string> value = member => values.TryGetValue("RegistCamera[" + ch + "]." + member, out string v) ? v : string.Empty;
 				string address = "True" == value("m_bRegistCamera") ? new IPAddress(BitConverter.GetBytes(int.Parse(value("IpAddrInfo.IpAddr")))).ToString() : "0.0.0.0";
-				int port = int.Parse(value("IpAddrInfo.HttpPortNo"));
-				StandInCamera device = SearchResponder.Find(address, port);
-				cameras.Add(new RegisteredCamera { Address = address, Port = port, Model = null != device ? device.Name : value("ModelNo"),
+				cameras.Add(new RegisteredCamera { Address = address, Port = int.Parse(value("IpAddrInfo.HttpPortNo")), Model = value("IpAddrInfo.ModelName"),
 					User = value("UserAccountInfo.UserName"), Password = value("UserAccountInfo.Password"), Title = value("Title") });
 			}
 			return cameras;
