@@ -309,8 +309,8 @@ namespace Lorvolin.Bus.AdminConsole.AcCamCtrl
                         // Rand計算のために.binファイル送付
                         list.Add(new HttpContent(ProtocolHttp.ContentType.STRING, "Randomnum", "9999999999999999", ProtocolHttp.EncryptType.NONE));
                         // retryCnt is declared outside the file loop, so the five tries are shared
-                        // by every .bin send in this call. After the fifth failed try with HTTP
-                        // 500 the loop ends without throwing, and the update carries on.
+                        // by every .bin send in this call. A fifth failed try with HTTP 500 is
+                        // logged and aborts the update with code 7060.
                         while (retryCnt < 5)
                         {
                             resstatus = http.HttpPostFirmUp("/cgi-bin/upload", new ReadOnlyCollection<HttpContent>(list), fileNames[sendingcam], ref httpStatus, ref httpResponse, bAuth);
@@ -322,9 +322,10 @@ namespace Lorvolin.Bus.AdminConsole.AcCamCtrl
                             else
                             {  //〓〓〓 異常終了判定
 
-                                // A 500 response is retried after a one-minute pause. Any other
-                                // failure is logged and aborts the update with code 7060.
-                                if (500 == httpStatus)
+                                // A 500 response is retried after a one-minute pause while tries
+                                // remain. Any other failure, or a 500 on the last try, is logged
+                                // and aborts the update with code 7060.
+                                if (500 == httpStatus && retryCnt < 5)
                                 {   // httpstatus500，challenge取得失敗のためsleepして再実行
                                     Thread.Sleep(60000);
                                 }
