@@ -293,7 +293,6 @@ namespace Lorvolin.Bus.AdminConsole.AcCamCtrl
                     String httpGetResultLog = string.Empty;
                     String mUriPostDataLog = "user=0";
                     stdProtHttpCommon.HttpPost("/cgi-bin/reg_user", "application/x-www-form-urlencoded", mUriPostDataLog, ref retHttpStateLog, ref httpGetResultLog, bHttps);
-                    retValue = MakeDllRetCode(5000, 5000); //OK
                 }
                 // Only release if still held. The early returns and the exceptions thrown before
                 // the explicit unlock leave the lock taken, and the normal path has already
