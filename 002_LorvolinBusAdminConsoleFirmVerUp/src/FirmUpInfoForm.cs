@@ -294,8 +294,8 @@ namespace Lorvolin.Bus.AdminConsole.FirmVerUp
             string myIpAddress = myIpAddr00.ToString() + "." + myIpAddr01.ToString() + "." + myIpAddr02.ToString() + "." + myIpAddr03.ToString();
 
             string[] strFirmUpParam = new string[3];
-            // The raw text from the box is passed on, not the rebuilt strIpAddress.
-            strFirmUpParam[0] = txtIPAddress.Text;
+            // The rebuilt strIpAddress is passed on, not the raw text from the box.
+            strFirmUpParam[0] = strIpAddress;
             strFirmUpParam[1] = txtFirmware.Text;
             strFirmUpParam[2] = myIpAddress;
 
@@ -464,7 +464,7 @@ namespace Lorvolin.Bus.AdminConsole.FirmVerUp
             int iLoopNum = byFileData.Length / FILESENDBYTE;
             int iSendNum = FILESENDBYTE;
 
-            if ((byFileData.Length % FILESENDBYTE) != 0)
+            if ((byFileData.Length % FILESENDBYTE) != 0 || byFileData.Length == 0)
             {
                 iLoopNum++;
                 iSendNum = byFileData.Length % FILESENDBYTE;
