@@ -250,9 +250,12 @@ namespace Lorvolin.Bus.AdminConsole.MainConsole
             // ダイレクト起動
             if (this.m_DirectLaunch)
             {
-                // Direct launch always starts the bulk device settings tool, waits for it to exit,
-                // and then closes the menu.
-                this.ExeButtons_Clicked(this.btnCameraSend, new EventArgs());
+                // Direct launch starts the bulk device settings tool where it is installed, waits
+                // for it to exit, and then closes the menu.
+                if (File.Exists(Path.Combine(MainApp.ExePath, EXE_CAMERA_SEND)))
+                {
+                    this.ExeButtons_Clicked(this.btnCameraSend, new EventArgs());
+                }
                 this.Close();
             }
         }
