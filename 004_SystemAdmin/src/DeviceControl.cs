@@ -505,6 +505,7 @@ namespace SystemAdmin
             // callbacks that use it.
             m_devResMutex = new Mutex(false, m_cstrDevResMutex);
             m_RequestAsyncStateTable.Clear();
+            m_bFinished = false;
             DeviceInfo devInfo = null;
             int nCount = TargetDevInfoCollection.Length;
 
@@ -2878,6 +2879,7 @@ namespace SystemAdmin
 
             m_devResMutex = new Mutex(false, m_cstrDevResMutex);
             m_RequestAsyncStateTable.Clear();
+            m_bFinished = false;
 
             int temp;
 
@@ -2905,6 +2907,7 @@ namespace SystemAdmin
                     if (!DeviceCtrl.IsSuccess(temp))
                     {
                         MainApp.ErrorInfo.Add(6, temp, targetInfo.IpAddrInfo.IpAddr);
+                        continue;
                     }
                     strKey = CreateAsyncStateKey(targetInfo.DeviceType, targetInfo.IpAddrInfo, targetInfo.ModelNo);
                     AddAsyncState(strKey, targetInfo);
