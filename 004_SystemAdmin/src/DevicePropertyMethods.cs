@@ -56,7 +56,7 @@ namespace SystemAdmin
 
                 // When nothing was removed from the collection, the loop below searches the Mno
                 // list for an entry with the same subnet MAC and model number. The model number is
-                // read from propMNOcompare, which is still null unless the lookup above succeeded.
+                // read from propMNO.
                 if (!isRemoved)  // this is camera
                 {
                     SADeviceProperty objTemp = propMNOcompare;
@@ -71,7 +71,7 @@ namespace SystemAdmin
                         // The index found in the Mno list is then used to fetch from the Router
                         // list. This assumes both lists line up by position.
                         if ((ProtocolCommon.IsMatchMacAddr(propMNO.SameSubnet.MacAddr, objTemp.SameSubnet.MacAddr))
-                            && (propMNOcompare.ModelNo == objTemp.ModelNo))
+                            && (propMNO.ModelNo == objTemp.ModelNo))
                         {
                             // camera exist
                             objTemp = GetDeviceProperty(eSaDeviceKinds.MultiCamera, i);
@@ -139,10 +139,10 @@ namespace SystemAdmin
                 // for dialog close
                 string unknownKey = CreatePropertyKeyString(eSaDeviceKinds.Unknown, propUnknown);
                 SADeviceProperty propUnknowncompare = null;
-                // The key is tested against m_PropMnoHash but later removed from
-                // m_PropUnknownHash. A change to either lookup changes when the MAC-based
+                // The key is tested against m_PropUnknownHash, the same hash it is later removed
+                // from. A change to either lookup changes when the MAC-based
                 // substitution happens.
-                if ((!m_PropMnoHash.ContainsKey(unknownKey)) // not found
+                if ((!m_PropUnknownHash.ContainsKey(unknownKey)) // not found
                     && (!IsMacAllZero(propUnknown.SameSubnet.MacAddr))
                     && (FindDeviceProperty(propUnknown.SameSubnet.MacAddr, propUnknown.ModelNo, ref propUnknowncompare)))
                 {
@@ -159,9 +159,8 @@ namespace SystemAdmin
                     isRemoved = DependencyPropertyCollectionUnknown.Remove(propUnknown);
                 }
 
-                // propUnknowncompare is only set when the lookup above succeeded. Otherwise the
-                // model-number comparison in the loop dereferences null and the catch below logs
-                // it.
+                // The model-number comparison in the loop reads the model number from
+                // propUnknown.
                 if (!isRemoved)  // this is camera
                 {
                     SADeviceProperty objTemp = propUnknowncompare;
@@ -175,7 +174,7 @@ namespace SystemAdmin
                         objTemp = GetDeviceProperty(eSaDeviceKinds.Unknown, i);
                         if ((ProtocolCommon.IsMatchMacAddr(propUnknown.SameSubnet.MacAddr,
                             objTemp.SameSubnet.MacAddr))
-                            && (propUnknowncompare.ModelNo == objTemp.ModelNo))
+                            && (propUnknown.ModelNo == objTemp.ModelNo))
                         {
                             // camera exist
                             objTemp = (PropUnknown)GetDeviceProperty(eSaDeviceKinds.Unknown, i);
@@ -607,11 +606,10 @@ namespace SystemAdmin
                         propRec.RegistCamera[i].ModelNo,
                         ref propCam))
                     {
-                        // No continue follows this call. CanRegistCamera below still runs with the
-                        // propCam from the failed lookup, which may be a value from an earlier
-                        // slot, and can trigger a second removal of the same index.
+                        // The slot is then skipped, so CanRegistCamera below does not run for it.
                         MainApp.DevicePropertyCtrl.RemoveRegistCamera(propRec, i);
                         bRslt = false;
+                        continue;
                     }
 
                     // 登録機器を登録できない
@@ -712,11 +710,19 @@ namespace SystemAdmin
 
                     // Create property element
                     int nRslt = SADeviceProperty.CreateInstance(eSaDeviceKinds.Recorder, (int)newKey, ref tmpCam);
-                    // An early return at this point leaves the recorder out of both hashes,
-                    // because its entries were already removed above.
+                    // Before an early return at this point, the entries removed above are put
+                    // back into both hashes.
                     if (false == SADeviceProperty.IsSuccess(nRslt))
                     {
-                        // noting to do.
+                        // restore the hash entries.
+                        AddPropertyMacHash(MainApp.DevicePropertyCtrl.ConvertMacString(propRec.SameSubnet.MacAddr), propRec);
+                        lock (m_PropRecHash)
+                        {
+                            if (false == m_PropRecHash.ContainsKey(strKey))
+                            {
+                                m_PropRecHash.Add(strKey, propRec);
+                            }
+                        }
                         return;
                     }
 
