@@ -67,7 +67,7 @@ namespace SystemAdmin
             // Owner is set here as well as being passed to the base constructor.
             Owner = ownerForm;
             //エラー情報コントローラー設定
-            this.m_errInfoCtrl = MainApp.ErrorInfo;
+            this.m_errInfoCtrl = errInfo;
         }
 
         #region ErrorInfoForm コンストラクタ
