@@ -1244,6 +1244,17 @@ namespace SystemAdmin
                 }
             }
 
+            // DHCP-style modes keep their address fields, but the IPv6 settings are stored for
+            // every mode when IPv6 is enabled.
+            if (true == this.IpAddrInfo.EnableIPv6)
+            {
+                this.IpAddrInfo.IPv6SetupAuto = !this.radioSetupManualON.Checked;
+                if (true == this.radioSetupManualON.Checked)
+                {
+                    this.IpAddrInfo.IPv6Address = ConvertIp.ToByteArray(this.txtIPv6Addr.Text);
+                }
+            }
+
             this.DialogResult = DialogResult.OK;
         }
 
