@@ -18,7 +18,7 @@ namespace SystemAdmin
         /// </summary>
         private int col; //ソートする列の数を入れる
         /// <summary>
-        /// Only the value 2 changes the result: it negates it. Both 0 and 1 leave the raw
+        /// Only the value 0 changes the result: it negates it. Both 1 and 2 leave the raw
         /// comparison as it is.
         /// </summary>
         private int nSortOrder; // 0:降順 1:未ソート 2:昇順 //ソートの順番を入れる
@@ -442,8 +442,8 @@ namespace SystemAdmin
                 returnVal = -1; // とりあえず-1で返しておく
             }
 
-            // 昇順で並び変えが必要?
-            if (2 == nSortOrder) // 2:昇順
+            // 降順で並び変えが必要?
+            if (0 == nSortOrder) // 0:降順
             {
                 // Negating int.MinValue gives int.MinValue again. Only the compare results from
                 // subtraction can reach that value.
