@@ -450,7 +450,7 @@ namespace SystemAdmin
 				if((int)eRET.ERR_FAIL_GET_NETWORKCARD == e.ErrorCode)
 					MessageBox.Show(CmnApp.WordCtrl.GetWord((int)eWordIDs.ERR_FAIL_GET_NETWORKCARD), CmnApp.WordCtrl.GetWord((int)eWordIDs.ERR_GET_TITLE));
 				else if((int)eRET.ERR_FAIL_OPEN_XMLSETTINGFILE == e.ErrorCode)
-					MessageBox.Show(CmnApp.WordCtrl.GetWord((int)eWordIDs.ERR_FAIL_OPEN_FILE), CmnApp.WordCtrl.GetWord((int)eWordIDs.ERR_TITLE));
+					MessageBox.Show(GetWord((int)eWordIDs.ERR_FAIL_OPEN_FILE), GetWord((int)eWordIDs.ERR_TITLE));
 				else if((int)eRET.ERR_CANCEL_NETWORKCARD == e.ErrorCode)
                 {
                     // Cancelling the network card choice is a normal exit, so no message is shown.
