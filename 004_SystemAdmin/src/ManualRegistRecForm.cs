@@ -761,7 +761,10 @@ namespace SystemAdmin
                     )
                 {
                     nIndex = cmbIPAddr.Items.Add(new CmbIPAddrItem(propCam));
-                    ipItems.Add(strKey, nIndex);
+                    if (!ipItems.ContainsKey(strKey))
+                    {
+                        ipItems.Add(strKey, nIndex);
+                    }
                 }
             }
             cmbIPAddr.SelectedIndex = 0;
@@ -867,7 +870,7 @@ namespace SystemAdmin
                 else
                 {
                     CmbIPAddrItem item = (CmbIPAddrItem)cmb.SelectedItem;
-                    nValue = item.PropCam.IpAddrInfo.IpAddr;
+                    nValue = (null == item.PropCam) ? 0 : item.PropCam.IpAddrInfo.IpAddr;
                 }
                 bRet = true;
             }
