@@ -97,7 +97,7 @@ namespace SystemAdmin
         private void OnDragEnter(object sender, DragEventArgs e)
         {
             System.Object[] param = { sender, e };
-            Parent.BeginInvoke(new ThumbnailUserCtrl.DelegateOnDragEnter(((ThumbnailUserCtrl)Parent).OnDragEnter), param);
+            Parent.Invoke(new ThumbnailUserCtrl.DelegateOnDragEnter(((ThumbnailUserCtrl)Parent).OnDragEnter), param);
         }
         #endregion  OnDragEnter
 
