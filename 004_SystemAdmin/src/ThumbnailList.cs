@@ -326,7 +326,7 @@ namespace SystemAdmin
         public void FocusedThumbnailCtrl(int nChNo)
         {
             // 変更がある場合、前回チャンネルの背景色を戻す
-            if (0 <= m_nCurSel && nChNo != m_nCurSel)
+            if (0 <= m_nCurSel && m_nCurSel < m_ThumbnailUserCtrlCollection.Length && nChNo != m_nCurSel)
             {
                 m_ThumbnailUserCtrlCollection[m_nCurSel].BackgroundColor = m_OrgBackColor;
                 m_ThumbnailUserCtrlCollection[m_nCurSel].BorderStyle = BorderStyle.None;
