@@ -252,11 +252,12 @@ namespace SystemAdmin
                 // The list holds only the current drag picture, so it is cleared first; index 0
                 // below always refers to the image built here.
                 this.m_ImgLst.Images.Clear();
-                // The list's image size must match the bitmap width (control width by 32), or the
-                // picture is rescaled when added.
-                this.m_ImgLst.ImageSize = new Size(this.Width, 32);
+                // The list's image size must match the bitmap width (control width, at most 256, by
+                // 32), or the picture is rescaled when added.
+                int iImgWidth = Math.Min(this.Width, 256);
+                this.m_ImgLst.ImageSize = new Size(iImgWidth, 32);
 
-                Bitmap jBmp = new Bitmap(this.Width, 32);
+                Bitmap jBmp = new Bitmap(iImgWidth, 32);
                 Graphics jGraphics = Graphics.FromImage(jBmp);
                 // The first 32 pixels hold a 32x32 icon and the item text starts at x = 32, right
                 // after it.
@@ -319,6 +320,7 @@ namespace SystemAdmin
         /// </summary>
         protected virtual void OnDragLeave(object sender, System.EventArgs e)
         {
+            DragImage.ImageList_DragLeave(ParentForm.Handle);
             m_bDragEnter = false;
         }
 
