@@ -538,7 +538,7 @@ private void btnDelSumTime_Click(object sender, EventArgs e)
             if (false == SADeviceProperty.IsSuccess(ret))
             {
                 //プロパティ情報の取得に失敗。
-                new AdminConsoleException((int)CmnDefine.eERRCODE.ERR_CODE_INVALID_DEVICE_INFO);
+                throw new AdminConsoleException((int)CmnDefine.eERRCODE.ERR_CODE_INVALID_DEVICE_INFO);
             }
             AddComboBoxItems((PropRecorder)prop, (int)eComboBoxType._TIMEZONE, cmbTimeZone);
             // The stored value is set after the items are filled, because the combo box needs its
