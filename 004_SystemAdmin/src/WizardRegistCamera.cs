@@ -809,9 +809,10 @@ namespace SystemAdmin
                                 string key = (string)enumPage.Key;
                                 if (!hashList.ContainsKey(key))
                                 {
+                                    pnlThumbnailList.Controls.Remove((Panel)enumPage.Value);
                                     m_ThumbnailPageHash.Remove(key);
                                     m_ThumbnailListHash.Remove(key);
-                                    // Only the hash entries are dropped here. The panels stay in
+                                    // The hash entries are dropped and the panel leaves
                                     // pnlThumbnailList's controls.
                                     enumPage = m_ThumbnailPageHash.GetEnumerator();
                                 }
@@ -1387,7 +1388,7 @@ namespace SystemAdmin
                         eSaDeviceKinds.Decoder == Prop.DeviceType
                         )
                 {
-                    return CreateCameraItemName((PropCamera)obj);
+                    return CreateItemNameDecoder((PropDecoder)obj);
                 }
             }
             return string.Empty;
