@@ -215,6 +215,9 @@ namespace SystemAdmin
             {
                 // With other models, the list stays empty and the name and count labels keep their
                 // earlier text.
+                this.cmbRecTime.SetInternalVal(-1);
+                this.cmbRecTime.Enabled = false;
+                m_propRec = null;
                 return;
             }
 
@@ -326,9 +329,9 @@ namespace SystemAdmin
                 for (int i = 0; i < m_propRec.EmergencyRecRate.Length; i++)
                 {
                    
-                    // Copies the edited camera's settings to every emergency-recording camera with
-                    // the same compression value, including the edited camera itself.
-                    if ((m_propRec.EmergencyRecRate[i].m_bEmergencyRecording == true) && (m_propRec.RegistCamera[i].ImageCompression == m_propRec.RegistCamera[nIdx].ImageCompression))
+                    // Copies the edited camera's settings to every other emergency-recording camera
+                    // with the same compression value.
+                    if ((i != nIdx) && (m_propRec.EmergencyRecRate[i].m_bEmergencyRecording == true) && (m_propRec.RegistCamera[i].ImageCompression == m_propRec.RegistCamera[nIdx].ImageCompression))
                     {
                         //録画時間
                         m_propRec.EmergencyRecRate[i].EmergencyRecRate = m_propRec.EmergencyRecRate[nIdx].EmergencyRecRate;
