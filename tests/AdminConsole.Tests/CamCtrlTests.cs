@@ -152,6 +152,15 @@ namespace AdminConsole.Tests
 		}
 
 		[Fact]
+		public void UpdateKmsApplication_WithoutPasswordProtection_ReportsAFailedUploadAndTurnsTheServiceUserOff()
+		{
+			m_cam.AuthType = "0";
+			int ret = new CamCtrl().UpdateKmsApplication(IP, m_port, USER, PASS, Path.Combine(m_dir, "missing.bin"), "CAM", false);
+			Assert.Equal(DeviceCtrl.MakeDllRetCode(28047, 28002), ret);
+			Assert.False(m_cam.ServiceUser);
+		}
+
+		[Fact]
 		public void FirmwareVersionAndDownloadProperty_AnswerAsWritten()
 		{
 			CamCtrl ctrl = new CamCtrl();

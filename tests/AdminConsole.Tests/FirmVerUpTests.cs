@@ -82,6 +82,9 @@ namespace AdminConsole.Tests
 			{
 				try
 				{
+					// An address with a trailing blank reaches the device as checked; an empty image goes out too.
+					Assert.Equal(new[] { Word(600118163) + "|" + Word(600118168) }, Execute(form, DEVICE + " ", TempFile(".img", 0)));
+					Assert.Empty(device.Received);
 					Assert.Equal(new[] { Word(600118163) + "|" + Word(600118168) }, Execute(form, DEVICE, file));
 				}
 				finally
