@@ -240,6 +240,9 @@ namespace AdminConsole.Tests
 			Tool("PropDownload.exe");
 			Start();
 			MainForm menu = On<MainForm>();
+			// The window manager may report the designer's size once more after the first map.
+			for (int i = 0; i < 30 && 241 != (int)menu.Invoke((Func<int>)(() => menu.ClientSize.Height)); i++)
+				Thread.Sleep(100);
 			menu.Invoke((Action)(() =>
 			{
 				Assert.Equal(new[] { "btnDownload", "btnManual", "btnUpload", "lblEvaluation", "lblMainTitile" },
