@@ -541,7 +541,7 @@ namespace SystemAdmin
             }
 
             // HTF用クラスリストにも入るように・・・
-            int iModelNo;
+            int iRet;
             SADeviceProperty pNewDevProp = null;
             PropCamera pExtCamPropInTarget = null;
 
@@ -553,11 +553,11 @@ namespace SystemAdmin
                 cameraproperty.ModelNo = 12;
                 this.AddPropertyCamera(cameraproperty);
 
-                iModelNo = SADeviceProperty.CreateInstance(SaDefine.eSaDeviceKinds.Camera, 16, ref pNewDevProp);
+                iRet = SADeviceProperty.CreateInstance(SaDefine.eSaDeviceKinds.Camera, 16, ref pNewDevProp);
                 // If any extension instance cannot be created, the method returns right away.
                 // Entries added before the failure stay registered, and the closing
                 // AddPropertyCamera call is not reached.
-                if (!SADeviceProperty.IsSuccess(iModelNo) || null == pNewDevProp)
+                if (!SADeviceProperty.IsSuccess(iRet) || null == pNewDevProp)
                 {
                     // 4拡張まで面倒を見る。
                     return;
@@ -571,8 +571,8 @@ namespace SystemAdmin
                 this.AddPropertyCamera(pExtCamPropInTarget);
 
 
-                iModelNo = SADeviceProperty.CreateInstance(SaDefine.eSaDeviceKinds.Camera, 16, ref pNewDevProp);
-                if (!SADeviceProperty.IsSuccess(iModelNo) || null == pNewDevProp)
+                iRet = SADeviceProperty.CreateInstance(SaDefine.eSaDeviceKinds.Camera, 16, ref pNewDevProp);
+                if (!SADeviceProperty.IsSuccess(iRet) || null == pNewDevProp)
                 {
                     // 4拡張まで面倒を見る。
                     return;
@@ -585,8 +585,8 @@ namespace SystemAdmin
                 pExtCamPropInTarget.DeviceStatus = SADeviceProperty.DeviceStates.Unload;
                 this.AddPropertyCamera(pExtCamPropInTarget);
 
-                iModelNo = SADeviceProperty.CreateInstance(SaDefine.eSaDeviceKinds.Camera, 16, ref pNewDevProp);
-                if (!SADeviceProperty.IsSuccess(iModelNo) || null == pNewDevProp)
+                iRet = SADeviceProperty.CreateInstance(SaDefine.eSaDeviceKinds.Camera, 16, ref pNewDevProp);
+                if (!SADeviceProperty.IsSuccess(iRet) || null == pNewDevProp)
                 {
                     // 4拡張まで面倒を見る。
                     return;
@@ -604,8 +604,8 @@ namespace SystemAdmin
                 cameraproperty.ModelNo = 17;
                 this.AddPropertyCamera(cameraproperty);
 
-                iModelNo = SADeviceProperty.CreateInstance(SaDefine.eSaDeviceKinds.Camera, 21, ref pNewDevProp);
-                if (!SADeviceProperty.IsSuccess(iModelNo) || null == pNewDevProp)
+                iRet = SADeviceProperty.CreateInstance(SaDefine.eSaDeviceKinds.Camera, 21, ref pNewDevProp);
+                if (!SADeviceProperty.IsSuccess(iRet) || null == pNewDevProp)
                 {
                     // 4拡張まで面倒を見る。
                     return;
@@ -619,8 +619,8 @@ namespace SystemAdmin
                 this.AddPropertyCamera(pExtCamPropInTarget);
 
 
-                iModelNo = SADeviceProperty.CreateInstance(SaDefine.eSaDeviceKinds.Camera, 21, ref pNewDevProp);
-                if (!SADeviceProperty.IsSuccess(iModelNo) || null == pNewDevProp)
+                iRet = SADeviceProperty.CreateInstance(SaDefine.eSaDeviceKinds.Camera, 21, ref pNewDevProp);
+                if (!SADeviceProperty.IsSuccess(iRet) || null == pNewDevProp)
                 {
                     // 4拡張まで面倒を見る。
                     return;
@@ -633,8 +633,8 @@ namespace SystemAdmin
                 pExtCamPropInTarget.DeviceStatus = SADeviceProperty.DeviceStates.Unload;
                 this.AddPropertyCamera(pExtCamPropInTarget);
 
-                iModelNo = SADeviceProperty.CreateInstance(SaDefine.eSaDeviceKinds.Camera, 21, ref pNewDevProp);
-                if (!SADeviceProperty.IsSuccess(iModelNo) || null == pNewDevProp)
+                iRet = SADeviceProperty.CreateInstance(SaDefine.eSaDeviceKinds.Camera, 21, ref pNewDevProp);
+                if (!SADeviceProperty.IsSuccess(iRet) || null == pNewDevProp)
                 {
                     // 4拡張まで面倒を見る。
                     return;
