@@ -226,8 +226,8 @@ namespace SystemAdmin
             PropDecoder                     pNewPropertyDec, pPresentPropertyDec;
             DetectedDeviceInfoCamera        infoCamera;
 
-            int                             iChangeModelNo;
-            int                             ichangecamno;
+            int                             iDeviceKind;
+            int                             iModelNo;
 
             int                             bStat;
 
@@ -244,8 +244,8 @@ namespace SystemAdmin
 
                 infoCamera  = null;
 
-                iChangeModelNo = -1;
-                ichangecamno = -1;
+                iDeviceKind = -1;
+                iModelNo = -1;
 
                 foreach (System.Collections.DictionaryEntry infoObject in pHashArray)
                 {
@@ -254,8 +254,8 @@ namespace SystemAdmin
                     // NULLで作成
                     pNewProperty = null;
                     // Reset on every entry so that a result from the previous device never carries
-                    // over. ichangecamno is only rewritten when conversion runs.
-                    iChangeModelNo = -1;
+                    // over. iModelNo is only rewritten when conversion runs.
+                    iDeviceKind = -1;
 
                     // 検出したカメラ情報を抽出する。                        
                     infoCamera = (DetectedDeviceInfoCamera)infoObject.Value;
@@ -267,32 +267,32 @@ namespace SystemAdmin
                         if (infoMacAddr <= 6)
                         {
                             // A MAC address that starts with either of these two three-byte
-                            // prefixes is filed under model code 4 with an unknown-type property,
+                            // prefixes is filed under device kind 4 with an unknown-type property,
                             // and the model-name conversion below is skipped for it.
                             if ((infoCamera.MacAddr[0]==0 && infoCamera.MacAddr[1]==0xc0 && infoCamera.MacAddr[2]==0x8f) ||
                                 (infoCamera.MacAddr[0]==0 && infoCamera.MacAddr[1]==0x50 && infoCamera.MacAddr[2]==0x40 ))
                             {
-                                iChangeModelNo= 4 ;
+                                iDeviceKind= 4 ;
                                 pNewProperty = new PropUnknown();
                             }
                         }
 
                     }
 
-                    if (iChangeModelNo == -1)
+                    if (iDeviceKind == -1)
                     {
                         // レコーダー以外の機種コードへ変換する。
-                        if (!DeviceInfoBasic.ChangeModelNo(infoCamera.ModelName, ref iChangeModelNo, ref ichangecamno))
+                        if (!DeviceInfoBasic.ChangeModelNo(infoCamera.ModelName, ref iDeviceKind, ref iModelNo))
                         {
-                            iChangeModelNo = -1;
-                            ichangecamno = -1;
+                            iDeviceKind = -1;
+                            iModelNo = -1;
 
                             // 失敗した場合　・・・ Unknownとして扱う。
                             pNewProperty = new PropUnknown();
                         }
 
                         // カメラ／デコーダー
-                        else if ((int)SaDefine.eSaDeviceKinds.Camera == iChangeModelNo || (int)SaDefine.eSaDeviceKinds.Decoder == iChangeModelNo)
+                        else if ((int)SaDefine.eSaDeviceKinds.Camera == iDeviceKind || (int)SaDefine.eSaDeviceKinds.Decoder == iDeviceKind)
                         {
                             // 新規機種が違うので、新規領域を確保する。
                             if (MainApp.DevicePropertyCtrl.FindDeviceProperty(infoCamera.MacAddr, ref pPresentProperty))
@@ -300,14 +300,14 @@ namespace SystemAdmin
                                 // The MAC matched a stored entry of the other kind (camera against
                                 // decoder). The detected device is skipped, and the stored entry
                                 // is left as it is.
-                                if (iChangeModelNo != (int)pPresentProperty.DeviceType)
+                                if (iDeviceKind != (int)pPresentProperty.DeviceType)
                                 {
                                     // カメラと（エンコーダーまたはデコーダー）を間違えた。
                                     continue;
                                 }
 
                                 // 新規のデバイスプロパティ領域を確保する。
-                                bStat = SADeviceProperty.CreateInstance((SaDefine.eSaDeviceKinds)iChangeModelNo, ichangecamno, ref pNewProperty);
+                                bStat = SADeviceProperty.CreateInstance((SaDefine.eSaDeviceKinds)iDeviceKind, iModelNo, ref pNewProperty);
                                 // On creation failure an unknown camera replaces the old entry,
                                 // and the old entry is still removed.
                                 if (!SADeviceProperty.IsSuccess(bStat))
@@ -319,7 +319,7 @@ namespace SystemAdmin
                                 else
                                 {
                                     // 検索したプロパティをレコーダー／エンコーダー／デコーダー用にキャストする。
-                                    switch ((SaDefine.eSaDeviceKinds)iChangeModelNo)
+                                    switch ((SaDefine.eSaDeviceKinds)iDeviceKind)
                                     {
                                         // カメラ
                                         case SaDefine.eSaDeviceKinds.Camera:
@@ -345,7 +345,7 @@ namespace SystemAdmin
                                 }
 
                                 // 古い設定値は削除する。
-                                MainApp.DevicePropertyCtrl.RemoveDeviceProperty((SaDefine.eSaDeviceKinds)iChangeModelNo, pPresentProperty);
+                                MainApp.DevicePropertyCtrl.RemoveDeviceProperty((SaDefine.eSaDeviceKinds)iDeviceKind, pPresentProperty);
                             }
 
 
@@ -364,7 +364,7 @@ namespace SystemAdmin
                                 if (IsMacAllZero(((PropCamera)pPresentProperty).IpAddrInfo.MacAddr))
                                 {
                                     // 新規領域を確保する。
-                                    bStat = SADeviceProperty.CreateInstance((SaDefine.eSaDeviceKinds)iChangeModelNo, ichangecamno, ref pNewProperty);
+                                    bStat = SADeviceProperty.CreateInstance((SaDefine.eSaDeviceKinds)iDeviceKind, iModelNo, ref pNewProperty);
                                     if (!SADeviceProperty.IsSuccess(bStat))
                                     {
                                         // 失敗した場合　・・・ UNKNOWNとして扱う。
@@ -373,7 +373,7 @@ namespace SystemAdmin
                                     else
                                     {
                                         // 検索したプロパティをレコーダー／エンコーダー／デコーダー用にキャストする。
-                                        switch ((SaDefine.eSaDeviceKinds)iChangeModelNo)
+                                        switch ((SaDefine.eSaDeviceKinds)iDeviceKind)
                                         {
                                             // カメラ
                                             case SaDefine.eSaDeviceKinds.Camera:
@@ -387,7 +387,7 @@ namespace SystemAdmin
                                     }
 
                                     // 古い設定値は削除する。
-                                    MainApp.DevicePropertyCtrl.RemoveDeviceProperty((SaDefine.eSaDeviceKinds)iChangeModelNo, pPresentProperty);
+                                    MainApp.DevicePropertyCtrl.RemoveDeviceProperty((SaDefine.eSaDeviceKinds)iDeviceKind, pPresentProperty);
                                 }
                             }
                             //  同じIPアドレスがカメラで見つかなかったので、デコーダー機で再検索。
@@ -405,7 +405,7 @@ namespace SystemAdmin
                                 if (IsMacAllZero(((PropDecoder)pPresentProperty).IpAddrInfo.MacAddr))
                                 {
                                     // 新規領域を確保する。
-                                    bStat = SADeviceProperty.CreateInstance((SaDefine.eSaDeviceKinds)iChangeModelNo, ichangecamno, ref pNewProperty);
+                                    bStat = SADeviceProperty.CreateInstance((SaDefine.eSaDeviceKinds)iDeviceKind, iModelNo, ref pNewProperty);
                                     if (!SADeviceProperty.IsSuccess(bStat))
                                     {
                                         // 失敗した場合　・・・ UNKNOWNとして扱う。
@@ -414,7 +414,7 @@ namespace SystemAdmin
                                     else
                                     {
                                         // 検索したプロパティをレコーダー／エンコーダー／デコーダー用にキャストする。
-                                        switch ((SaDefine.eSaDeviceKinds)iChangeModelNo)
+                                        switch ((SaDefine.eSaDeviceKinds)iDeviceKind)
                                         {
                                             // デコーダー
                                             case SaDefine.eSaDeviceKinds.Decoder:
@@ -428,7 +428,7 @@ namespace SystemAdmin
                                     }
 
                                     // 古い設定値は削除する。
-                                    MainApp.DevicePropertyCtrl.RemoveDeviceProperty((SaDefine.eSaDeviceKinds)iChangeModelNo, pPresentProperty);
+                                    MainApp.DevicePropertyCtrl.RemoveDeviceProperty((SaDefine.eSaDeviceKinds)iDeviceKind, pPresentProperty);
                                 }
                             }
 
@@ -436,7 +436,7 @@ namespace SystemAdmin
                             if (null == pNewProperty)      
                             {
                                 // カメラ／エンコーダー／デコーダー用の設定領域を確保する。
-                                bStat = SADeviceProperty.CreateInstance((SaDefine.eSaDeviceKinds)iChangeModelNo, ichangecamno, ref pNewProperty);
+                                bStat = SADeviceProperty.CreateInstance((SaDefine.eSaDeviceKinds)iDeviceKind, iModelNo, ref pNewProperty);
                                 // If creation fails, a camera with model -1 is used whatever kind
                                 // was detected, and the raw model name is kept so it can be shown
                                 // to the user.
@@ -453,11 +453,11 @@ namespace SystemAdmin
                     // 新規情報なら処理する。
                     if (null != pNewProperty) 
                     {
-                        // This dispatch goes by iChangeModelNo, not by the property's type. -1
+                        // This dispatch goes by iDeviceKind, not by the property's type. -1
                         // means conversion failed and 4 marks the MAC-prefix devices. Any other
                         // code from ChangeModelNo that is neither camera nor decoder leaves
                         // pNewProperty null, and the device is dropped.
-                        switch ((int)iChangeModelNo)
+                        switch ((int)iDeviceKind)
                         {
                             // カメラ → カメラリストに追加する。
                             case (int)SaDefine.eSaDeviceKinds.Camera:
