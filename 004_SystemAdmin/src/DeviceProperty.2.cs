@@ -263,8 +263,8 @@ namespace SystemAdmin
                         // MNO
                     if(infoCamera.MacAddr!=null)
                     {
-                        int infoMacAddr = infoCamera.MacAddr.Length;
-                        if (infoMacAddr <= 6)
+                        int iMacLen = infoCamera.MacAddr.Length;
+                        if (iMacLen <= 6)
                         {
                             // A MAC address that starts with either of these two three-byte
                             // prefixes is filed under device kind 4 with an unknown-type property,
