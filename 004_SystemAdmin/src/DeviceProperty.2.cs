@@ -457,7 +457,7 @@ namespace SystemAdmin
                         // means conversion failed and 4 marks the MAC-prefix devices. Any other
                         // code from ChangeModelNo that is neither camera nor decoder leaves
                         // pNewProperty null, and the device is dropped.
-                        switch ((int)iDeviceKind)
+                        switch (iDeviceKind)
                         {
                             // カメラ → カメラリストに追加する。
                             case (int)SaDefine.eSaDeviceKinds.Camera:
