@@ -80,8 +80,7 @@ namespace SystemAdmin
             // A type mismatch returns an empty string, and an unlisted kind returns null.
             if ( eSaDeviceKinds.Recorder == devKind )
             {
-                SADeviceProperty dev = prop;
-                if ( eSaDeviceKinds.Recorder != dev.DeviceType )
+                if ( eSaDeviceKinds.Recorder != prop.DeviceType )
                 {
                     return string.Empty;
                 }
@@ -94,8 +93,7 @@ namespace SystemAdmin
             }
             else if ( eSaDeviceKinds.Camera ==  devKind )
             {
-                SADeviceProperty dev = prop;
-                if ( eSaDeviceKinds.Camera != dev.DeviceType )
+                if ( eSaDeviceKinds.Camera != prop.DeviceType )
                 {
                     return string.Empty;
                 }
@@ -116,17 +114,15 @@ namespace SystemAdmin
             else if( eSaDeviceKinds.MultiCamera == devKind )
             {
                 // モバイル機器登録鍵追加	MAC Addr + IP Addr + Model No.
-                SADeviceProperty dev = prop;
-                return (MainApp.DevicePropertyCtrl.ConvertMacString(dev.SameSubnet.MacAddr) + dev.SameSubnet.IpAddr.ToString() + dev.ModelNo.ToString());
+                return (MainApp.DevicePropertyCtrl.ConvertMacString(prop.SameSubnet.MacAddr) + prop.SameSubnet.IpAddr.ToString() + prop.ModelNo.ToString());
 
             }
             else if ( eSaDeviceKinds.Unknown == devKind )
             {
                 //Misc情報
-                SADeviceProperty dev = prop;
                 // A kind of None is keyed the same way as a mobile device, from the same-subnet
                 // address and the model.
-                return (MainApp.DevicePropertyCtrl.ConvertMacString(dev.SameSubnet.MacAddr) + dev.SameSubnet.IpAddr.ToString() + dev.ModelNo.ToString());
+                return (MainApp.DevicePropertyCtrl.ConvertMacString(prop.SameSubnet.MacAddr) + prop.SameSubnet.IpAddr.ToString() + prop.ModelNo.ToString());
             }
             return null;
         }
