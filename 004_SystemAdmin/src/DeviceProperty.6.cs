@@ -505,7 +505,6 @@ namespace SystemAdmin
 			Byte topByte = (Byte)(0x000000FF & basicMulticasetipV4Address);
 			Byte lowByte = (Byte)((0x0000FF00 & basicMulticasetipV4Address) >> 8);
 
-			Byte header = topByte;
 			Byte lowPartByte3 = 0;
 			Byte lowPartByte1 = 0;
 			Byte lowPartByte0 = 0;
@@ -548,7 +547,7 @@ namespace SystemAdmin
 				++lowPartByte0;
 			}
 
-			byte4 = new Byte[] { header, lowPartByte3, lowPartByte1, lowPartByte0 };
+			byte4 = new Byte[] { topByte, lowPartByte3, lowPartByte1, lowPartByte0 };
 
 			//連結した結果をマルチキャストIPアドレスにセットする。
 			newMulticastIPAddress = new IPAddress(byte4);
