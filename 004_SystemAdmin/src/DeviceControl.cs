@@ -919,13 +919,13 @@ namespace SystemAdmin
                             || (SADeviceProperty.DeviceStates.ProhibitionModel == camSetup.DeviceStatus))
                         {
                             List<PropCamera> cams = new List<PropCamera>();
-                            int tamMaxCamTmp = MainApp.DevicePropertyCtrl.GetDevicePropertyCount(eSaDeviceKinds.Camera);
-                            for (int j = 0; j < tamMaxCamTmp; j++)
+                            int nCamCount = MainApp.DevicePropertyCtrl.GetDevicePropertyCount(eSaDeviceKinds.Camera);
+                            for (int j = 0; j < nCamCount; j++)
                             {
                                 cams.Add((PropCamera)MainApp.DevicePropertyCtrl.GetDeviceProperty(eSaDeviceKinds.Camera, j));
                             }
                             List<PropCamera> foundCams = new List<PropCamera>();
-                            for (int j = 0; j < tamMaxCamTmp; j++)
+                            for (int j = 0; j < nCamCount; j++)
                             {
                                 camTmp = cams[j];
                                 if (camTmp.IpAddrInfo.IpAddr == camSetup.IpAddrInfo.IpAddr)
