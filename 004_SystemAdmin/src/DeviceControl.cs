@@ -929,7 +929,7 @@ namespace SystemAdmin
                             {
                                 camTmp = cams[j];
                                 if (camTmp.IpAddrInfo.IpAddr == camSetup.IpAddrInfo.IpAddr)
-                                {	// same subnet
+                                {	// same IP address
                                     if (SADeviceProperty.CreateTypes.OnLine == camTmp.CreateType)
                                     {
                                         if (!DeviceCtrl.IsSupportedModel(eSaDeviceKinds.Camera,
