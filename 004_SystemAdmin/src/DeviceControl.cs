@@ -2098,9 +2098,9 @@ namespace SystemAdmin
 
             // Models 12–15 pass a 1-based selector: 12 gives 1, 15 gives 4. Model 16 falls to the
             // last branch.
-            if ((12 <= nModel) && (15 >= nModel))
+            if (((int)ModelCamera.NT304_V1 <= nModel) && ((int)ModelCamera.NT304_V4 >= nModel))
             {
-                int nCamSelectMemu = nModel - 12 + 1;
+                int nCamSelectMemu = nModel - (int)ModelCamera.NT304_V1 + 1;
                 nRet = this.m_ThumbnailCamCtrl.GetSnapshotCameraImage(IpAddr,
                                                                         strUser,
                                                                         strPass,
@@ -2109,7 +2109,7 @@ namespace SystemAdmin
                                                                         imageQuality,
                                                                         ref bmp);
             }
-            else if ((17 <= nModel) && (20 >= nModel))
+            else if (((int)ModelCamera.NT314_V1 <= nModel) && ((int)ModelCamera.NT314_V4 >= nModel))
             {
                 nRet = this.m_ThumbnailCamCtrl.GetSnapshotCameraImage(IpAddr,
                                                                         strUser,
