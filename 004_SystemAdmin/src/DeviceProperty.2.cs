@@ -548,12 +548,12 @@ namespace SystemAdmin
             // Model 16 is split into four camera entries: the detected camera itself, renumbered
             // to 12, plus extension entries numbered 13, 14 and 15. All of them share the detected
             // camera's address information.
-            if (16 == cameraproperty.ModelNo)
+            if ((int)SaDefine.ModelCamera.NT304_V5 == cameraproperty.ModelNo)
             {
-                cameraproperty.ModelNo = 12;
+                cameraproperty.ModelNo = (int)SaDefine.ModelCamera.NT304_V1;
                 this.AddPropertyCamera(cameraproperty);
 
-                iRet = SADeviceProperty.CreateInstance(SaDefine.eSaDeviceKinds.Camera, 16, ref pNewDevProp);
+                iRet = SADeviceProperty.CreateInstance(SaDefine.eSaDeviceKinds.Camera, (int)SaDefine.ModelCamera.NT304_V5, ref pNewDevProp);
                 // If any extension instance cannot be created, the method returns right away.
                 // Entries added before the failure stay registered, and the closing
                 // AddPropertyCamera call is not reached.
@@ -564,14 +564,14 @@ namespace SystemAdmin
                 }
 
                 pExtCamPropInTarget = (PropCamera)pNewDevProp;
-                pExtCamPropInTarget.ModelNo = 13;
+                pExtCamPropInTarget.ModelNo = (int)SaDefine.ModelCamera.NT304_V2;
                 pExtCamPropInTarget.CreateType = cameraproperty.CreateType;
                 pExtCamPropInTarget.IpAddrInfo = cameraproperty.IpAddrInfo;
                 pExtCamPropInTarget.DeviceStatus = SADeviceProperty.DeviceStates.Unload;
                 this.AddPropertyCamera(pExtCamPropInTarget);
 
 
-                iRet = SADeviceProperty.CreateInstance(SaDefine.eSaDeviceKinds.Camera, 16, ref pNewDevProp);
+                iRet = SADeviceProperty.CreateInstance(SaDefine.eSaDeviceKinds.Camera, (int)SaDefine.ModelCamera.NT304_V5, ref pNewDevProp);
                 if (!SADeviceProperty.IsSuccess(iRet) || null == pNewDevProp)
                 {
                     // 4拡張まで面倒を見る。
@@ -579,13 +579,13 @@ namespace SystemAdmin
                 }
 
                 pExtCamPropInTarget = (PropCamera)pNewDevProp;
-                pExtCamPropInTarget.ModelNo = 14;
+                pExtCamPropInTarget.ModelNo = (int)SaDefine.ModelCamera.NT304_V3;
                 pExtCamPropInTarget.CreateType = cameraproperty.CreateType;
                 pExtCamPropInTarget.IpAddrInfo = cameraproperty.IpAddrInfo;
                 pExtCamPropInTarget.DeviceStatus = SADeviceProperty.DeviceStates.Unload;
                 this.AddPropertyCamera(pExtCamPropInTarget);
 
-                iRet = SADeviceProperty.CreateInstance(SaDefine.eSaDeviceKinds.Camera, 16, ref pNewDevProp);
+                iRet = SADeviceProperty.CreateInstance(SaDefine.eSaDeviceKinds.Camera, (int)SaDefine.ModelCamera.NT304_V5, ref pNewDevProp);
                 if (!SADeviceProperty.IsSuccess(iRet) || null == pNewDevProp)
                 {
                     // 4拡張まで面倒を見る。
@@ -593,18 +593,18 @@ namespace SystemAdmin
                 }
 
                 pExtCamPropInTarget = (PropCamera)pNewDevProp;
-                pExtCamPropInTarget.ModelNo = 15;
+                pExtCamPropInTarget.ModelNo = (int)SaDefine.ModelCamera.NT304_V4;
                 pExtCamPropInTarget.CreateType = cameraproperty.CreateType;
                 pExtCamPropInTarget.IpAddrInfo = cameraproperty.IpAddrInfo;
                 pExtCamPropInTarget.DeviceStatus = SADeviceProperty.DeviceStates.Unload;
                 this.AddPropertyCamera(pExtCamPropInTarget);
             }
-            else if (21 == cameraproperty.ModelNo)
+            else if ((int)SaDefine.ModelCamera.NT314_V5 == cameraproperty.ModelNo)
             {
-                cameraproperty.ModelNo = 17;
+                cameraproperty.ModelNo = (int)SaDefine.ModelCamera.NT314_V1;
                 this.AddPropertyCamera(cameraproperty);
 
-                iRet = SADeviceProperty.CreateInstance(SaDefine.eSaDeviceKinds.Camera, 21, ref pNewDevProp);
+                iRet = SADeviceProperty.CreateInstance(SaDefine.eSaDeviceKinds.Camera, (int)SaDefine.ModelCamera.NT314_V5, ref pNewDevProp);
                 if (!SADeviceProperty.IsSuccess(iRet) || null == pNewDevProp)
                 {
                     // 4拡張まで面倒を見る。
@@ -612,14 +612,14 @@ namespace SystemAdmin
                 }
 
                 pExtCamPropInTarget = (PropCamera)pNewDevProp;
-                pExtCamPropInTarget.ModelNo = 18;
+                pExtCamPropInTarget.ModelNo = (int)SaDefine.ModelCamera.NT314_V2;
                 pExtCamPropInTarget.CreateType = cameraproperty.CreateType;
                 pExtCamPropInTarget.IpAddrInfo = cameraproperty.IpAddrInfo;
                 pExtCamPropInTarget.DeviceStatus = SADeviceProperty.DeviceStates.Unload;
                 this.AddPropertyCamera(pExtCamPropInTarget);
 
 
-                iRet = SADeviceProperty.CreateInstance(SaDefine.eSaDeviceKinds.Camera, 21, ref pNewDevProp);
+                iRet = SADeviceProperty.CreateInstance(SaDefine.eSaDeviceKinds.Camera, (int)SaDefine.ModelCamera.NT314_V5, ref pNewDevProp);
                 if (!SADeviceProperty.IsSuccess(iRet) || null == pNewDevProp)
                 {
                     // 4拡張まで面倒を見る。
@@ -627,13 +627,13 @@ namespace SystemAdmin
                 }
 
                 pExtCamPropInTarget = (PropCamera)pNewDevProp;
-                pExtCamPropInTarget.ModelNo = 19;
+                pExtCamPropInTarget.ModelNo = (int)SaDefine.ModelCamera.NT314_V3;
                 pExtCamPropInTarget.CreateType = cameraproperty.CreateType;
                 pExtCamPropInTarget.IpAddrInfo = cameraproperty.IpAddrInfo;
                 pExtCamPropInTarget.DeviceStatus = SADeviceProperty.DeviceStates.Unload;
                 this.AddPropertyCamera(pExtCamPropInTarget);
 
-                iRet = SADeviceProperty.CreateInstance(SaDefine.eSaDeviceKinds.Camera, 21, ref pNewDevProp);
+                iRet = SADeviceProperty.CreateInstance(SaDefine.eSaDeviceKinds.Camera, (int)SaDefine.ModelCamera.NT314_V5, ref pNewDevProp);
                 if (!SADeviceProperty.IsSuccess(iRet) || null == pNewDevProp)
                 {
                     // 4拡張まで面倒を見る。
@@ -641,7 +641,7 @@ namespace SystemAdmin
                 }
 
                 pExtCamPropInTarget = (PropCamera)pNewDevProp;
-                pExtCamPropInTarget.ModelNo = 20;
+                pExtCamPropInTarget.ModelNo = (int)SaDefine.ModelCamera.NT314_V4;
                 pExtCamPropInTarget.CreateType = cameraproperty.CreateType;
                 pExtCamPropInTarget.IpAddrInfo = cameraproperty.IpAddrInfo;
                 pExtCamPropInTarget.DeviceStatus = SADeviceProperty.DeviceStates.Unload;
