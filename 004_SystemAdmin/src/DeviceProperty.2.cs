@@ -18,8 +18,8 @@ namespace SystemAdmin
             // 0 means a recorder table and 1 means a camera/decoder table. In both cases Devices
             // is a Hashtable whose values are the detected-info objects. Any other type, or a null
             // table, changes nothing.
-            if (nDeviceType != 0                        // 検出したデバイスがレコーダー？
-                && nDeviceType != 1)                   // 検出したデバイスがカメラ／デコーダー？
+            if (nDeviceType != (int)SaDefine.eSaDeviceKinds.Recorder                        // 検出したデバイスがレコーダー？
+                && nDeviceType != (int)SaDefine.eSaDeviceKinds.Camera)                   // 検出したデバイスがカメラ／デコーダー？
             {
                 //　レコーダー、カメラ、デコーダー以外を検出した？
                 // なら、何もしない！
@@ -38,7 +38,7 @@ namespace SystemAdmin
             DetectedDeviceInfoRecorder      infoRecorder;
 
             // レコーダー情報？
-            if (nDeviceType == 0 && Devices != null)
+            if (nDeviceType == (int)SaDefine.eSaDeviceKinds.Recorder && Devices != null)
             {
                 // 検出した情報から取り出した機種文字列を、機種コードに変換する。失敗なら情報保持しない。
                 pHashArray = (System.Collections.Hashtable)Devices;
@@ -233,7 +233,7 @@ namespace SystemAdmin
 
             // カメラ／デコーダー情報？
             if (Devices != null 
-                && 1 == nDeviceType)
+                && (int)SaDefine.eSaDeviceKinds.Camera == nDeviceType)
             {
                 // 検出した情報から取り出した機種文字列を、機種コードに変換する。失敗なら情報保持しない。
                 pHashArray = (System.Collections.Hashtable)Devices;
@@ -272,7 +272,7 @@ namespace SystemAdmin
                             if ((infoCamera.MacAddr[0]==0 && infoCamera.MacAddr[1]==0xc0 && infoCamera.MacAddr[2]==0x8f) ||
                                 (infoCamera.MacAddr[0]==0 && infoCamera.MacAddr[1]==0x50 && infoCamera.MacAddr[2]==0x40 ))
                             {
-                                iDeviceKind= 4 ;
+                                iDeviceKind= (int)SaDefine.eSaDeviceKinds.MultiCamera ;
                                 pNewProperty = new PropUnknown();
                             }
                         }
@@ -469,10 +469,10 @@ namespace SystemAdmin
                                 MainApp.DevicePropertyCtrl.AddDetectDecoder(infoCamera, pNewProperty);
                                 break;
 
-                            case -1:
+                            case (int)SaDefine.eSaDeviceKinds.Unknown:
                                 MainApp.DevicePropertyCtrl.AddDetectUnknownDevice(infoCamera, pNewProperty);
                                 break;
-                            case 4:
+                            case (int)SaDefine.eSaDeviceKinds.MultiCamera:
                                 MainApp.DevicePropertyCtrl.AddDetectMNO(infoCamera, pNewProperty);
                                 break;
                         }
