@@ -525,7 +525,7 @@ namespace SystemAdmin
                     continue;
                 }
 
-                if (devInfo.DeviceType == 0)
+                if (devInfo.DeviceType == (int)eSaDeviceKinds.Recorder)
                 {	// レコーダ
                     if (CmnApp.EnableLogging)
                         CmnApp.AppLog.Write("      DownloadDeviceProperties. Request rec download." + ConvertIp.ToString(devInfo.IpAddrInfo.IpAddr));
@@ -549,7 +549,7 @@ namespace SystemAdmin
                         nDnloadRecCnt++;
                     }
                 }
-                else if (devInfo.DeviceType == 1)
+                else if (devInfo.DeviceType == (int)eSaDeviceKinds.Camera)
                 {	// カメラ
                     if (CmnApp.EnableLogging)
                         CmnApp.AppLog.Write("      DownloadDeviceProperties. Request cam download. " + ConvertIp.ToString(devInfo.IpAddrInfo.IpAddr));
@@ -639,7 +639,7 @@ namespace SystemAdmin
                 throw new ArgumentNullException("propRecorder");
             }
 
-            string strKey = CreateAsyncStateKey(0/*rec*/, IpAddr, nModelNo);
+            string strKey = CreateAsyncStateKey((int)eSaDeviceKinds.Recorder, IpAddr, nModelNo);
             AsynchronousState stat;
             if (DeviceCtrl.IsSuccess(nRet))
             {
@@ -661,7 +661,7 @@ namespace SystemAdmin
                 // On failure the progress row and table entry are first set through
                 // CallbackChangedExecuteState, then overwritten below as a download FAULT under
                 // the same key.
-                TargetDeviceInfo tagDevInfo = new TargetDeviceInfo(eProgressDeviceStates.Error, nRet, 0/*rec*/, nModelNo, IpAddr.IpAddr, IpAddr.MacAddr);
+                TargetDeviceInfo tagDevInfo = new TargetDeviceInfo(eProgressDeviceStates.Error, nRet, (int)eSaDeviceKinds.Recorder, nModelNo, IpAddr.IpAddr, IpAddr.MacAddr);
                 CallbackChangedExecuteState(tagDevInfo);
                 stat = AsynchronousState.FAULT;
             }
@@ -728,7 +728,7 @@ namespace SystemAdmin
                 return;
             }
 
-            string strKey = CreateAsyncStateKey(1/*cam*/, IpAddr, nModelNo);
+            string strKey = CreateAsyncStateKey((int)eSaDeviceKinds.Camera, IpAddr, nModelNo);
             AsynchronousState stat;
 
             if (DeviceCtrl.IsSuccess(nRet))
@@ -747,7 +747,7 @@ namespace SystemAdmin
             }
             else
             {
-                TargetDeviceInfo tagDevInfo = new TargetDeviceInfo(eProgressDeviceStates.Error, nRet, 1/*cam*/, nModelNo, IpAddr.IpAddr, IpAddr.MacAddr);
+                TargetDeviceInfo tagDevInfo = new TargetDeviceInfo(eProgressDeviceStates.Error, nRet, (int)eSaDeviceKinds.Camera, nModelNo, IpAddr.IpAddr, IpAddr.MacAddr);
                 CallbackChangedExecuteState(tagDevInfo);
                 stat = AsynchronousState.FAULT;
             }
@@ -1328,7 +1328,7 @@ namespace SystemAdmin
                 int nRet = CheckParam.IpValid(defInfos[nLoop].IpAddrInfo.IpAddr, 0/*nIpMin*/, 0/*nName*/, 1/*nType*/);
                 if (0 != nRet)
                 {	// 不正アドレスはpingできないのでステータスだけ設定
-                    if (0/*Recorder*/ == defInfos[nLoop].DeviceType)
+                    if ((int)eSaDeviceKinds.Recorder == defInfos[nLoop].DeviceType)
                     {
                         ((PropRecorder)defInfos[nLoop].UserSetupProperty).DeviceStatus = SADeviceProperty.DeviceStates.Disabled;
                     }
@@ -1362,7 +1362,7 @@ namespace SystemAdmin
                 {
                     continue;
                 }
-                if (0/*Recorder*/ == devInfo.DeviceType)
+                if ((int)eSaDeviceKinds.Recorder == devInfo.DeviceType)
                 {
                     recTmp = (PropRecorder)devInfo.UserSetupProperty;
                     // A result of 200 (answered) marks the device SUCCESS, anything else Disabled.
@@ -1410,7 +1410,7 @@ namespace SystemAdmin
 
             ProtocolIcmp icmp = new ProtocolIcmp();
             #region Recorder detail informations
-            if (0/*Recorder*/ == targetDevInfo.DeviceType)
+            if ((int)eSaDeviceKinds.Recorder == targetDevInfo.DeviceType)
             {
                 PropRecorder recSetup = (PropRecorder)targetDevInfo.UserSetupProperty;
 
@@ -2241,7 +2241,7 @@ namespace SystemAdmin
             // address, and the first entry wins.
             for (nLoop = 0; nLoop < nTargetCount; nLoop++)
             {
-                if (oldDevInfos[nLoop].DeviceType == 0)
+                if (oldDevInfos[nLoop].DeviceType == (int)eSaDeviceKinds.Recorder)
                 {   //rec
                     propRcd = (PropRecorder)oldDevInfos[nLoop].UserSetupProperty;
                     nKeyIpAddr = propRcd.SameSubnet.IpAddr;
@@ -2280,7 +2280,7 @@ namespace SystemAdmin
                     continue;
                 }
                 SADeviceProperty.DeviceStates state = SADeviceProperty.DeviceStates.Disabled;
-                if (tmpDevInfo.DeviceType == 0)
+                if (tmpDevInfo.DeviceType == (int)eSaDeviceKinds.Recorder)
                 {
                     propRcd = (PropRecorder)pingDistinctDevInfos[nLoop].UserSetupProperty;
                     if (SADeviceProperty.DeviceStates.SUCCESS == propRcd.DeviceStatus)
@@ -2403,7 +2403,7 @@ namespace SystemAdmin
                 {
                     continue;
                 }
-                if (0/*Rec*/ == devInfo.DeviceType)
+                if ((int)eSaDeviceKinds.Recorder == devInfo.DeviceType)
                 {
                     recSetupPro = (PropRecorder)devInfo.DnloadDevProperty;
                     // Only SUCCESS or Default properties are saved. Conversion failures are
@@ -2414,7 +2414,7 @@ namespace SystemAdmin
                         continue;
                     }
                     strSavePath = CreatePropertySaveFileName(strLogSavePath,
-                                                            0/*Rec*/,
+                                                            (int)eSaDeviceKinds.Recorder,
                                                             recSetupPro.ModelNo,
                                                             recSetupPro.SameSubnet.IpAddr,
                                                             recSetupPro.Version,
@@ -2436,7 +2436,7 @@ namespace SystemAdmin
                     }
 
                     strSavePath = CreatePropertySaveFileName(strLogSavePath,
-                                                                1/*Cam*/,
+                                                                (int)eSaDeviceKinds.Camera,
                                                                 camSetupPro.ModelNo,
                                                                 camSetupPro.IpAddrInfo.IpAddr,
                                                                 camSetupPro.Version,
@@ -2467,7 +2467,7 @@ namespace SystemAdmin
             string strModelName;
             string strExtention;
 
-            if (0/*Rec*/ == nDeviceType)
+            if ((int)eSaDeviceKinds.Recorder == nDeviceType)
             {
                 strModelName = SharedInstance.GetModelName(eSaDeviceKinds.Recorder, nModelNo);
                 strExtention = "xml";
@@ -2545,7 +2545,7 @@ namespace SystemAdmin
             List<DeviceInfo> camTargets = new List<DeviceInfo>();
             for (nLoop = 0; nLoop < nTargetCount; nLoop++)
             {
-                if (targetUploadDevices[nLoop].DeviceType != 0)
+                if (targetUploadDevices[nLoop].DeviceType != (int)eSaDeviceKinds.Recorder)
                 {
                     camTargets.Add(targetUploadDevices[nLoop]);
                 }
@@ -2891,7 +2891,7 @@ namespace SystemAdmin
             nSentPktCount = nSentCamQntRecCount = 0;
             DeviceInfo targetInfo = null;
 
-            if (0 == nDeviceType)
+            if ((int)eSaDeviceKinds.Recorder == nDeviceType)
             {
                 recCtrl = new SARecControl();
                 PropRecorder recSetup = (PropRecorder)devProperty;
