@@ -496,7 +496,7 @@ namespace SystemAdmin
 
             if (TargetDevInfoCollection == null)
             {
-                MainApp.ErrorInfo.Add(7, 30002, 0);
+                MainApp.ErrorInfo.Add((int)CommonDefine.eTaskTypes.DOWNLOAD, 30002, 0);
                 if (CmnApp.EnableLogging)
                     CmnApp.AppLog.Write("Leave DownloadDeviceProperties. No download target.");
                 return false;
@@ -535,7 +535,7 @@ namespace SystemAdmin
                     {
                         if (CmnApp.EnableLogging)
                             CmnApp.AppLog.Write("      DownloadDeviceProperties. Request rec download. err completed." + ConvertIp.ToString(devInfo.IpAddrInfo.IpAddr));
-                        MainApp.ErrorInfo.Add(7, nRet, devInfo.IpAddrInfo.IpAddr, "");
+                        MainApp.ErrorInfo.Add((int)CommonDefine.eTaskTypes.DOWNLOAD, nRet, devInfo.IpAddrInfo.IpAddr, "");
                         continue;
                     }
                     else
@@ -558,7 +558,7 @@ namespace SystemAdmin
                     {
                         if (CmnApp.EnableLogging)
                             CmnApp.AppLog.Write("      DownloadDeviceProperties. Request cam download. err completed." + ConvertIp.ToString(devInfo.IpAddrInfo.IpAddr));
-                        MainApp.ErrorInfo.Add(7, nRet, devInfo.IpAddrInfo.IpAddr, "");
+                        MainApp.ErrorInfo.Add((int)CommonDefine.eTaskTypes.DOWNLOAD, nRet, devInfo.IpAddrInfo.IpAddr, "");
                         continue;
                     }
                     else
@@ -584,7 +584,7 @@ namespace SystemAdmin
                 }
                 if (!DeviceCtrl.IsSuccess(nRet))
                 {
-                    MainApp.ErrorInfo.Add(7, nRet);
+                    MainApp.ErrorInfo.Add((int)CommonDefine.eTaskTypes.DOWNLOAD, nRet);
                     return false;
                 }
             }
@@ -601,7 +601,7 @@ namespace SystemAdmin
                 }
                 if (nRet != 0)
                 {
-                    MainApp.ErrorInfo.Add(7, nRet);
+                    MainApp.ErrorInfo.Add((int)CommonDefine.eTaskTypes.DOWNLOAD, nRet);
                     return false;
                 }
             }
@@ -1162,7 +1162,7 @@ namespace SystemAdmin
                 // Any exception ends the whole pass with one error entry; changes already made to
                 // the store are kept.
                 SharedInstance.AppLog.Write(ex.ToString());
-                MainApp.ErrorInfo.Add(15, 30003);
+                MainApp.ErrorInfo.Add((int)CommonDefine.eTaskTypes.DOWNLOAD_HARDWARE_INFO, 30003);
             }
         }
 
@@ -1459,7 +1459,7 @@ namespace SystemAdmin
 
                             targetDevInfo.UserSetupProperty.DeviceStatus = SADeviceProperty.DeviceStates.Disabled;
                             MainApp.DevicePropertyCtrl.ApplyAllDeviceState(targetDevInfo.UserSetupProperty.SameSubnet.IpAddr, targetDevInfo.UserSetupProperty.DeviceStatus);
-                            MainApp.ErrorInfo.Add(15, targetDevInfo.Result, targetDevInfo.IpAddrInfo.IpAddr);
+                            MainApp.ErrorInfo.Add((int)CommonDefine.eTaskTypes.DOWNLOAD_HARDWARE_INFO, targetDevInfo.Result, targetDevInfo.IpAddrInfo.IpAddr);
 
                             m_threadSemaphore.Release();
                             return;
@@ -1563,7 +1563,7 @@ namespace SystemAdmin
                         {
                             recSetup.DeviceStatus = SADeviceProperty.DeviceStates.FILE_ERROR;
                         }
-                        MainApp.ErrorInfo.Add(15, targetDevInfo.Result, targetDevInfo.IpAddrInfo.IpAddr);
+                        MainApp.ErrorInfo.Add((int)CommonDefine.eTaskTypes.DOWNLOAD_HARDWARE_INFO, targetDevInfo.Result, targetDevInfo.IpAddrInfo.IpAddr);
                     }
                 }
             }
@@ -1578,7 +1578,7 @@ namespace SystemAdmin
                 if (!icmp.IsSuccess(nPingResult))
                 {
                     MainApp.DevicePropertyCtrl.ApplyAllDeviceState(targetDevInfo.IpAddrInfo.IpAddr, SADeviceProperty.DeviceStates.Disabled);
-                    MainApp.ErrorInfo.Add(15, targetDevInfo.Result, targetDevInfo.IpAddrInfo.IpAddr);
+                    MainApp.ErrorInfo.Add((int)CommonDefine.eTaskTypes.DOWNLOAD_HARDWARE_INFO, targetDevInfo.Result, targetDevInfo.IpAddrInfo.IpAddr);
                     m_threadSemaphore.Release();
                     return;
                 }
@@ -1617,7 +1617,7 @@ namespace SystemAdmin
                 if (!icmp.IsSuccess(nPingResult))
                 {
                     MainApp.DevicePropertyCtrl.ApplyAllDeviceState(targetDevInfo.IpAddrInfo.IpAddr, SADeviceProperty.DeviceStates.Disabled);
-                    MainApp.ErrorInfo.Add(15, targetDevInfo.Result, targetDevInfo.IpAddrInfo.IpAddr);
+                    MainApp.ErrorInfo.Add((int)CommonDefine.eTaskTypes.DOWNLOAD_HARDWARE_INFO, targetDevInfo.Result, targetDevInfo.IpAddrInfo.IpAddr);
                     m_threadSemaphore.Release();
                     return;
                 }
@@ -1745,7 +1745,7 @@ namespace SystemAdmin
                 {
                     state = SADeviceProperty.DeviceStates.FILE_ERROR;
                 }
-                MainApp.ErrorInfo.Add(15, nRet, propCam.IpAddrInfo.IpAddr);
+                MainApp.ErrorInfo.Add((int)CommonDefine.eTaskTypes.DOWNLOAD_HARDWARE_INFO, nRet, propCam.IpAddrInfo.IpAddr);
                 nRet = 30000;
             }
 
@@ -1859,7 +1859,7 @@ namespace SystemAdmin
                 {
                     state = SADeviceProperty.DeviceStates.FILE_ERROR;
                 }
-                MainApp.ErrorInfo.Add(15, nRet, propCam.IpAddrInfo.IpAddr);
+                MainApp.ErrorInfo.Add((int)CommonDefine.eTaskTypes.DOWNLOAD_HARDWARE_INFO, nRet, propCam.IpAddrInfo.IpAddr);
                 nRet = 30000;
             }
             // For encoders, version, name and status are copied to every encoder-model entry at
@@ -1981,7 +1981,7 @@ namespace SystemAdmin
             else
             {
                 state = SADeviceProperty.DeviceStates.FILE_ERROR;
-                MainApp.ErrorInfo.Add(15, nRet, propCam.IpAddrInfo.IpAddr);
+                MainApp.ErrorInfo.Add((int)CommonDefine.eTaskTypes.DOWNLOAD_HARDWARE_INFO, nRet, propCam.IpAddrInfo.IpAddr);
                 nRet = 30000;
             }
             // For encoders, the serial number and status go to every encoder-model entry at the
@@ -2169,7 +2169,7 @@ namespace SystemAdmin
                 nTmpRet = recCtrl.DownloadRecorderStructure(targetInfo.ModelNo, targetInfo.IpAddrInfo, targetInfo.UserName, targetInfo.Password, ref recStructTmp);
                 if (!DeviceCtrl.IsSuccess(nTmpRet))
                 {
-                    MainApp.ErrorInfo.Add(7, nTmpRet, targetInfo.IpAddrInfo.IpAddr);
+                    MainApp.ErrorInfo.Add((int)CommonDefine.eTaskTypes.DOWNLOAD, nTmpRet, targetInfo.IpAddrInfo.IpAddr);
                     continue;
                 }
 
@@ -2423,7 +2423,7 @@ namespace SystemAdmin
                     nRet = fileFormat.ConvertRecSetupFile(recSetupPro, strSavePath);
                     if (nRet != 0)
                     {
-                        MainApp.ErrorInfo.Add(12, nRet, recSetupPro.SameSubnet.IpAddr);
+                        MainApp.ErrorInfo.Add((int)CommonDefine.eTaskTypes.SAVE_DOWNLOAD_PROPERTY, nRet, recSetupPro.SameSubnet.IpAddr);
                     }
                 }
                 else
@@ -2445,7 +2445,7 @@ namespace SystemAdmin
                     nRet = fileFormat.ConvertCamSetupFile(camSetupPro, strSavePath);
                     if (nRet != 0)
                     {
-                        MainApp.ErrorInfo.Add(12, nRet, camSetupPro.IpAddrInfo.IpAddr);
+                        MainApp.ErrorInfo.Add((int)CommonDefine.eTaskTypes.SAVE_DOWNLOAD_PROPERTY, nRet, camSetupPro.IpAddrInfo.IpAddr);
                     }
                 }
                 MainApp.MainForm.SetProgressBarPos(MainApp.MainForm.GetProgressBarPos() + MainApp.DeviceControl.ProgressBarEachIncrementPercent);
@@ -2906,7 +2906,7 @@ namespace SystemAdmin
                                                             recSetup);
                     if (!DeviceCtrl.IsSuccess(temp))
                     {
-                        MainApp.ErrorInfo.Add(6, temp, targetInfo.IpAddrInfo.IpAddr);
+                        MainApp.ErrorInfo.Add((int)CommonDefine.eTaskTypes.UPLOAD, temp, targetInfo.IpAddrInfo.IpAddr);
                         continue;
                     }
                     strKey = CreateAsyncStateKey(targetInfo.DeviceType, targetInfo.IpAddrInfo, targetInfo.ModelNo);
@@ -2928,7 +2928,7 @@ namespace SystemAdmin
                                                         camSetup);
                     if (temp != 0)
                     {
-                        MainApp.ErrorInfo.Add(6, temp, targetInfo.IpAddrInfo.IpAddr);
+                        MainApp.ErrorInfo.Add((int)CommonDefine.eTaskTypes.UPLOAD, temp, targetInfo.IpAddrInfo.IpAddr);
                         continue;
                     }
                     else
@@ -2949,7 +2949,7 @@ namespace SystemAdmin
                 temp = recCtrl.StartUploadRecorderProperty(new CallBackRec(UploadPropertiesCallbackRec), 1, 0);
                 if (!DeviceCtrl.IsSuccess(temp))
                 {
-                    MainApp.ErrorInfo.Add(6, temp);
+                    MainApp.ErrorInfo.Add((int)CommonDefine.eTaskTypes.UPLOAD, temp);
                 }
             }
             if (0 < nSentCamQntRecCount)
@@ -2957,7 +2957,7 @@ namespace SystemAdmin
                 temp = camCtrl.StartUploadCameraProperty(new CallBackCam(UploadPropertiesCallbackCam), 1, (SARecControl)null);
                 if (!DeviceCtrl.IsSuccess(temp))
                 {
-                    MainApp.ErrorInfo.Add(6, temp);
+                    MainApp.ErrorInfo.Add((int)CommonDefine.eTaskTypes.UPLOAD, temp);
                 }
             }
 
@@ -3055,7 +3055,7 @@ namespace SystemAdmin
                         }
                         else
                         {
-                            MainApp.ErrorInfo.Add(6, temp, TargetDevInfoCollection[i].IpAddrInfo.IpAddr);
+                            MainApp.ErrorInfo.Add((int)CommonDefine.eTaskTypes.UPLOAD, temp, TargetDevInfoCollection[i].IpAddrInfo.IpAddr);
                         }
 
                         strKey = CreateAsyncStateKey(0,
@@ -3086,7 +3086,7 @@ namespace SystemAdmin
                         }
                         else
                         {
-                            MainApp.ErrorInfo.Add(6, temp, camSet.IpAddrInfo.IpAddr);
+                            MainApp.ErrorInfo.Add((int)CommonDefine.eTaskTypes.UPLOAD, temp, camSet.IpAddrInfo.IpAddr);
                         }
 
                         // Type 0 here yields the same key CallbackChangedExecuteState rebuilds.
@@ -3111,7 +3111,7 @@ namespace SystemAdmin
                                                             nDo3Port);
                 if (!DeviceCtrl.IsSuccess(temp))
                 {
-                    MainApp.ErrorInfo.Add(6, temp);
+                    MainApp.ErrorInfo.Add((int)CommonDefine.eTaskTypes.UPLOAD, temp);
                     return false;
                 }
             }
@@ -3123,7 +3123,7 @@ namespace SystemAdmin
                                                             (SARecControl)null);
                 if (temp != 0)
                 {
-                    MainApp.ErrorInfo.Add(6, temp);
+                    MainApp.ErrorInfo.Add((int)CommonDefine.eTaskTypes.UPLOAD, temp);
                     return false;
                 }
             }
@@ -3568,7 +3568,7 @@ namespace SystemAdmin
                         new BootpRecorder.DelegateCallbackChangeIpFunc(CallbackChangeRecIP));
                 if (!MainApp.DeviceControl.RecBootP.IsSuccess(nRet))
                 {
-                    MainApp.ErrorInfo.Add(10, nRet);
+                    MainApp.ErrorInfo.Add((int)CommonDefine.eTaskTypes.CHANGE_IP, nRet);
                 }
             }
 
@@ -3578,7 +3578,7 @@ namespace SystemAdmin
                         new BootpCamera.DelegateCallbackChangeIpFunc(CallbackChangeCamIP));
                 if (!MainApp.DeviceControl.CamBootP.IsSuccess(nRet))
                 {
-                    MainApp.ErrorInfo.Add(10, nRet);
+                    MainApp.ErrorInfo.Add((int)CommonDefine.eTaskTypes.CHANGE_IP, nRet);
                 }
             }
 
@@ -3617,14 +3617,14 @@ namespace SystemAdmin
                 nAsyncState = 2;
                 if (null != pMacAddr)
                 {
-                    MainApp.ErrorInfo.Add(10,
+                    MainApp.ErrorInfo.Add((int)CommonDefine.eTaskTypes.CHANGE_IP,
                                             nRet,
                                             0/*IP*/,
                                             MainApp.DevicePropertyCtrl.ConvertMacString(pMacAddr));
                 }
                 else
                 {
-                    MainApp.ErrorInfo.Add(10,
+                    MainApp.ErrorInfo.Add((int)CommonDefine.eTaskTypes.CHANGE_IP,
                                             nRet,
                                             0/*IP*/);
                 }
@@ -3660,14 +3660,14 @@ namespace SystemAdmin
                 nAsyncState = 2;
                 if (null != pMacAddr)
                 {
-                    MainApp.ErrorInfo.Add(10,
+                    MainApp.ErrorInfo.Add((int)CommonDefine.eTaskTypes.CHANGE_IP,
                                             nRet,
                                             0/*IP*/,
                                             MainApp.DevicePropertyCtrl.ConvertMacString(pMacAddr));
                 }
                 else
                 {
-                    MainApp.ErrorInfo.Add(10,
+                    MainApp.ErrorInfo.Add((int)CommonDefine.eTaskTypes.CHANGE_IP,
                                             nRet,
                                             0/*IP*/);
                 }
