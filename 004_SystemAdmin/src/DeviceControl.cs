@@ -1288,7 +1288,7 @@ namespace SystemAdmin
                     {	// timeout
                         image = SystemAdmin.Properties.Resources.ThumbErrTimeout;
                     }
-                    else if (401 == nDetailErr)
+                    else if (HttpStatus.UNAUTHORIZED == nDetailErr)
                     {	// userアカウントエラー
                         image = SystemAdmin.Properties.Resources.ThumbErrUserAcct;
                     }
@@ -1737,7 +1737,7 @@ namespace SystemAdmin
             else
             {
                 int nDetailErr = DeviceCtrl.GetDllErrDetail(nRet);
-                if (401 == nDetailErr)
+                if (HttpStatus.UNAUTHORIZED == nDetailErr)
                 {	// userアカウントエラー
                     state = SADeviceProperty.DeviceStates.AUTH_ERROR;
                 }
@@ -1851,7 +1851,7 @@ namespace SystemAdmin
             else
             {
                 int nDetailErr = DeviceCtrl.GetDllErrDetail(nRet);
-                if (401 == nDetailErr)
+                if (HttpStatus.UNAUTHORIZED == nDetailErr)
                 {	// userアカウントエラー
                     state = SADeviceProperty.DeviceStates.AUTH_ERROR;
                 }
@@ -3375,7 +3375,7 @@ namespace SystemAdmin
                 {	// timeout
                     image = SystemAdmin.Properties.Resources.ThumbErrTimeout;
                 }
-                else if (401 == nDetailErr)
+                else if (HttpStatus.UNAUTHORIZED == nDetailErr)
                 {	// userアカウントエラー
                     image = SystemAdmin.Properties.Resources.ThumbErrUserAcct;
                 }
