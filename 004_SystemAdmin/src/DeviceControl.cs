@@ -1325,7 +1325,7 @@ namespace SystemAdmin
                     continue;
                 }
                 // Invalid addresses are marked Disabled without being pinged.
-                int nRet = CheckParam.IpValid(defInfos[nLoop].IpAddrInfo.IpAddr, 0/*nIpMin*/, 0/*nName*/, 1/*nType*/);
+                int nRet = CheckParam.IpValid(defInfos[nLoop].IpAddrInfo.IpAddr, 0/*nSubnet*/, 0/*nGateway*/, 1/*nCheck: IP*/);
                 if (0 != nRet)
                 {	// 不正アドレスはpingできないのでステータスだけ設定
                     if ((int)eSaDeviceKinds.Recorder == defInfos[nLoop].DeviceType)
