@@ -870,7 +870,7 @@ namespace SystemAdmin
                     }
 
                     #region This device is Recoder
-                    if (0 == paramDevicesArr[nLoop].DeviceType)
+                    if ((int)eSaDeviceKinds.Recorder == paramDevicesArr[nLoop].DeviceType)
                     {	// Recorder
                         recSetup = (PropRecorder)paramDevicesArr[nLoop].UserSetupProperty;
 
@@ -911,7 +911,7 @@ namespace SystemAdmin
                     }
                     #endregion
                     #region This device is Camera
-                    else if (1 == paramDevicesArr[nLoop].DeviceType)
+                    else if ((int)eSaDeviceKinds.Camera == paramDevicesArr[nLoop].DeviceType)
                     {	// Camera
                         camSetup = (PropCamera)paramDevicesArr[nLoop].UserSetupProperty;
 
@@ -1045,7 +1045,7 @@ namespace SystemAdmin
                     {
                         continue;
                     }
-                    if (0 == devInfoTmp.DeviceType)
+                    if ((int)eSaDeviceKinds.Recorder == devInfoTmp.DeviceType)
                     {	// Recorder
                         recSetup = (PropRecorder)devInfoTmp.UserSetupProperty;
                         if (SADeviceProperty.CreateTypes.OnLine == recSetup.CreateType)
@@ -1082,7 +1082,7 @@ namespace SystemAdmin
                             }
                         }
                     }
-                    else if (1 == devInfoTmp.DeviceType)
+                    else if ((int)eSaDeviceKinds.Camera == devInfoTmp.DeviceType)
                     {	// Camera
                         camSetup = (PropCamera)devInfoTmp.UserSetupProperty;
                         if ((SADeviceProperty.CreateTypes.OnLine == camSetup.CreateType)
@@ -1130,7 +1130,7 @@ namespace SystemAdmin
                             for (int i = 0; i < nSize; i++)
                             {
                                 devInfoTmp = found[i];
-                                if (0 == devInfoTmp.DeviceType)
+                                if ((int)eSaDeviceKinds.Recorder == devInfoTmp.DeviceType)
                                 {
                                     recSetup = (PropRecorder)devInfoTmp.UserSetupProperty;
                                     // A recorder is marked only when the shared address is its
@@ -1181,7 +1181,7 @@ namespace SystemAdmin
             for (int i = 0; i < nCount; i++)
             {
                 // Is it camera?
-                if (1 != taretDeviceInfos[i].DeviceType)
+                if ((int)eSaDeviceKinds.Camera != taretDeviceInfos[i].DeviceType)
                 {
                     MainApp.MainForm.ProgressIncrementPercent(MainApp.DeviceControl.ProgressBarEachIncrementPercent);
                     continue;
@@ -1570,7 +1570,7 @@ namespace SystemAdmin
             #endregion
 
             #region Camera detail informations
-            else if (1 == targetDevInfo.DeviceType)
+            else if ((int)eSaDeviceKinds.Camera == targetDevInfo.DeviceType)
             {
                 // Cameras must answer ping first. Otherwise every entry at the address is marked
                 // Disabled and nothing else is read.
@@ -1611,7 +1611,7 @@ namespace SystemAdmin
             #endregion
 
             #region Decoder detail informations
-            else if (3 == targetDevInfo.DeviceType)
+            else if ((int)eSaDeviceKinds.Decoder == targetDevInfo.DeviceType)
             {
                 int nPingResult = icmp.Ping(targetDevInfo.IpAddrInfo.IpAddr);
                 if (!icmp.IsSuccess(nPingResult))
@@ -2330,7 +2330,7 @@ namespace SystemAdmin
             for (int i = 0; i < nCount; i++)
             {
                 devInfo = devInfos[i];
-                if (1 != devInfo.DeviceType)
+                if ((int)eSaDeviceKinds.Camera != devInfo.DeviceType)
                 {   // Camera Only
                     continue;
                 }
@@ -2589,7 +2589,7 @@ namespace SystemAdmin
 
                 for (nLoop = 0; nLoop < nTargetCount; nLoop++)
                 {
-                    if (1 == camTargets[nLoop].DeviceType)
+                    if ((int)eSaDeviceKinds.Camera == camTargets[nLoop].DeviceType)
                     {	// カメラ
                         camSetup = (PropCamera)camTargets[nLoop].UserSetupProperty;
 
@@ -2610,7 +2610,7 @@ namespace SystemAdmin
                         camSetup.UploadTargetFlag[16] = true;
                         camSetup.UploadTargetFlag[17] = true;
                     }
-                    else if (3 == camTargets[nLoop].DeviceType)
+                    else if ((int)eSaDeviceKinds.Decoder == camTargets[nLoop].DeviceType)
                     {	// デコーダ
                         decSetup = (PropDecoder)camTargets[nLoop].UserSetupProperty;
 
@@ -2673,7 +2673,7 @@ namespace SystemAdmin
             // recorders stay regardless of result.
             for (int k = camTargets.Count - 1; 0 <= k; k--)
             {
-                if ((1 == camTargets[k].DeviceType)
+                if (((int)eSaDeviceKinds.Camera == camTargets[k].DeviceType)
                     && !DeviceCtrl.IsSuccess(camTargets[k].Result))
                 {
                     camTargets.RemoveAt(k);
@@ -2714,7 +2714,7 @@ namespace SystemAdmin
                 List<Thread> uploadThreads = new List<Thread>();
                 for (nLoop = 0; nLoop < nTargetCount; nLoop++)
                 {
-                    if (0 == camTargets[nLoop].DeviceType) //Rec
+                    if ((int)eSaDeviceKinds.Recorder == camTargets[nLoop].DeviceType) //Rec
                     {
                         recSetup = (PropRecorder)camTargets[nLoop].UserSetupProperty;
                         // recチェック
@@ -2725,7 +2725,7 @@ namespace SystemAdmin
 
                         MainApp.DevicePropertyCtrl.CopyUserSetupProperty(recSetup);
                     }
-                    else if (1 == camTargets[nLoop].DeviceType)    //COM
+                    else if ((int)eSaDeviceKinds.Camera == camTargets[nLoop].DeviceType)    //COM
                     {
                         // 送信できなかったカメラは処理をとめる
                         if (!DeviceCtrl.IsSuccess(camTargets[nLoop].Result))
@@ -2742,7 +2742,7 @@ namespace SystemAdmin
 
                         MainApp.DevicePropertyCtrl.CopyUserSetupProperty(camSetup);
                     }
-                    else if (3 == camTargets[nLoop].DeviceType)
+                    else if ((int)eSaDeviceKinds.Decoder == camTargets[nLoop].DeviceType)
                     {   // デコーダ
                         if (!DeviceCtrl.IsSuccess(camTargets[nLoop].Result))
                         {
@@ -2806,7 +2806,7 @@ namespace SystemAdmin
             string strVerTmp = String.Empty;
             string strSnNoTmp = String.Empty;
 
-            if (0 == target.DeviceType)
+            if ((int)eSaDeviceKinds.Recorder == target.DeviceType)
             {	// rec
                 SARecControl recCtrl = new SARecControl();
                 target.Result = recCtrl.UploadProperty(target.IpAddrInfo.IpAddr,
@@ -2816,11 +2816,11 @@ namespace SystemAdmin
                                                         target.Password,
                                                         (PropRecorder)target.UserSetupProperty);
             }
-            else if (1 == target.DeviceType)
+            else if ((int)eSaDeviceKinds.Camera == target.DeviceType)
             {	// cam
                 target.Result = m_camCtrl.UploadProperty((PropCamera)target.UserSetupProperty, target.UserName, target.Password);
             }
-            else if (3 == target.DeviceType)
+            else if ((int)eSaDeviceKinds.Decoder == target.DeviceType)
             {	// decoder
                 PropDecoder propDecoder = (PropDecoder)target.UserSetupProperty;
                 DecoderControl decoderControl = new DecoderControl();
@@ -3007,7 +3007,7 @@ namespace SystemAdmin
                 if ((null != TargetDevInfoCollection[i])
                     && (AsynchronousState.SUCCESS == TargetDevInfoCollection[i].State))
                 {
-                    if (0 == TargetDevInfoCollection[i].DeviceType)
+                    if ((int)eSaDeviceKinds.Recorder == TargetDevInfoCollection[i].DeviceType)
                     {	// rec
                         recSet = (PropRecorder)TargetDevInfoCollection[i].DnloadDevProperty;
                         MainApp.DevicePropertyCtrl.CopyUserSetupProperty(recSet);
@@ -3041,7 +3041,7 @@ namespace SystemAdmin
                 if ((null != TargetDevInfoCollection[i]) &&
                     (AsynchronousState.SUCCESS == TargetDevInfoCollection[i].State))
                 {
-                    if (0 == TargetDevInfoCollection[i].DeviceType)
+                    if ((int)eSaDeviceKinds.Recorder == TargetDevInfoCollection[i].DeviceType)
                     {	// rec
                         recSet = (PropRecorder)TargetDevInfoCollection[i].DnloadDevProperty;
                         temp = recCtrl.UploadRecorderProperty(recSet.ModelNo,
@@ -3058,7 +3058,7 @@ namespace SystemAdmin
                             MainApp.ErrorInfo.Add((int)CommonDefine.eTaskTypes.UPLOAD, temp, TargetDevInfoCollection[i].IpAddrInfo.IpAddr);
                         }
 
-                        strKey = CreateAsyncStateKey(0,
+                        strKey = CreateAsyncStateKey((int)eSaDeviceKinds.Recorder,
                                                         TargetDevInfoCollection[i].IpAddrInfo,
                                                         recSet.ModelNo);
                         AddAsyncState(strKey, TargetDevInfoCollection[i]);
@@ -3170,7 +3170,7 @@ namespace SystemAdmin
                 state = AsynchronousState.FAULT;
             }
 
-            string strKey = CreateAsyncStateKey(0,
+            string strKey = CreateAsyncStateKey((int)eSaDeviceKinds.Recorder,
                                                         IpAddr,
                                                         nModelNo);
             MainApp.DeviceControl.SetAsyncUploadState(strKey, state, nRet);
@@ -3218,7 +3218,7 @@ namespace SystemAdmin
                 state = AsynchronousState.FAULT;
             }
 
-            string strKey = CreateAsyncStateKey(1,
+            string strKey = CreateAsyncStateKey((int)eSaDeviceKinds.Camera,
                                                     IpAddr,
                                                     nModelNo);
 
