@@ -496,7 +496,7 @@ namespace SystemAdmin
 
             if (TargetDevInfoCollection == null)
             {
-                MainApp.ErrorInfo.Add(7, 30002, 0);
+                MainApp.ErrorInfo.Add((int)CommonDefine.eTaskTypes.DOWNLOAD, 30002, 0);
                 if (CmnApp.EnableLogging)
                     CmnApp.AppLog.Write("Leave DownloadDeviceProperties. No download target.");
                 return false;
@@ -525,7 +525,7 @@ namespace SystemAdmin
                     continue;
                 }
 
-                if (devInfo.DeviceType == 0)
+                if (devInfo.DeviceType == (int)eSaDeviceKinds.Recorder)
                 {	// レコーダ
                     if (CmnApp.EnableLogging)
                         CmnApp.AppLog.Write("      DownloadDeviceProperties. Request rec download." + ConvertIp.ToString(devInfo.IpAddrInfo.IpAddr));
@@ -535,7 +535,7 @@ namespace SystemAdmin
                     {
                         if (CmnApp.EnableLogging)
                             CmnApp.AppLog.Write("      DownloadDeviceProperties. Request rec download. err completed." + ConvertIp.ToString(devInfo.IpAddrInfo.IpAddr));
-                        MainApp.ErrorInfo.Add(7, nRet, devInfo.IpAddrInfo.IpAddr, "");
+                        MainApp.ErrorInfo.Add((int)CommonDefine.eTaskTypes.DOWNLOAD, nRet, devInfo.IpAddrInfo.IpAddr, "");
                         continue;
                     }
                     else
@@ -549,7 +549,7 @@ namespace SystemAdmin
                         nDnloadRecCnt++;
                     }
                 }
-                else if (devInfo.DeviceType == 1)
+                else if (devInfo.DeviceType == (int)eSaDeviceKinds.Camera)
                 {	// カメラ
                     if (CmnApp.EnableLogging)
                         CmnApp.AppLog.Write("      DownloadDeviceProperties. Request cam download. " + ConvertIp.ToString(devInfo.IpAddrInfo.IpAddr));
@@ -558,7 +558,7 @@ namespace SystemAdmin
                     {
                         if (CmnApp.EnableLogging)
                             CmnApp.AppLog.Write("      DownloadDeviceProperties. Request cam download. err completed." + ConvertIp.ToString(devInfo.IpAddrInfo.IpAddr));
-                        MainApp.ErrorInfo.Add(7, nRet, devInfo.IpAddrInfo.IpAddr, "");
+                        MainApp.ErrorInfo.Add((int)CommonDefine.eTaskTypes.DOWNLOAD, nRet, devInfo.IpAddrInfo.IpAddr, "");
                         continue;
                     }
                     else
@@ -584,7 +584,7 @@ namespace SystemAdmin
                 }
                 if (!DeviceCtrl.IsSuccess(nRet))
                 {
-                    MainApp.ErrorInfo.Add(7, nRet);
+                    MainApp.ErrorInfo.Add((int)CommonDefine.eTaskTypes.DOWNLOAD, nRet);
                     return false;
                 }
             }
@@ -601,7 +601,7 @@ namespace SystemAdmin
                 }
                 if (nRet != 0)
                 {
-                    MainApp.ErrorInfo.Add(7, nRet);
+                    MainApp.ErrorInfo.Add((int)CommonDefine.eTaskTypes.DOWNLOAD, nRet);
                     return false;
                 }
             }
@@ -639,7 +639,7 @@ namespace SystemAdmin
                 throw new ArgumentNullException("propRecorder");
             }
 
-            string strKey = CreateAsyncStateKey(0/*rec*/, IpAddr, nModelNo);
+            string strKey = CreateAsyncStateKey((int)eSaDeviceKinds.Recorder, IpAddr, nModelNo);
             AsynchronousState stat;
             if (DeviceCtrl.IsSuccess(nRet))
             {
@@ -661,7 +661,7 @@ namespace SystemAdmin
                 // On failure the progress row and table entry are first set through
                 // CallbackChangedExecuteState, then overwritten below as a download FAULT under
                 // the same key.
-                TargetDeviceInfo tagDevInfo = new TargetDeviceInfo(eProgressDeviceStates.Error, nRet, 0/*rec*/, nModelNo, IpAddr.IpAddr, IpAddr.MacAddr);
+                TargetDeviceInfo tagDevInfo = new TargetDeviceInfo(eProgressDeviceStates.Error, nRet, (int)eSaDeviceKinds.Recorder, nModelNo, IpAddr.IpAddr, IpAddr.MacAddr);
                 CallbackChangedExecuteState(tagDevInfo);
                 stat = AsynchronousState.FAULT;
             }
@@ -728,7 +728,7 @@ namespace SystemAdmin
                 return;
             }
 
-            string strKey = CreateAsyncStateKey(1/*cam*/, IpAddr, nModelNo);
+            string strKey = CreateAsyncStateKey((int)eSaDeviceKinds.Camera, IpAddr, nModelNo);
             AsynchronousState stat;
 
             if (DeviceCtrl.IsSuccess(nRet))
@@ -747,7 +747,7 @@ namespace SystemAdmin
             }
             else
             {
-                TargetDeviceInfo tagDevInfo = new TargetDeviceInfo(eProgressDeviceStates.Error, nRet, 1/*cam*/, nModelNo, IpAddr.IpAddr, IpAddr.MacAddr);
+                TargetDeviceInfo tagDevInfo = new TargetDeviceInfo(eProgressDeviceStates.Error, nRet, (int)eSaDeviceKinds.Camera, nModelNo, IpAddr.IpAddr, IpAddr.MacAddr);
                 CallbackChangedExecuteState(tagDevInfo);
                 stat = AsynchronousState.FAULT;
             }
@@ -870,7 +870,7 @@ namespace SystemAdmin
                     }
 
                     #region This device is Recoder
-                    if (0 == paramDevicesArr[nLoop].DeviceType)
+                    if ((int)eSaDeviceKinds.Recorder == paramDevicesArr[nLoop].DeviceType)
                     {	// Recorder
                         recSetup = (PropRecorder)paramDevicesArr[nLoop].UserSetupProperty;
 
@@ -911,7 +911,7 @@ namespace SystemAdmin
                     }
                     #endregion
                     #region This device is Camera
-                    else if (1 == paramDevicesArr[nLoop].DeviceType)
+                    else if ((int)eSaDeviceKinds.Camera == paramDevicesArr[nLoop].DeviceType)
                     {	// Camera
                         camSetup = (PropCamera)paramDevicesArr[nLoop].UserSetupProperty;
 
@@ -919,17 +919,17 @@ namespace SystemAdmin
                             || (SADeviceProperty.DeviceStates.ProhibitionModel == camSetup.DeviceStatus))
                         {
                             List<PropCamera> cams = new List<PropCamera>();
-                            int tamMaxCamTmp = MainApp.DevicePropertyCtrl.GetDevicePropertyCount(eSaDeviceKinds.Camera);
-                            for (int j = 0; j < tamMaxCamTmp; j++)
+                            int nCamCount = MainApp.DevicePropertyCtrl.GetDevicePropertyCount(eSaDeviceKinds.Camera);
+                            for (int j = 0; j < nCamCount; j++)
                             {
                                 cams.Add((PropCamera)MainApp.DevicePropertyCtrl.GetDeviceProperty(eSaDeviceKinds.Camera, j));
                             }
                             List<PropCamera> foundCams = new List<PropCamera>();
-                            for (int j = 0; j < tamMaxCamTmp; j++)
+                            for (int j = 0; j < nCamCount; j++)
                             {
                                 camTmp = cams[j];
                                 if (camTmp.IpAddrInfo.IpAddr == camSetup.IpAddrInfo.IpAddr)
-                                {	// same subnet
+                                {	// same IP address
                                     if (SADeviceProperty.CreateTypes.OnLine == camTmp.CreateType)
                                     {
                                         if (!DeviceCtrl.IsSupportedModel(eSaDeviceKinds.Camera,
@@ -1045,7 +1045,7 @@ namespace SystemAdmin
                     {
                         continue;
                     }
-                    if (0 == devInfoTmp.DeviceType)
+                    if ((int)eSaDeviceKinds.Recorder == devInfoTmp.DeviceType)
                     {	// Recorder
                         recSetup = (PropRecorder)devInfoTmp.UserSetupProperty;
                         if (SADeviceProperty.CreateTypes.OnLine == recSetup.CreateType)
@@ -1082,7 +1082,7 @@ namespace SystemAdmin
                             }
                         }
                     }
-                    else if (1 == devInfoTmp.DeviceType)
+                    else if ((int)eSaDeviceKinds.Camera == devInfoTmp.DeviceType)
                     {	// Camera
                         camSetup = (PropCamera)devInfoTmp.UserSetupProperty;
                         if ((SADeviceProperty.CreateTypes.OnLine == camSetup.CreateType)
@@ -1130,7 +1130,7 @@ namespace SystemAdmin
                             for (int i = 0; i < nSize; i++)
                             {
                                 devInfoTmp = found[i];
-                                if (0 == devInfoTmp.DeviceType)
+                                if ((int)eSaDeviceKinds.Recorder == devInfoTmp.DeviceType)
                                 {
                                     recSetup = (PropRecorder)devInfoTmp.UserSetupProperty;
                                     // A recorder is marked only when the shared address is its
@@ -1162,7 +1162,7 @@ namespace SystemAdmin
                 // Any exception ends the whole pass with one error entry; changes already made to
                 // the store are kept.
                 SharedInstance.AppLog.Write(ex.ToString());
-                MainApp.ErrorInfo.Add(15, 30003);
+                MainApp.ErrorInfo.Add((int)CommonDefine.eTaskTypes.DOWNLOAD_HARDWARE_INFO, 30003);
             }
         }
 
@@ -1181,7 +1181,7 @@ namespace SystemAdmin
             for (int i = 0; i < nCount; i++)
             {
                 // Is it camera?
-                if (1 != taretDeviceInfos[i].DeviceType)
+                if ((int)eSaDeviceKinds.Camera != taretDeviceInfos[i].DeviceType)
                 {
                     MainApp.MainForm.ProgressIncrementPercent(MainApp.DeviceControl.ProgressBarEachIncrementPercent);
                     continue;
@@ -1288,7 +1288,7 @@ namespace SystemAdmin
                     {	// timeout
                         image = SystemAdmin.Properties.Resources.ThumbErrTimeout;
                     }
-                    else if (401 == nDetailErr)
+                    else if (HttpStatus.UNAUTHORIZED == nDetailErr)
                     {	// userアカウントエラー
                         image = SystemAdmin.Properties.Resources.ThumbErrUserAcct;
                     }
@@ -1325,10 +1325,10 @@ namespace SystemAdmin
                     continue;
                 }
                 // Invalid addresses are marked Disabled without being pinged.
-                int nRet = CheckParam.IpValid(defInfos[nLoop].IpAddrInfo.IpAddr, 0/*nIpMin*/, 0/*nName*/, 1/*nType*/);
+                int nRet = CheckParam.IpValid(defInfos[nLoop].IpAddrInfo.IpAddr, 0/*nSubnet*/, 0/*nGateway*/, 1/*nCheck: IP*/);
                 if (0 != nRet)
                 {	// 不正アドレスはpingできないのでステータスだけ設定
-                    if (0/*Recorder*/ == defInfos[nLoop].DeviceType)
+                    if ((int)eSaDeviceKinds.Recorder == defInfos[nLoop].DeviceType)
                     {
                         ((PropRecorder)defInfos[nLoop].UserSetupProperty).DeviceStatus = SADeviceProperty.DeviceStates.Disabled;
                     }
@@ -1362,7 +1362,7 @@ namespace SystemAdmin
                 {
                     continue;
                 }
-                if (0/*Recorder*/ == devInfo.DeviceType)
+                if ((int)eSaDeviceKinds.Recorder == devInfo.DeviceType)
                 {
                     recTmp = (PropRecorder)devInfo.UserSetupProperty;
                     // A result of 200 (answered) marks the device SUCCESS, anything else Disabled.
@@ -1410,7 +1410,7 @@ namespace SystemAdmin
 
             ProtocolIcmp icmp = new ProtocolIcmp();
             #region Recorder detail informations
-            if (0/*Recorder*/ == targetDevInfo.DeviceType)
+            if ((int)eSaDeviceKinds.Recorder == targetDevInfo.DeviceType)
             {
                 PropRecorder recSetup = (PropRecorder)targetDevInfo.UserSetupProperty;
 
@@ -1459,7 +1459,7 @@ namespace SystemAdmin
 
                             targetDevInfo.UserSetupProperty.DeviceStatus = SADeviceProperty.DeviceStates.Disabled;
                             MainApp.DevicePropertyCtrl.ApplyAllDeviceState(targetDevInfo.UserSetupProperty.SameSubnet.IpAddr, targetDevInfo.UserSetupProperty.DeviceStatus);
-                            MainApp.ErrorInfo.Add(15, targetDevInfo.Result, targetDevInfo.IpAddrInfo.IpAddr);
+                            MainApp.ErrorInfo.Add((int)CommonDefine.eTaskTypes.DOWNLOAD_HARDWARE_INFO, targetDevInfo.Result, targetDevInfo.IpAddrInfo.IpAddr);
 
                             m_threadSemaphore.Release();
                             return;
@@ -1563,14 +1563,14 @@ namespace SystemAdmin
                         {
                             recSetup.DeviceStatus = SADeviceProperty.DeviceStates.FILE_ERROR;
                         }
-                        MainApp.ErrorInfo.Add(15, targetDevInfo.Result, targetDevInfo.IpAddrInfo.IpAddr);
+                        MainApp.ErrorInfo.Add((int)CommonDefine.eTaskTypes.DOWNLOAD_HARDWARE_INFO, targetDevInfo.Result, targetDevInfo.IpAddrInfo.IpAddr);
                     }
                 }
             }
             #endregion
 
             #region Camera detail informations
-            else if (1 == targetDevInfo.DeviceType)
+            else if ((int)eSaDeviceKinds.Camera == targetDevInfo.DeviceType)
             {
                 // Cameras must answer ping first. Otherwise every entry at the address is marked
                 // Disabled and nothing else is read.
@@ -1578,7 +1578,7 @@ namespace SystemAdmin
                 if (!icmp.IsSuccess(nPingResult))
                 {
                     MainApp.DevicePropertyCtrl.ApplyAllDeviceState(targetDevInfo.IpAddrInfo.IpAddr, SADeviceProperty.DeviceStates.Disabled);
-                    MainApp.ErrorInfo.Add(15, targetDevInfo.Result, targetDevInfo.IpAddrInfo.IpAddr);
+                    MainApp.ErrorInfo.Add((int)CommonDefine.eTaskTypes.DOWNLOAD_HARDWARE_INFO, targetDevInfo.Result, targetDevInfo.IpAddrInfo.IpAddr);
                     m_threadSemaphore.Release();
                     return;
                 }
@@ -1611,13 +1611,13 @@ namespace SystemAdmin
             #endregion
 
             #region Decoder detail informations
-            else if (3 == targetDevInfo.DeviceType)
+            else if ((int)eSaDeviceKinds.Decoder == targetDevInfo.DeviceType)
             {
                 int nPingResult = icmp.Ping(targetDevInfo.IpAddrInfo.IpAddr);
                 if (!icmp.IsSuccess(nPingResult))
                 {
                     MainApp.DevicePropertyCtrl.ApplyAllDeviceState(targetDevInfo.IpAddrInfo.IpAddr, SADeviceProperty.DeviceStates.Disabled);
-                    MainApp.ErrorInfo.Add(15, targetDevInfo.Result, targetDevInfo.IpAddrInfo.IpAddr);
+                    MainApp.ErrorInfo.Add((int)CommonDefine.eTaskTypes.DOWNLOAD_HARDWARE_INFO, targetDevInfo.Result, targetDevInfo.IpAddrInfo.IpAddr);
                     m_threadSemaphore.Release();
                     return;
                 }
@@ -1737,7 +1737,7 @@ namespace SystemAdmin
             else
             {
                 int nDetailErr = DeviceCtrl.GetDllErrDetail(nRet);
-                if (401 == nDetailErr)
+                if (HttpStatus.UNAUTHORIZED == nDetailErr)
                 {	// userアカウントエラー
                     state = SADeviceProperty.DeviceStates.AUTH_ERROR;
                 }
@@ -1745,7 +1745,7 @@ namespace SystemAdmin
                 {
                     state = SADeviceProperty.DeviceStates.FILE_ERROR;
                 }
-                MainApp.ErrorInfo.Add(15, nRet, propCam.IpAddrInfo.IpAddr);
+                MainApp.ErrorInfo.Add((int)CommonDefine.eTaskTypes.DOWNLOAD_HARDWARE_INFO, nRet, propCam.IpAddrInfo.IpAddr);
                 nRet = 30000;
             }
 
@@ -1851,7 +1851,7 @@ namespace SystemAdmin
             else
             {
                 int nDetailErr = DeviceCtrl.GetDllErrDetail(nRet);
-                if (401 == nDetailErr)
+                if (HttpStatus.UNAUTHORIZED == nDetailErr)
                 {	// userアカウントエラー
                     state = SADeviceProperty.DeviceStates.AUTH_ERROR;
                 }
@@ -1859,7 +1859,7 @@ namespace SystemAdmin
                 {
                     state = SADeviceProperty.DeviceStates.FILE_ERROR;
                 }
-                MainApp.ErrorInfo.Add(15, nRet, propCam.IpAddrInfo.IpAddr);
+                MainApp.ErrorInfo.Add((int)CommonDefine.eTaskTypes.DOWNLOAD_HARDWARE_INFO, nRet, propCam.IpAddrInfo.IpAddr);
                 nRet = 30000;
             }
             // For encoders, version, name and status are copied to every encoder-model entry at
@@ -1981,7 +1981,7 @@ namespace SystemAdmin
             else
             {
                 state = SADeviceProperty.DeviceStates.FILE_ERROR;
-                MainApp.ErrorInfo.Add(15, nRet, propCam.IpAddrInfo.IpAddr);
+                MainApp.ErrorInfo.Add((int)CommonDefine.eTaskTypes.DOWNLOAD_HARDWARE_INFO, nRet, propCam.IpAddrInfo.IpAddr);
                 nRet = 30000;
             }
             // For encoders, the serial number and status go to every encoder-model entry at the
@@ -2098,9 +2098,9 @@ namespace SystemAdmin
 
             // Models 12–15 pass a 1-based selector: 12 gives 1, 15 gives 4. Model 16 falls to the
             // last branch.
-            if ((12 <= nModel) && (15 >= nModel))
+            if (((int)ModelCamera.NT304_V1 <= nModel) && ((int)ModelCamera.NT304_V4 >= nModel))
             {
-                int nCamSelectMemu = nModel - 12 + 1;
+                int nCamSelectMemu = nModel - (int)ModelCamera.NT304_V1 + 1;
                 nRet = this.m_ThumbnailCamCtrl.GetSnapshotCameraImage(IpAddr,
                                                                         strUser,
                                                                         strPass,
@@ -2109,7 +2109,7 @@ namespace SystemAdmin
                                                                         imageQuality,
                                                                         ref bmp);
             }
-            else if ((17 <= nModel) && (20 >= nModel))
+            else if (((int)ModelCamera.NT314_V1 <= nModel) && ((int)ModelCamera.NT314_V4 >= nModel))
             {
                 nRet = this.m_ThumbnailCamCtrl.GetSnapshotCameraImage(IpAddr,
                                                                         strUser,
@@ -2169,7 +2169,7 @@ namespace SystemAdmin
                 nTmpRet = recCtrl.DownloadRecorderStructure(targetInfo.ModelNo, targetInfo.IpAddrInfo, targetInfo.UserName, targetInfo.Password, ref recStructTmp);
                 if (!DeviceCtrl.IsSuccess(nTmpRet))
                 {
-                    MainApp.ErrorInfo.Add(7, nTmpRet, targetInfo.IpAddrInfo.IpAddr);
+                    MainApp.ErrorInfo.Add((int)CommonDefine.eTaskTypes.DOWNLOAD, nTmpRet, targetInfo.IpAddrInfo.IpAddr);
                     continue;
                 }
 
@@ -2241,7 +2241,7 @@ namespace SystemAdmin
             // address, and the first entry wins.
             for (nLoop = 0; nLoop < nTargetCount; nLoop++)
             {
-                if (oldDevInfos[nLoop].DeviceType == 0)
+                if (oldDevInfos[nLoop].DeviceType == (int)eSaDeviceKinds.Recorder)
                 {   //rec
                     propRcd = (PropRecorder)oldDevInfos[nLoop].UserSetupProperty;
                     nKeyIpAddr = propRcd.SameSubnet.IpAddr;
@@ -2280,7 +2280,7 @@ namespace SystemAdmin
                     continue;
                 }
                 SADeviceProperty.DeviceStates state = SADeviceProperty.DeviceStates.Disabled;
-                if (tmpDevInfo.DeviceType == 0)
+                if (tmpDevInfo.DeviceType == (int)eSaDeviceKinds.Recorder)
                 {
                     propRcd = (PropRecorder)pingDistinctDevInfos[nLoop].UserSetupProperty;
                     if (SADeviceProperty.DeviceStates.SUCCESS == propRcd.DeviceStatus)
@@ -2330,7 +2330,7 @@ namespace SystemAdmin
             for (int i = 0; i < nCount; i++)
             {
                 devInfo = devInfos[i];
-                if (1 != devInfo.DeviceType)
+                if ((int)eSaDeviceKinds.Camera != devInfo.DeviceType)
                 {   // Camera Only
                     continue;
                 }
@@ -2403,7 +2403,7 @@ namespace SystemAdmin
                 {
                     continue;
                 }
-                if (0/*Rec*/ == devInfo.DeviceType)
+                if ((int)eSaDeviceKinds.Recorder == devInfo.DeviceType)
                 {
                     recSetupPro = (PropRecorder)devInfo.DnloadDevProperty;
                     // Only SUCCESS or Default properties are saved. Conversion failures are
@@ -2414,7 +2414,7 @@ namespace SystemAdmin
                         continue;
                     }
                     strSavePath = CreatePropertySaveFileName(strLogSavePath,
-                                                            0/*Rec*/,
+                                                            (int)eSaDeviceKinds.Recorder,
                                                             recSetupPro.ModelNo,
                                                             recSetupPro.SameSubnet.IpAddr,
                                                             recSetupPro.Version,
@@ -2423,7 +2423,7 @@ namespace SystemAdmin
                     nRet = fileFormat.ConvertRecSetupFile(recSetupPro, strSavePath);
                     if (nRet != 0)
                     {
-                        MainApp.ErrorInfo.Add(12, nRet, recSetupPro.SameSubnet.IpAddr);
+                        MainApp.ErrorInfo.Add((int)CommonDefine.eTaskTypes.SAVE_DOWNLOAD_PROPERTY, nRet, recSetupPro.SameSubnet.IpAddr);
                     }
                 }
                 else
@@ -2436,7 +2436,7 @@ namespace SystemAdmin
                     }
 
                     strSavePath = CreatePropertySaveFileName(strLogSavePath,
-                                                                1/*Cam*/,
+                                                                (int)eSaDeviceKinds.Camera,
                                                                 camSetupPro.ModelNo,
                                                                 camSetupPro.IpAddrInfo.IpAddr,
                                                                 camSetupPro.Version,
@@ -2445,7 +2445,7 @@ namespace SystemAdmin
                     nRet = fileFormat.ConvertCamSetupFile(camSetupPro, strSavePath);
                     if (nRet != 0)
                     {
-                        MainApp.ErrorInfo.Add(12, nRet, camSetupPro.IpAddrInfo.IpAddr);
+                        MainApp.ErrorInfo.Add((int)CommonDefine.eTaskTypes.SAVE_DOWNLOAD_PROPERTY, nRet, camSetupPro.IpAddrInfo.IpAddr);
                     }
                 }
                 MainApp.MainForm.SetProgressBarPos(MainApp.MainForm.GetProgressBarPos() + MainApp.DeviceControl.ProgressBarEachIncrementPercent);
@@ -2467,7 +2467,7 @@ namespace SystemAdmin
             string strModelName;
             string strExtention;
 
-            if (0/*Rec*/ == nDeviceType)
+            if ((int)eSaDeviceKinds.Recorder == nDeviceType)
             {
                 strModelName = SharedInstance.GetModelName(eSaDeviceKinds.Recorder, nModelNo);
                 strExtention = "xml";
@@ -2545,7 +2545,7 @@ namespace SystemAdmin
             List<DeviceInfo> camTargets = new List<DeviceInfo>();
             for (nLoop = 0; nLoop < nTargetCount; nLoop++)
             {
-                if (targetUploadDevices[nLoop].DeviceType != 0)
+                if (targetUploadDevices[nLoop].DeviceType != (int)eSaDeviceKinds.Recorder)
                 {
                     camTargets.Add(targetUploadDevices[nLoop]);
                 }
@@ -2589,7 +2589,7 @@ namespace SystemAdmin
 
                 for (nLoop = 0; nLoop < nTargetCount; nLoop++)
                 {
-                    if (1 == camTargets[nLoop].DeviceType)
+                    if ((int)eSaDeviceKinds.Camera == camTargets[nLoop].DeviceType)
                     {	// カメラ
                         camSetup = (PropCamera)camTargets[nLoop].UserSetupProperty;
 
@@ -2610,7 +2610,7 @@ namespace SystemAdmin
                         camSetup.UploadTargetFlag[16] = true;
                         camSetup.UploadTargetFlag[17] = true;
                     }
-                    else if (3 == camTargets[nLoop].DeviceType)
+                    else if ((int)eSaDeviceKinds.Decoder == camTargets[nLoop].DeviceType)
                     {	// デコーダ
                         decSetup = (PropDecoder)camTargets[nLoop].UserSetupProperty;
 
@@ -2673,7 +2673,7 @@ namespace SystemAdmin
             // recorders stay regardless of result.
             for (int k = camTargets.Count - 1; 0 <= k; k--)
             {
-                if ((1 == camTargets[k].DeviceType)
+                if (((int)eSaDeviceKinds.Camera == camTargets[k].DeviceType)
                     && !DeviceCtrl.IsSuccess(camTargets[k].Result))
                 {
                     camTargets.RemoveAt(k);
@@ -2714,7 +2714,7 @@ namespace SystemAdmin
                 List<Thread> uploadThreads = new List<Thread>();
                 for (nLoop = 0; nLoop < nTargetCount; nLoop++)
                 {
-                    if (0 == camTargets[nLoop].DeviceType) //Rec
+                    if ((int)eSaDeviceKinds.Recorder == camTargets[nLoop].DeviceType) //Rec
                     {
                         recSetup = (PropRecorder)camTargets[nLoop].UserSetupProperty;
                         // recチェック
@@ -2725,7 +2725,7 @@ namespace SystemAdmin
 
                         MainApp.DevicePropertyCtrl.CopyUserSetupProperty(recSetup);
                     }
-                    else if (1 == camTargets[nLoop].DeviceType)    //COM
+                    else if ((int)eSaDeviceKinds.Camera == camTargets[nLoop].DeviceType)    //COM
                     {
                         // 送信できなかったカメラは処理をとめる
                         if (!DeviceCtrl.IsSuccess(camTargets[nLoop].Result))
@@ -2742,7 +2742,7 @@ namespace SystemAdmin
 
                         MainApp.DevicePropertyCtrl.CopyUserSetupProperty(camSetup);
                     }
-                    else if (3 == camTargets[nLoop].DeviceType)
+                    else if ((int)eSaDeviceKinds.Decoder == camTargets[nLoop].DeviceType)
                     {   // デコーダ
                         if (!DeviceCtrl.IsSuccess(camTargets[nLoop].Result))
                         {
@@ -2806,7 +2806,7 @@ namespace SystemAdmin
             string strVerTmp = String.Empty;
             string strSnNoTmp = String.Empty;
 
-            if (0 == target.DeviceType)
+            if ((int)eSaDeviceKinds.Recorder == target.DeviceType)
             {	// rec
                 SARecControl recCtrl = new SARecControl();
                 target.Result = recCtrl.UploadProperty(target.IpAddrInfo.IpAddr,
@@ -2816,11 +2816,11 @@ namespace SystemAdmin
                                                         target.Password,
                                                         (PropRecorder)target.UserSetupProperty);
             }
-            else if (1 == target.DeviceType)
+            else if ((int)eSaDeviceKinds.Camera == target.DeviceType)
             {	// cam
                 target.Result = m_camCtrl.UploadProperty((PropCamera)target.UserSetupProperty, target.UserName, target.Password);
             }
-            else if (3 == target.DeviceType)
+            else if ((int)eSaDeviceKinds.Decoder == target.DeviceType)
             {	// decoder
                 PropDecoder propDecoder = (PropDecoder)target.UserSetupProperty;
                 DecoderControl decoderControl = new DecoderControl();
@@ -2891,7 +2891,7 @@ namespace SystemAdmin
             nSentPktCount = nSentCamQntRecCount = 0;
             DeviceInfo targetInfo = null;
 
-            if (0 == nDeviceType)
+            if ((int)eSaDeviceKinds.Recorder == nDeviceType)
             {
                 recCtrl = new SARecControl();
                 PropRecorder recSetup = (PropRecorder)devProperty;
@@ -2906,7 +2906,7 @@ namespace SystemAdmin
                                                             recSetup);
                     if (!DeviceCtrl.IsSuccess(temp))
                     {
-                        MainApp.ErrorInfo.Add(6, temp, targetInfo.IpAddrInfo.IpAddr);
+                        MainApp.ErrorInfo.Add((int)CommonDefine.eTaskTypes.UPLOAD, temp, targetInfo.IpAddrInfo.IpAddr);
                         continue;
                     }
                     strKey = CreateAsyncStateKey(targetInfo.DeviceType, targetInfo.IpAddrInfo, targetInfo.ModelNo);
@@ -2928,7 +2928,7 @@ namespace SystemAdmin
                                                         camSetup);
                     if (temp != 0)
                     {
-                        MainApp.ErrorInfo.Add(6, temp, targetInfo.IpAddrInfo.IpAddr);
+                        MainApp.ErrorInfo.Add((int)CommonDefine.eTaskTypes.UPLOAD, temp, targetInfo.IpAddrInfo.IpAddr);
                         continue;
                     }
                     else
@@ -2949,7 +2949,7 @@ namespace SystemAdmin
                 temp = recCtrl.StartUploadRecorderProperty(new CallBackRec(UploadPropertiesCallbackRec), 1, 0);
                 if (!DeviceCtrl.IsSuccess(temp))
                 {
-                    MainApp.ErrorInfo.Add(6, temp);
+                    MainApp.ErrorInfo.Add((int)CommonDefine.eTaskTypes.UPLOAD, temp);
                 }
             }
             if (0 < nSentCamQntRecCount)
@@ -2957,7 +2957,7 @@ namespace SystemAdmin
                 temp = camCtrl.StartUploadCameraProperty(new CallBackCam(UploadPropertiesCallbackCam), 1, (SARecControl)null);
                 if (!DeviceCtrl.IsSuccess(temp))
                 {
-                    MainApp.ErrorInfo.Add(6, temp);
+                    MainApp.ErrorInfo.Add((int)CommonDefine.eTaskTypes.UPLOAD, temp);
                 }
             }
 
@@ -3007,7 +3007,7 @@ namespace SystemAdmin
                 if ((null != TargetDevInfoCollection[i])
                     && (AsynchronousState.SUCCESS == TargetDevInfoCollection[i].State))
                 {
-                    if (0 == TargetDevInfoCollection[i].DeviceType)
+                    if ((int)eSaDeviceKinds.Recorder == TargetDevInfoCollection[i].DeviceType)
                     {	// rec
                         recSet = (PropRecorder)TargetDevInfoCollection[i].DnloadDevProperty;
                         MainApp.DevicePropertyCtrl.CopyUserSetupProperty(recSet);
@@ -3041,7 +3041,7 @@ namespace SystemAdmin
                 if ((null != TargetDevInfoCollection[i]) &&
                     (AsynchronousState.SUCCESS == TargetDevInfoCollection[i].State))
                 {
-                    if (0 == TargetDevInfoCollection[i].DeviceType)
+                    if ((int)eSaDeviceKinds.Recorder == TargetDevInfoCollection[i].DeviceType)
                     {	// rec
                         recSet = (PropRecorder)TargetDevInfoCollection[i].DnloadDevProperty;
                         temp = recCtrl.UploadRecorderProperty(recSet.ModelNo,
@@ -3055,10 +3055,10 @@ namespace SystemAdmin
                         }
                         else
                         {
-                            MainApp.ErrorInfo.Add(6, temp, TargetDevInfoCollection[i].IpAddrInfo.IpAddr);
+                            MainApp.ErrorInfo.Add((int)CommonDefine.eTaskTypes.UPLOAD, temp, TargetDevInfoCollection[i].IpAddrInfo.IpAddr);
                         }
 
-                        strKey = CreateAsyncStateKey(0,
+                        strKey = CreateAsyncStateKey((int)eSaDeviceKinds.Recorder,
                                                         TargetDevInfoCollection[i].IpAddrInfo,
                                                         recSet.ModelNo);
                         AddAsyncState(strKey, TargetDevInfoCollection[i]);
@@ -3086,7 +3086,7 @@ namespace SystemAdmin
                         }
                         else
                         {
-                            MainApp.ErrorInfo.Add(6, temp, camSet.IpAddrInfo.IpAddr);
+                            MainApp.ErrorInfo.Add((int)CommonDefine.eTaskTypes.UPLOAD, temp, camSet.IpAddrInfo.IpAddr);
                         }
 
                         // Type 0 here yields the same key CallbackChangedExecuteState rebuilds.
@@ -3111,7 +3111,7 @@ namespace SystemAdmin
                                                             nDo3Port);
                 if (!DeviceCtrl.IsSuccess(temp))
                 {
-                    MainApp.ErrorInfo.Add(6, temp);
+                    MainApp.ErrorInfo.Add((int)CommonDefine.eTaskTypes.UPLOAD, temp);
                     return false;
                 }
             }
@@ -3123,7 +3123,7 @@ namespace SystemAdmin
                                                             (SARecControl)null);
                 if (temp != 0)
                 {
-                    MainApp.ErrorInfo.Add(6, temp);
+                    MainApp.ErrorInfo.Add((int)CommonDefine.eTaskTypes.UPLOAD, temp);
                     return false;
                 }
             }
@@ -3170,7 +3170,7 @@ namespace SystemAdmin
                 state = AsynchronousState.FAULT;
             }
 
-            string strKey = CreateAsyncStateKey(0,
+            string strKey = CreateAsyncStateKey((int)eSaDeviceKinds.Recorder,
                                                         IpAddr,
                                                         nModelNo);
             MainApp.DeviceControl.SetAsyncUploadState(strKey, state, nRet);
@@ -3218,7 +3218,7 @@ namespace SystemAdmin
                 state = AsynchronousState.FAULT;
             }
 
-            string strKey = CreateAsyncStateKey(1,
+            string strKey = CreateAsyncStateKey((int)eSaDeviceKinds.Camera,
                                                     IpAddr,
                                                     nModelNo);
 
@@ -3375,7 +3375,7 @@ namespace SystemAdmin
                 {	// timeout
                     image = SystemAdmin.Properties.Resources.ThumbErrTimeout;
                 }
-                else if (401 == nDetailErr)
+                else if (HttpStatus.UNAUTHORIZED == nDetailErr)
                 {	// userアカウントエラー
                     image = SystemAdmin.Properties.Resources.ThumbErrUserAcct;
                 }
@@ -3568,7 +3568,7 @@ namespace SystemAdmin
                         new BootpRecorder.DelegateCallbackChangeIpFunc(CallbackChangeRecIP));
                 if (!MainApp.DeviceControl.RecBootP.IsSuccess(nRet))
                 {
-                    MainApp.ErrorInfo.Add(10, nRet);
+                    MainApp.ErrorInfo.Add((int)CommonDefine.eTaskTypes.CHANGE_IP, nRet);
                 }
             }
 
@@ -3578,7 +3578,7 @@ namespace SystemAdmin
                         new BootpCamera.DelegateCallbackChangeIpFunc(CallbackChangeCamIP));
                 if (!MainApp.DeviceControl.CamBootP.IsSuccess(nRet))
                 {
-                    MainApp.ErrorInfo.Add(10, nRet);
+                    MainApp.ErrorInfo.Add((int)CommonDefine.eTaskTypes.CHANGE_IP, nRet);
                 }
             }
 
@@ -3617,14 +3617,14 @@ namespace SystemAdmin
                 nAsyncState = 2;
                 if (null != pMacAddr)
                 {
-                    MainApp.ErrorInfo.Add(10,
+                    MainApp.ErrorInfo.Add((int)CommonDefine.eTaskTypes.CHANGE_IP,
                                             nRet,
                                             0/*IP*/,
                                             MainApp.DevicePropertyCtrl.ConvertMacString(pMacAddr));
                 }
                 else
                 {
-                    MainApp.ErrorInfo.Add(10,
+                    MainApp.ErrorInfo.Add((int)CommonDefine.eTaskTypes.CHANGE_IP,
                                             nRet,
                                             0/*IP*/);
                 }
@@ -3660,14 +3660,14 @@ namespace SystemAdmin
                 nAsyncState = 2;
                 if (null != pMacAddr)
                 {
-                    MainApp.ErrorInfo.Add(10,
+                    MainApp.ErrorInfo.Add((int)CommonDefine.eTaskTypes.CHANGE_IP,
                                             nRet,
                                             0/*IP*/,
                                             MainApp.DevicePropertyCtrl.ConvertMacString(pMacAddr));
                 }
                 else
                 {
-                    MainApp.ErrorInfo.Add(10,
+                    MainApp.ErrorInfo.Add((int)CommonDefine.eTaskTypes.CHANGE_IP,
                                             nRet,
                                             0/*IP*/);
                 }
