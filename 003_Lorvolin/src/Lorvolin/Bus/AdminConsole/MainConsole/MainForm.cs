@@ -269,10 +269,9 @@ namespace Lorvolin.Bus.AdminConsole.MainConsole
         /// <param name="e"></param>
         private void ExeButtons_Clicked(object sender, EventArgs e)
         {
-            // The variable names are swapped, but each value is restored to the same property it
-            // was read from. The position survives hiding the form.
-            int topKeep = this.Left;
-            int leftKeep = this.Top;
+            // Keep the position so that it survives hiding the form.
+            int leftKeep = this.Left;
+            int topKeep = this.Top;
             this.Visible = false;
             Application.DoEvents();
             
@@ -295,8 +294,8 @@ namespace Lorvolin.Bus.AdminConsole.MainConsole
                 m_selectPropForm = new SelectPropForm(targetLaunchExe, _selectPropCountry);
                 m_selectPropForm.ShowDialog();
             }
-            this.Left = topKeep;
-            this.Top = leftKeep;
+            this.Left = leftKeep;
+            this.Top = topKeep;
             this.Visible = true;
         }
 
