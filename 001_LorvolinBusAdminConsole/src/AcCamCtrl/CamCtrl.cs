@@ -74,7 +74,7 @@ namespace Lorvolin.Bus.AdminConsole.AcCamCtrl
                 {
                     String strReply = Encoding.UTF8.GetString(bytesReplyPadding);
                     String strTemp = string.Empty;
-                    String strPass = string.Empty;
+                    String strAuthMethod = string.Empty;
                     String strIndex = AUTH_TYPE;
                     strTemp = GetKeywordString2(strIndex, strReply);
                     // An auth type of "0" means no password protection, so the service user must
@@ -91,15 +91,15 @@ namespace Lorvolin.Bus.AdminConsole.AcCamCtrl
                     }
 
                     strIndex = AUTH_METHOD;
-                    strPass = GetKeywordString2(strIndex, strReply);
+                    strAuthMethod = GetKeywordString2(strIndex, strReply);
                     // An auth method of "2", or no method entry at all, means digest rather than
                     // Basic. That choice is passed to the firmware post later.
-                    if (strPass == "2")
+                    if (strAuthMethod == "2")
                     {
                         bAuthBasic = false;
                         nFlg--;
                     }
-                    else if (strPass == string.Empty)
+                    else if (strAuthMethod == string.Empty)
                     {
                         bAuthBasic = false;
                         nFlg--;
@@ -141,22 +141,22 @@ namespace Lorvolin.Bus.AdminConsole.AcCamCtrl
                     {
                         bFlgPass = true;
                         bAuthBasic = true;
-                        String nResult = string.Empty;
-                        String bResult = string.Empty;
+                        String strAuthType = string.Empty;
+                        String strAuthMethod = string.Empty;
                         String strIndex = REGUSER_AUTH_TYPE;
-                        nResult = GetKeywordString(strIndex, httpGetResult);
+                        strAuthType = GetKeywordString(strIndex, httpGetResult);
                         // The reg_user reply may pad values with spaces, so they are stripped
                         // before comparing with "1" and "2".
-                        nResult = nResult.Replace(" ", "");
-                        if (nResult != "1")
+                        strAuthType = strAuthType.Replace(" ", "");
+                        if (strAuthType != "1")
                         {
                             bFlgPass = false;
                         }
 
                         strIndex = REGUSER_AUTH_METHOD;
-                        bResult = GetKeywordString(strIndex, httpGetResult);
-                        bResult = bResult.Replace(" ", "");
-                        if (bResult == "2" || bResult == string.Empty)
+                        strAuthMethod = GetKeywordString(strIndex, httpGetResult);
+                        strAuthMethod = strAuthMethod.Replace(" ", "");
+                        if (strAuthMethod == "2" || strAuthMethod == string.Empty)
                         {
                             bAuthBasic = false;
                         }
