@@ -75,8 +75,7 @@ namespace Lorvolin.Bus.AdminConsole.AcCamCtrl
                     String strReply = Encoding.UTF8.GetString(bytesReplyPadding);
                     String strTemp = string.Empty;
                     String strAuthMethod = string.Empty;
-                    String strIndex = AUTH_TYPE;
-                    strTemp = GetKeywordString2(strIndex, strReply);
+                    strTemp = GetKeywordString2(AUTH_TYPE, strReply);
                     // An auth type of "0" means no password protection, so the service user must
                     // be enabled. Types "0" and "1" both set the counter to 1 before the method
                     // check lowers it.
@@ -90,8 +89,7 @@ namespace Lorvolin.Bus.AdminConsole.AcCamCtrl
                         nFlg = (strTemp == "1") ? 1 : nFlg;
                     }
 
-                    strIndex = AUTH_METHOD;
-                    strAuthMethod = GetKeywordString2(strIndex, strReply);
+                    strAuthMethod = GetKeywordString2(AUTH_METHOD, strReply);
                     // An auth method of "2", or no method entry at all, means digest rather than
                     // Basic. That choice is passed to the firmware post later.
                     if (strAuthMethod == "2")
@@ -123,10 +121,8 @@ namespace Lorvolin.Bus.AdminConsole.AcCamCtrl
                     String httpGetResult = string.Empty;
 
                     String mUriPostData = string.Empty;
-                    ProtocolHttp ret = stdProtHttpCommon;
-                    retValue = ret.HttpPost("/cgi-bin/reg_user", "application/x-www-form-urlencoded", mUriPostData, ref retHttpState, ref httpGetResult, bHttps);
-                    ProtocolHttp stdHttpCommon = stdProtHttpCommon;
-                    if (stdHttpCommon.IsSuccess(retValue) == false)
+                    retValue = stdProtHttpCommon.HttpPost("/cgi-bin/reg_user", "application/x-www-form-urlencoded", mUriPostData, ref retHttpState, ref httpGetResult, bHttps);
+                    if (stdProtHttpCommon.IsSuccess(retValue) == false)
                     {
                         // As with the settings query, a 404 from reg_user does not stop the
                         // update. It assumes no password and no Basic auth.
@@ -143,8 +139,7 @@ namespace Lorvolin.Bus.AdminConsole.AcCamCtrl
                         bAuthBasic = true;
                         String strAuthType = string.Empty;
                         String strAuthMethod = string.Empty;
-                        String strIndex = REGUSER_AUTH_TYPE;
-                        strAuthType = GetKeywordString(strIndex, httpGetResult);
+                        strAuthType = GetKeywordString(REGUSER_AUTH_TYPE, httpGetResult);
                         // The reg_user reply may pad values with spaces, so they are stripped
                         // before comparing with "1" and "2".
                         strAuthType = strAuthType.Replace(" ", "");
@@ -153,8 +148,7 @@ namespace Lorvolin.Bus.AdminConsole.AcCamCtrl
                             bFlgPass = false;
                         }
 
-                        strIndex = REGUSER_AUTH_METHOD;
-                        strAuthMethod = GetKeywordString(strIndex, httpGetResult);
+                        strAuthMethod = GetKeywordString(REGUSER_AUTH_METHOD, httpGetResult);
                         strAuthMethod = strAuthMethod.Replace(" ", "");
                         if (strAuthMethod == "2" || strAuthMethod == string.Empty)
                         {
@@ -174,8 +168,7 @@ namespace Lorvolin.Bus.AdminConsole.AcCamCtrl
                     int retHttpStateLog = -1;
                     String httpGetResultLog = string.Empty;
                     String mUriPostDataLog = "user=1";
-                    ProtocolHttp retLog = stdProtHttpCommon;
-                    retValue = retLog.HttpPost("/cgi-bin/reg_user", "application/x-www-form-urlencoded", mUriPostDataLog, ref retHttpStateLog, ref httpGetResultLog, bHttps);
+                    retValue = stdProtHttpCommon.HttpPost("/cgi-bin/reg_user", "application/x-www-form-urlencoded", mUriPostDataLog, ref retHttpStateLog, ref httpGetResultLog, bHttps);
                     // The reply to the enabling post is not inspected. The method goes on to the
                     // upload whether or not the camera accepted it.
                     retValue = MakeDllRetCode(5000, 5000); //OK
@@ -186,8 +179,7 @@ namespace Lorvolin.Bus.AdminConsole.AcCamCtrl
                     CamCtrl.GetInfo(iPAddr, nHttpPortNo, strUserName, strPassword, modelName, ref stGetInfo, bHttps);
                 }
 
-                DateTime time0 = DateTime.Now;
-                DateTime beginSend = time0;
+                DateTime beginSend = DateTime.Now;
                 ProtocolHttp stdProtHttpFimUp = new ProtocolHttp(iPAddr, nHttpPortNo, strUserName, strPassword);
 
                 stdProtHttpCommon = stdProtHttpFimUp;
@@ -216,12 +208,10 @@ namespace Lorvolin.Bus.AdminConsole.AcCamCtrl
 
                 AcCommon.SharedInstance.AppLog.Write(string.Format("IP:{0} before /cgi-bin/upload.", ipStrKmsInstall));
 
-                ProtocolHttp retFirmUp = stdProtHttpCommon;
                 // bAuthBasic chooses between Basic and digest for the upload, as found from the
                 // settings or reg_user reply above.
-                retValue = retFirmUp.HttpPostFirmUp("/cgi-bin/upload", contents.AsReadOnly(), strExtentionFile, ref retHttpStateFirmUp, ref httpGetResultFirmUp, bAuthBasic);
-                ProtocolHttp stdHttpFirmUp = stdProtHttpCommon;
-                if (stdHttpFirmUp.IsSuccess(retValue) == false)
+                retValue = stdProtHttpCommon.HttpPostFirmUp("/cgi-bin/upload", contents.AsReadOnly(), strExtentionFile, ref retHttpStateFirmUp, ref httpGetResultFirmUp, bAuthBasic);
+                if (stdProtHttpCommon.IsSuccess(retValue) == false)
                 {
                     AcCommon.SharedInstance.AppLog.Write(string.Format("CGI Err: Uri:{0:s} cgi:{1:s} httpState:{2:d} httpRes:{3:s} .NetErrText{4:s}", stdProtHttpCommon.UriText, "upload", retHttpStateFirmUp, httpGetResultFirmUp, stdProtHttpCommon.LastOsError));
                     // The error code carries the HTTP state of the upload. The catch below turns
@@ -331,8 +321,7 @@ namespace Lorvolin.Bus.AdminConsole.AcCamCtrl
                 int retHttpState = -1;
                 String httpGetResult = string.Empty;
 
-                DateTime time0 = DateTime.Now;
-                DateTime beginSend = time0;
+                DateTime beginSend = DateTime.Now;
 
                 ProtocolHttp stdHttpInstall = new ProtocolHttp(iPAddr, nHttpPortNo, strUserName, strPassword);
 
@@ -358,15 +347,13 @@ namespace Lorvolin.Bus.AdminConsole.AcCamCtrl
                 string ipStrKmsInstall = AcCommon.ConvertIp.ToString(iPAddr.GetAddressBytes());
                 AcCommon.SharedInstance.AppLog.Write(string.Format("IP:{0} before /cgi-bin/adam.cgi?methodName=installApplication&applicationPackage=", ipStrKmsInstall));
 
-                ProtocolHttp retInstall = stdProtHttpCommon;
                 // Unlike the firmware path, this post always uses the default auth and never
                 // enables a service user.
-                retValue = retInstall.HttpPost("/cgi-bin/adam_install.cgi", contents.AsReadOnly(), strExtentionFile, ref retHttpState, ref httpGetResult);
+                retValue = stdProtHttpCommon.HttpPost("/cgi-bin/adam_install.cgi", contents.AsReadOnly(), strExtentionFile, ref retHttpState, ref httpGetResult);
 
-                ProtocolHttp stdHttpCommon = stdProtHttpCommon;
                 // In this variant an HTTP 500 reply to the install post is not treated as an
                 // error. The method continues to the restart wait as if the package was accepted.
-                if (stdHttpCommon.IsSuccess(retValue) == false && retValue != 500)
+                if (stdProtHttpCommon.IsSuccess(retValue) == false && retValue != 500)
                 {
                     AcCommon.SharedInstance.AppLog.Write(string.Format("CGI Err: Uri:{0:s} cgi:{1:s} httpState:{2:d} httpRes:{3:s} .NetErrText{4:s}", stdProtHttpCommon.UriText, "upload", retHttpState, httpGetResult, stdProtHttpCommon.LastOsError));
                     throw new AcCommon.AdminConsoleException(MakeDllRetCode(28047, retHttpState));
