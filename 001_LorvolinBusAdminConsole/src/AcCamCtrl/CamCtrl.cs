@@ -62,7 +62,7 @@ namespace Lorvolin.Bus.AdminConsole.AcCamCtrl
                     // A 404 from the settings query means the camera has no such page. In that
                     // case the code falls back to asking /cgi-bin/reg_user for the auth settings
                     // instead of failing. Any other error is returned unchanged.
-                    if (404 != retValue)
+                    if (HttpStatus.NOT_FOUND != retValue)
                     {
                         return retValue;
                     }
@@ -126,7 +126,7 @@ namespace Lorvolin.Bus.AdminConsole.AcCamCtrl
                     {
                         // As with the settings query, a 404 from reg_user does not stop the
                         // update. It assumes no password and no Basic auth.
-                        if (404 != retValue)
+                        if (HttpStatus.NOT_FOUND != retValue)
                         {
                             return retValue;
                         }

@@ -55,7 +55,7 @@ namespace Lorvolin.Bus.AdminConsole.AcRecCtrl
 			int nRet = SACamControl.HttpGet(IpAddr, strUser, strPass, "/cgi-bin/getinfo", ref strText);
 			if (!DeviceCtrl.IsSuccess(nRet))
 			{
-				return (401 == DeviceCtrl.GetDllErrDetail(nRet)) ? ERR_USER_ACCOUNT : nRet;
+				return (AcProtocol.HttpStatus.UNAUTHORIZED == DeviceCtrl.GetDllErrDetail(nRet)) ? ERR_USER_ACCOUNT : nRet;
 			}
 			recInfo = new RecInfo();
 			recInfo.m_strRecModel = DeviceCtrl.GetKeywordString2("name", strText);
