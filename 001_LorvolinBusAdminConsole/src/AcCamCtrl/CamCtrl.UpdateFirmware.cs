@@ -452,11 +452,11 @@ namespace Lorvolin.Bus.AdminConsole.AcCamCtrl
                     //他の機種に関しては、バージョンが変更されたか、再起動後自動で.evrファイルを確認しに行っているのか
                     //カメラのバージョン情報が変更されているのにも関わらず、Doneと表示されない現象が発生するわけではないので、
                     //AN70SC,AN70ST,AN70SLのみ自動で現象を確認しに行くように変更を入れる.
-                    bool isABC = DeviceInfoBasic.IsModelNewPTZCam((SystemAdmin.ModelCamera)ModelNo);
+                    bool isNewPtzCam = DeviceInfoBasic.IsModelNewPTZCam((SystemAdmin.ModelCamera)ModelNo);
                     // When no version string is returned, only models that IsModelNewPTZCam
                     // accepts are checked through cam_evr. They are retried CamEvrCount times,
                     // CamEvrInterval seconds apart, and the update fails if every try fails.
-                    if (isABC == true)
+                    if (isNewPtzCam == true)
                     {
                         int LoadCnt = SharedInstance.CamEvrCount;
                         int LoadSec = SharedInstance.CamEvrInterval;
@@ -480,18 +480,18 @@ namespace Lorvolin.Bus.AdminConsole.AcCamCtrl
                                 LoadCnt = 0;
                                 httpResponse = string.Copy(webResult.ResponseString);
 
-                                int cnv = 0;
+                                int dataStart = 0;
 
                                 // The search starts at index 1, not 0. The value is taken to start
                                 // 13 characters after "var sData" and to run up to the next double
                                 // quote. This assumes the marker is present, because IndexOf
                                 // returning -1 would give a wrong start.
-                                cnv = httpResponse.IndexOf("var sData", DEVICECONTROL_NUM_ONE);
-                                cnv = cnv + 13;
-                                int cntGet = httpResponse.IndexOf('"', cnv) - cnv;
+                                dataStart = httpResponse.IndexOf("var sData", DEVICECONTROL_NUM_ONE);
+                                dataStart = dataStart + 13;
+                                int dataLength = httpResponse.IndexOf('"', dataStart) - dataStart;
                                 const string KeepLoading = "5AAA";
                                 const string KeepOnWaiting = "5AA5";
-                                receivedFileName = httpResponse.Substring(cnv, cntGet);
+                                receivedFileName = httpResponse.Substring(dataStart, dataLength);
                                 // Either of these two values means the check fails with the same
                                 // 7074/5082 code as a "0.00" version.
                                 if ((receivedFileName == KeepLoading) || (receivedFileName == KeepOnWaiting))
