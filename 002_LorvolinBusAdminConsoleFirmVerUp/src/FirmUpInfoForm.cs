@@ -244,9 +244,9 @@ namespace Lorvolin.Bus.AdminConsole.FirmVerUp
             }
 
             //---- IPマルチチェック
-            uint multicast = 0;
+            uint gateway = 0;
             // Any nonzero return from IpValid rejects the address.
-            if (0 != CheckParam.IpValid(ConvertIp.ToInt(strIpAddress), 0, multicast, 1))
+            if (0 != CheckParam.IpValid(ConvertIp.ToInt(strIpAddress), 0, gateway, 1))
             {
                 ShowErrMsg((int)eErrMsg.msgErrIPAddressSetting, (int)eErrMsg.lblInputError);
                 this.txtIPAddress.Focus();
