@@ -475,7 +475,7 @@ namespace Lorvolin.Bus.AdminConsole.FirmVerUp
             int iSelect = 0;
             bool receiveOk = false;
 
-            TcpClient TcpClient = null;
+            TcpClient tcpClient = null;
 
             NetworkStream networkStream = null;
 
@@ -487,9 +487,9 @@ namespace Lorvolin.Bus.AdminConsole.FirmVerUp
             try
             {
                 // The unit listens for firmware on TCP port 7601.
-                TcpClient = new TcpClient(FirmUpParam[0], 7601);
+                tcpClient = new TcpClient(FirmUpParam[0], 7601);
 
-                networkStream = TcpClient.GetStream();
+                networkStream = tcpClient.GetStream();
 
                 // iThreadStep stays 0 only if the connection was never made; the finally block
                 // parses a reply only when it is nonzero.
@@ -543,7 +543,7 @@ namespace Lorvolin.Bus.AdminConsole.FirmVerUp
 
                 bufferStream.Close();
                 networkStream.Close();
-                TcpClient.Close();
+                tcpClient.Close();
             }
             catch (IOException)
             {
@@ -555,9 +555,9 @@ namespace Lorvolin.Bus.AdminConsole.FirmVerUp
                 {
                     networkStream.Close();
                 }
-                if (TcpClient != null)
+                if (tcpClient != null)
                 {
-                    TcpClient.Close();
+                    tcpClient.Close();
                 }
                 this.firmUpResult = 0x33;   //'3'             // ファームウェアバージョンンプ失敗2
             }
