@@ -472,7 +472,6 @@ namespace Lorvolin.Bus.AdminConsole.FirmVerUp
 
             byte[] byRecieve = new Byte[16];
             int iRecieveSize = 0;
-            int iSelect = 0;
             bool receiveOk = false;
 
             TcpClient tcpClient = null;
@@ -570,8 +569,7 @@ namespace Lorvolin.Bus.AdminConsole.FirmVerUp
             finally
             {
                 // Once connected, this block overrides any result set by the catch blocks.
-                iSelect = iThreadStep;
-                if (iSelect != 0)
+                if (iThreadStep != 0)
                 {
                     if (false == receiveOk)
                     {
