@@ -306,11 +306,9 @@ namespace Lorvolin.Bus.AdminConsole.MainConsole
         {
             string exe = (string)parm;
 
-            string param = exe;
-
             // Each tool gets two arguments separated by a space: the logging setting first, then
             // the language.
-            Process exeLauncher = Process.Start(param, MainApp.EnableLogging.ToString() + " " + MainApp.Language.ToString());
+            Process exeLauncher = Process.Start(exe, MainApp.EnableLogging.ToString() + " " + MainApp.Language.ToString());
             MainApp.AppLog.Write("Starting : OtherApp-> Path [" + exe + "]");
             MainApp.AppLog.Write("Starting : OtherApp-> Param [" + MainApp.EnableLogging.ToString() + " " + MainApp.Language.ToString() + "]");
             // Waiting here is what keeps the caller's Join from returning until the tool has
