@@ -130,13 +130,13 @@ namespace Lorvolin.Bus.AdminConsole.MainConsole
             }
 
             // Formのタイトルバーにバージョン表示
-            this.Text = string.Format(MainApp.WordCtrl.GetWord(110000045), Application.ProductVersion);
+            this.Text = string.Format(MainApp.WordCtrl.GetWord((int)eWordIDs.lblMenuPSSCTWithVersion), Application.ProductVersion);
 
             //起動のアプリケーション世代を記憶する
             SharedInstance.AppVersion = Application.ProductVersion;
 
             //PSS共通ラベル
-            lblMainTitile.Text = MainApp.WordCtrl.GetWord(110000050);
+            lblMainTitile.Text = MainApp.WordCtrl.GetWord((int)eWordIDs.lblAppNamePSSCT);
             lblMainTitile.Font = new Font(SharedInstance.StdFontFaceName, SharedInstance.StdFontSize + 4);
             //評価機試験用のラベルを表示するか
             this.lblEvaluation.Visible = false;
@@ -147,16 +147,16 @@ namespace Lorvolin.Bus.AdminConsole.MainConsole
             }
 
             // メニューボタンに文言設定
-            btnSystemAdmin.Text = MainApp.WordCtrl.GetWord(110000051);
-            btnEditor.Text = MainApp.WordCtrl.GetWord(110000052);
-            btnDownload.Text = MainApp.WordCtrl.GetWord(110000053);
-            btnUpload.Text = MainApp.WordCtrl.GetWord(110000054);
-            btnFirmUp.Text = MainApp.WordCtrl.GetWord(110000055);
-            btnDownloadLog.Text = MainApp.WordCtrl.GetWord(110000066);
+            btnSystemAdmin.Text = MainApp.WordCtrl.GetWord((int)eWordIDs.lblMenuIPAddrSetting);
+            btnEditor.Text = MainApp.WordCtrl.GetWord((int)eWordIDs.lblMenuConfigRecorder);
+            btnDownload.Text = MainApp.WordCtrl.GetWord((int)eWordIDs.lblMenuDLConfigFiles);
+            btnUpload.Text = MainApp.WordCtrl.GetWord((int)eWordIDs.lblMenuULConfigFiles);
+            btnFirmUp.Text = MainApp.WordCtrl.GetWord((int)eWordIDs.lblMenuFirmwareVerup);
+            btnDownloadLog.Text = MainApp.WordCtrl.GetWord((int)eWordIDs.lblMenuDLConfigAndLog);
 
-            btnChangeUser.Text = MainApp.WordCtrl.GetWord(301000038);
-            btnCameraSend.Text = MainApp.WordCtrl.GetWord(110000057);
-            btnManual.Text = MainApp.WordCtrl.GetWord(110000058);
+            btnChangeUser.Text = MainApp.WordCtrl.GetWord((int)eWordIDs.lblMenuChangeLoginUser);
+            btnCameraSend.Text = MainApp.WordCtrl.GetWord((int)eWordIDs.lblMenuConfigDeices);
+            btnManual.Text = MainApp.WordCtrl.GetWord((int)eWordIDs.lblMenuReferManual);
 
             string AdminConsoleXmlPath = Path.Combine(SharedInstance.DataPath, XML_ADMINCONSOLE_FILENAME);
 
@@ -177,12 +177,12 @@ namespace Lorvolin.Bus.AdminConsole.MainConsole
                 Controls.Remove(this.btnCameraSend);
 
                 // Formのタイトルバーにバージョン表示
-                this.Text = string.Format(MainApp.WordCtrl.GetWord(110000046), Application.ProductVersion);
+                this.Text = string.Format(MainApp.WordCtrl.GetWord((int)eWordIDs.lblMenuCamMaintainWithVersion), Application.ProductVersion);
 
                 //カメラメンテナンスモジュール
-                lblMainTitile.Text = MainApp.WordCtrl.GetWord(110000060);
-                btnDownload.Text = MainApp.WordCtrl.GetWord(110000063);
-                btnUpload.Text = MainApp.WordCtrl.GetWord(110000064);
+                lblMainTitile.Text = MainApp.WordCtrl.GetWord((int)eWordIDs.lblMenuCameraMaintainance);
+                btnDownload.Text = MainApp.WordCtrl.GetWord((int)eWordIDs.lblMenuSaveSettings);
+                btnUpload.Text = MainApp.WordCtrl.GetWord((int)eWordIDs.lblMenuRestoreSettings);
                 
                 //カメラメンテナンスは起動ファイルの実在可否によって表示を変える
                 ExistsExes(EXE_DOWNLOAD, btnDownload);
@@ -330,7 +330,7 @@ namespace Lorvolin.Bus.AdminConsole.MainConsole
             string loginUserName = _result.PSSCT.User;
             loginPw = _result.PSSCT.Password;
 
-            ChangeAppAccountForm userChangeWin = new ChangeAppAccountForm(loginPw, 301000037, this.Icon);
+            ChangeAppAccountForm userChangeWin = new ChangeAppAccountForm(loginPw, (int)eWordIDs.lblTitleChangeLoginUser, this.Icon);
             userChangeWin.Icon = global::MainConsole.Properties.Resources.AC;
             if (DialogResult.Cancel == userChangeWin.ShowDialog())
             {
