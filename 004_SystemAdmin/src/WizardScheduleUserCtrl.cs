@@ -862,7 +862,7 @@ namespace SystemAdmin
                         }
                         else
                         {
-                            int bRetFlg;
+                            int nRow;
                             string tm;
                             string[] splitTime;
                             string sProgram;
@@ -875,9 +875,9 @@ namespace SystemAdmin
                             // group's name appended, so one row stands for the same slot across
                             // several groups. LVItem was set when the first row was added, so
                             // LVItem.ListView is lstVwTimeTable.
-                            for (bRetFlg = 0; bRetFlg < lstVwTimeTable.Items.Count; bRetFlg++)
+                            for (nRow = 0; nRow < lstVwTimeTable.Items.Count; nRow++)
                             {
-                                tm = LVItem.ListView.Items[bRetFlg].SubItems[2].Text;
+                                tm = LVItem.ListView.Items[nRow].SubItems[2].Text;
                                 // The time text has the form built above, so "08:30 - 17:05"
                                 // splits on ':' into "08", "30 - 17" and "05", giving the start
                                 // hour and the end minute. The middle part is split on spaces
@@ -890,7 +890,7 @@ namespace SystemAdmin
                                 FrMin = int.Parse(splitTime[0]);
                                 ToHour = int.Parse(splitTime[2]);
 
-                                sProgram = LVItem.ListView.Items[bRetFlg].SubItems[3].Text;
+                                sProgram = LVItem.ListView.Items[nRow].SubItems[3].Text;
                                 // The program number is read from the last character of the
                                 // program text, and the match below compares ProgramID with that
                                 // digit minus one; a text ending in "3" matches ProgramID 2. Only
@@ -906,13 +906,13 @@ namespace SystemAdmin
                                     // Group names are joined by ", "; Delete and Edit split on ','
                                     // and trim to recover each name, so a localized name must not
                                     // contain a comma.
-                                    LVItem.ListView.Items[bRetFlg].SubItems[1].Text += ", " + strWeekDay[weekday];
+                                    LVItem.ListView.Items[nRow].SubItems[1].Text += ", " + strWeekDay[weekday];
                                     break;
                                 }
                             }
                             // Reaching the end of the rows without a break means nothing matched,
                             // so a new numbered row is added.
-                            if (bRetFlg == lstVwTimeTable.Items.Count)
+                            if (nRow == lstVwTimeTable.Items.Count)
                             {
                                 string sTime;
                                 string sWeekDay;
