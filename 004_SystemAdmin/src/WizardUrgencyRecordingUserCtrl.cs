@@ -89,29 +89,29 @@ namespace SystemAdmin
             this.InitForm();
             // 緊急録画設定リスト ヘッダ設定
             string header = CmnApp.WordCtrl.GetWord((int)elstVwEmergencyRec.elstVwEmergencyRec_No);
-            int Width = 35;
-            this.lstVwEmergencyRec.Columns.Add(header, Width);
+            int nColumnWidth = 35;
+            this.lstVwEmergencyRec.Columns.Add(header, nColumnWidth);
             header = CmnApp.WordCtrl.GetWord((int)elstVwEmergencyRec.elstVwEmergencyRec_CAMERA);
-            Width = 85;
-            this.lstVwEmergencyRec.Columns.Add(header, Width);
+            nColumnWidth = 85;
+            this.lstVwEmergencyRec.Columns.Add(header, nColumnWidth);
             header = CmnApp.WordCtrl.GetWord((int)elstVwEmergencyRec.elstVwEmergencyRec_IP);
-            Width = 110;
-            this.lstVwEmergencyRec.Columns.Add(header, Width);
+            nColumnWidth = 110;
+            this.lstVwEmergencyRec.Columns.Add(header, nColumnWidth);
             header = CmnApp.WordCtrl.GetWord((int)elstVwEmergencyRec.elstVwEmergencyRec_Compression);
-            Width = 100;
-            this.lstVwEmergencyRec.Columns.Add(header, Width);
+            nColumnWidth = 100;
+            this.lstVwEmergencyRec.Columns.Add(header, nColumnWidth);
             header = CmnApp.WordCtrl.GetWord((int)elstVwEmergencyRec.elstVwEmergencyRec_Audio);
-            Width = 70;
-            this.lstVwEmergencyRec.Columns.Add(header, Width);
+            nColumnWidth = 70;
+            this.lstVwEmergencyRec.Columns.Add(header, nColumnWidth);
             header = CmnApp.WordCtrl.GetWord((int)elstVwEmergencyRec.elstVwEmergencyRec_EmergencyRec);
-            Width = 100;
-            this.lstVwEmergencyRec.Columns.Add(header, Width);
+            nColumnWidth = 100;
+            this.lstVwEmergencyRec.Columns.Add(header, nColumnWidth);
             header = CmnApp.WordCtrl.GetWord((int)elstVwEmergencyRec.elstVwEmergencyRec_RecSound);
-            Width = 70;
-            this.lstVwEmergencyRec.Columns.Add(header, Width);
+            nColumnWidth = 70;
+            this.lstVwEmergencyRec.Columns.Add(header, nColumnWidth);
             header = CmnApp.WordCtrl.GetWord((int)elstVwEmergencyRec.elstVwEmergencyRec_SD);
-            Width = 110;
-            this.lstVwEmergencyRec.Columns.Add(header, Width);
+            nColumnWidth = 110;
+            this.lstVwEmergencyRec.Columns.Add(header, nColumnWidth);
             //Visibleプロパティに明示的にFalseを設定しときます。
             this.Visible = false;
         }
