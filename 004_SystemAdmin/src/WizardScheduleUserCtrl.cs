@@ -739,7 +739,7 @@ namespace SystemAdmin
             int AddFlg;
             int[] RecOptions = null;
 
-            RecorderOptionControl m_RecOptionControl = new RecorderOptionControl();
+            RecorderOptionControl recOptionControl = new RecorderOptionControl();
 
             nDatType = (int)eSaOptionsRecorder.RobSchEvenNoList;
 
@@ -771,7 +771,7 @@ namespace SystemAdmin
             AddItem((ModelRecorder)propRec.ModelNo, (eSaOptionsRecorder)nDatType, cmbEventBuzzer, iYsize, iXsize, propRec.EventBuzzer, AddFlg);
 
             // ブザー鳴動プログラムを取得
-            if (!m_RecOptionControl.GetOptionsByRecModel((int)CommonDefine.eOptionControlType.RobSchEvenNoList
+            if (!recOptionControl.GetOptionsByRecModel((int)CommonDefine.eOptionControlType.RobSchEvenNoList
                                                         , propRec.ModelNo
                                                         , ref RecOptions))
             {
@@ -792,7 +792,7 @@ namespace SystemAdmin
             cmbEventBuzzer.SetInternalVal(m_propRec.EventBuzzer);
 
             // プログラムの設定を取得
-            if (!m_RecOptionControl.GetOptionsByRecModel((int)CommonDefine.eOptionControlType.RobSchReProgNoList
+            if (!recOptionControl.GetOptionsByRecModel((int)CommonDefine.eOptionControlType.RobSchReProgNoList
                                                         , propRec.ModelNo
                                                         , ref RecOptions))
             {

@@ -193,7 +193,7 @@ namespace SystemAdmin
             int nDatType = (int)(eSaOptionsRecorder.RECODER_URGENT_EXTABLISH_TM);
             int nDatCount = 0;
             int nDatStart = 0;
-            int m_nDat = 0;
+            int nSetVal = 0;
             // Each model group uses its own slice of the recording-time entries: 0 to 28, 29 to
             // 40, or 41 to 52.
             if (((ModelRecorder)propRec.ModelNo == ModelRecorder.NV_SP2500 ) || ((ModelRecorder)propRec.ModelNo == ModelRecorder.NV_SP2000 ))
@@ -222,8 +222,8 @@ namespace SystemAdmin
             }
 
             // 緊急録画時間
-            m_nDat = propRec.EmergencyRecTime;
-            AddItem((ModelRecorder)propRec.ModelNo, (eSaOptionsRecorder)nDatType, cmbRecTime, nDatStart, nDatCount, m_nDat, 1);
+            nSetVal = propRec.EmergencyRecTime;
+            AddItem((ModelRecorder)propRec.ModelNo, (eSaOptionsRecorder)nDatType, cmbRecTime, nDatStart, nDatCount, nSetVal, 1);
 
             // 緊急録画設定リストへ追加
             ListViewItem item = null;
@@ -442,8 +442,8 @@ namespace SystemAdmin
             }
 
             // Menu page 4 supplies the currently selected recorder.
-            MenuPageUrgencyRec m_Urgency = (MenuPageUrgencyRec)MainApp.MainForm.GetMenuPage(4);
-            ChangedSelectRecorder(updtTyp, m_Urgency.GetSelectedRecorder());
+            MenuPageUrgencyRec menuPage = (MenuPageUrgencyRec)MainApp.MainForm.GetMenuPage(4);
+            ChangedSelectRecorder(updtTyp, menuPage.GetSelectedRecorder());
             return;
         }
         /// <summary>
