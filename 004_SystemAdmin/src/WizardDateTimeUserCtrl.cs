@@ -534,7 +534,7 @@ private void btnDelSumTime_Click(object sender, EventArgs e)
 
             //タイムゾーン
             SADeviceProperty prop = null;
-            int ret = SADeviceProperty.CreateInstance(eSaDeviceKinds.Recorder, 3, ref prop);
+            int ret = SADeviceProperty.CreateInstance(eSaDeviceKinds.Recorder, (int)ModelRecorder.ND400, ref prop);
             if (false == SADeviceProperty.IsSuccess(ret))
             {
                 //プロパティ情報の取得に失敗。

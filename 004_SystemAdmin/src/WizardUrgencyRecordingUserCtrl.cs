@@ -361,11 +361,11 @@ namespace SystemAdmin
                         // recorder model number: 6 for 2, 0 for 0 or 1, and 10 otherwise.
                         if (14 == m_propRec.EmergencyRecRate[nIdx].SDMemoryRecRate)
                         {
-                            if (2 == m_propRec.ModelNo)
+                            if ((int)ModelRecorder.ND200 == m_propRec.ModelNo)
                             {
                                 nSDRec = 6;
                             }
-                            else if (m_propRec.ModelNo == 0 || 1 == m_propRec.ModelNo)
+                            else if (m_propRec.ModelNo == (int)ModelRecorder.ND300 || (int)ModelRecorder.ND300A == m_propRec.ModelNo)
                             {
                                 nSDRec = 0;
                             }
