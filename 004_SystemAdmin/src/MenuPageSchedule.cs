@@ -42,27 +42,27 @@ namespace SystemAdmin
       // This event also fires when the selection is cleared, which leaves zero selected items.
       if (0 >= this.lstVwRecorder.SelectedItems.Count)
         return;
-      ListViewItem lstVwItt = this.lstVwRecorder.SelectedItems[0];
-      if (lstVwItt == null)
+      ListViewItem lvItem = this.lstVwRecorder.SelectedItems[0];
+      if (lvItem == null)
         return;
       WizardScheduleUserCtrl wizardPage = (WizardScheduleUserCtrl) MainApp.MainForm.WizardPageInfo.GetWizardPage(3);
       if (wizardPage == null)
         return;
-      wizardPage.ChangedSelectRecorder((PropRecorder) lstVwItt.Tag);
+      wizardPage.ChangedSelectRecorder((PropRecorder) lvItem.Tag);
       this.FirstShown = false;
     }
 
     public override void Shown()
     {
       int count = this.lstVwRecorder.Items.Count;
-      PropRecorder tag = (PropRecorder) null;
-      for (int index1 = 0; index1 < count; ++index1)
+      PropRecorder propRec = (PropRecorder) null;
+      for (int i = 0; i < count; ++i)
       {
         // Every item's Tag is a PropRecorder set by AddRecorderTree, so the cast needs no null
         // check.
-        tag = (PropRecorder) this.lstVwRecorder.Items[index1].Tag;
-        int recorderIconIndex = CommonMenuPage.GetRecorderIconIndex((int) tag.ModelNo, tag.CreateType, tag.DeviceStatus);
-        this.lstVwRecorder.Items[index1].ImageIndex = recorderIconIndex;
+        propRec = (PropRecorder) this.lstVwRecorder.Items[i].Tag;
+        int recorderIconIndex = CommonMenuPage.GetRecorderIconIndex((int) propRec.ModelNo, propRec.CreateType, propRec.DeviceStatus);
+        this.lstVwRecorder.Items[i].ImageIndex = recorderIconIndex;
       }
       WizardScheduleUserCtrl wizardPage = (WizardScheduleUserCtrl) MainApp.MainForm.WizardPageInfo.GetWizardPage(3);
       // BeginInvoke queues the wizard refresh to run after Shown returns, rather than inside it.
@@ -76,7 +76,7 @@ namespace SystemAdmin
 
     public override void UpdateMenuPage(CommonDefine.eUpdateRecTypes updtTyp, object chgInfo)
     {
-      PropRecorder tag = (PropRecorder) null;
+      PropRecorder propRec = (PropRecorder) null;
       if (CommonDefine.eUpdateRecTypes.AddRecorder == updtTyp)
       {
         PropRecorder recPropRec = (PropRecorder) chgInfo;
@@ -118,10 +118,10 @@ namespace SystemAdmin
         int count = propRecorderList.Count;
         for (int index = 0; index < count; ++index)
         {
-          tag = propRecorderList[index];
+          propRec = propRecorderList[index];
           // Null entries are skipped instead of failing.
-          if (tag != null)
-            this.AddRecorderTree(tag);
+          if (propRec != null)
+            this.AddRecorderTree(propRec);
         }
         CommonMenuPage.SelectListTopRecorder(this.lstVwRecorder);
       }
@@ -134,9 +134,9 @@ namespace SystemAdmin
         return false;
       int recorderIconIndex = CommonMenuPage.GetRecorderIconIndex((int) propRec.ModelNo, propRec.CreateType, propRec.DeviceStatus);
       string name = CommonControl.ConvertRecModelIPName(propRec.ModelNo, propRec.IpAddrInfo);
-      ListViewItem lstVwItt = new ListViewItem(name, recorderIconIndex);
-      lstVwItt.Tag = (object) propRec;
-      this.lstVwRecorder.Items.Add(lstVwItt);
+      ListViewItem lvItem = new ListViewItem(name, recorderIconIndex);
+      lvItem.Tag = (object) propRec;
+      this.lstVwRecorder.Items.Add(lvItem);
       return true;
     }
 
