@@ -18,7 +18,7 @@ namespace SystemAdmin
     public MenuPageSchedule()
     {
       this.InitializeComponent();
-      CommonControl.UpdateFontAll((Control) this, MainApp.StdFontFaceName, MainApp.StdFontSize);
+      CommonControl.UpdateFontAll(this, MainApp.StdFontFaceName, MainApp.StdFontSize);
     }
 
     /// <summary>
@@ -27,14 +27,14 @@ namespace SystemAdmin
     public PropRecorder GetSelectedRecorder()
     {
       if (0 >= this.lstVwRecorder.SelectedItems.Count)
-        return (PropRecorder) null;
+        return null;
       return (PropRecorder) this.lstVwRecorder.SelectedItems[0].Tag;
     }
 
     private void MenuPageSchedule_Load(object sender, EventArgs e)
     {
       // With null change info this only empties the list.
-      this.UpdateMenuPage(CommonDefine.eUpdateRecTypes.REC_APPLY_ALL, (object) null);
+      this.UpdateMenuPage(CommonDefine.eUpdateRecTypes.REC_APPLY_ALL, null);
     }
 
     private void lstVwRecorder_SelectedIndexChanged(object sender, EventArgs e)
@@ -55,18 +55,18 @@ namespace SystemAdmin
     public override void Shown()
     {
       int count = this.lstVwRecorder.Items.Count;
-      PropRecorder propRec = (PropRecorder) null;
+      PropRecorder propRec = null;
       for (int i = 0; i < count; ++i)
       {
         // Every item's Tag is a PropRecorder set by AddRecorderTree, so the cast needs no null
         // check.
         propRec = (PropRecorder) this.lstVwRecorder.Items[i].Tag;
-        int recorderIconIndex = CommonMenuPage.GetRecorderIconIndex((int) propRec.ModelNo, propRec.CreateType, propRec.DeviceStatus);
+        int recorderIconIndex = CommonMenuPage.GetRecorderIconIndex(propRec.ModelNo, propRec.CreateType, propRec.DeviceStatus);
         this.lstVwRecorder.Items[i].ImageIndex = recorderIconIndex;
       }
       WizardScheduleUserCtrl wizardPage = (WizardScheduleUserCtrl) MainApp.MainForm.WizardPageInfo.GetWizardPage(3);
       // BeginInvoke queues the wizard refresh to run after Shown returns, rather than inside it.
-      wizardPage.BeginInvoke((Delegate) new CommonWizardUserControl.DelegateUpdateWizardPage(wizardPage.UpdateWizardPage), new object[2]{ (object) CommonDefine.eUpdateRecTypes.UpdateRecorder, null });
+      wizardPage.BeginInvoke(new CommonWizardUserControl.DelegateUpdateWizardPage(wizardPage.UpdateWizardPage), new object[2]{ CommonDefine.eUpdateRecTypes.UpdateRecorder, null });
     }
 
     public override void Clear()
@@ -76,7 +76,7 @@ namespace SystemAdmin
 
     public override void UpdateMenuPage(CommonDefine.eUpdateRecTypes updtTyp, object chgInfo)
     {
-      PropRecorder propRec = (PropRecorder) null;
+      PropRecorder propRec = null;
       if (CommonDefine.eUpdateRecTypes.AddRecorder == updtTyp)
       {
         PropRecorder recPropRec = (PropRecorder) chgInfo;
@@ -90,7 +90,7 @@ namespace SystemAdmin
         int index = 0;
         while (index < count)
         {
-          if (recPropRec.Equals((object) (PropRecorder) this.lstVwRecorder.Items[index].Tag))
+          if (recPropRec.Equals((PropRecorder) this.lstVwRecorder.Items[index].Tag))
           {
             // Only the first matching recorder is removed. The break is needed because removing an
             // item shrinks the list, so count no longer matches.
@@ -130,12 +130,12 @@ namespace SystemAdmin
     private bool AddRecorderTree(PropRecorder propRec)
     {
       // A recorder whose model number is -1 is never listed.
-      if (-1 == (int) propRec.ModelNo)
+      if (-1 == propRec.ModelNo)
         return false;
-      int recorderIconIndex = CommonMenuPage.GetRecorderIconIndex((int) propRec.ModelNo, propRec.CreateType, propRec.DeviceStatus);
+      int recorderIconIndex = CommonMenuPage.GetRecorderIconIndex(propRec.ModelNo, propRec.CreateType, propRec.DeviceStatus);
       string name = CommonControl.ConvertRecModelIPName(propRec.ModelNo, propRec.IpAddrInfo);
       ListViewItem lvItem = new ListViewItem(name, recorderIconIndex);
-      lvItem.Tag = (object) propRec;
+      lvItem.Tag = propRec;
       this.lstVwRecorder.Items.Add(lvItem);
       return true;
     }
