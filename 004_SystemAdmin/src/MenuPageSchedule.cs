@@ -45,7 +45,7 @@ namespace SystemAdmin
       ListViewItem lvItem = this.lstVwRecorder.SelectedItems[0];
       if (lvItem == null)
         return;
-      WizardScheduleUserCtrl wizardPage = (WizardScheduleUserCtrl) MainApp.MainForm.WizardPageInfo.GetWizardPage(3);
+      WizardScheduleUserCtrl wizardPage = (WizardScheduleUserCtrl) MainApp.MainForm.WizardPageInfo.GetWizardPage((int) WizardPageInfomation.eWizardPageNo.WIZARD_SCHEDULE);
       if (wizardPage == null)
         return;
       wizardPage.ChangedSelectRecorder((PropRecorder) lvItem.Tag);
@@ -64,7 +64,7 @@ namespace SystemAdmin
         int recorderIconIndex = CommonMenuPage.GetRecorderIconIndex(propRec.ModelNo, propRec.CreateType, propRec.DeviceStatus);
         this.lstVwRecorder.Items[i].ImageIndex = recorderIconIndex;
       }
-      WizardScheduleUserCtrl wizardPage = (WizardScheduleUserCtrl) MainApp.MainForm.WizardPageInfo.GetWizardPage(3);
+      WizardScheduleUserCtrl wizardPage = (WizardScheduleUserCtrl) MainApp.MainForm.WizardPageInfo.GetWizardPage((int) WizardPageInfomation.eWizardPageNo.WIZARD_SCHEDULE);
       // BeginInvoke queues the wizard refresh to run after Shown returns, rather than inside it.
       wizardPage.BeginInvoke(new CommonWizardUserControl.DelegateUpdateWizardPage(wizardPage.UpdateWizardPage), new object[2]{ CommonDefine.eUpdateRecTypes.UpdateRecorder, null });
     }

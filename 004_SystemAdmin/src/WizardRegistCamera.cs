@@ -1550,7 +1550,7 @@ namespace SystemAdmin
             }
 
             //メニューのコントロール
-            m_MenuPgRegCam = (MenuPageRegistCamera)MainApp.MainForm.GetMenuPage(2);
+            m_MenuPgRegCam = (MenuPageRegistCamera)MainApp.MainForm.GetMenuPage((int)WizardPageInfomation.eWizardPageNo.WIZARD_REGIST_CAMERA);
 
             //DDメニューにインターフェースを渡す。
             m_MenuPgRegCam.SetCallbackInterface(this);

@@ -441,8 +441,8 @@ namespace SystemAdmin
                 return;
             }
 
-            // Menu page 4 supplies the currently selected recorder.
-            MenuPageUrgencyRec menuPage = (MenuPageUrgencyRec)MainApp.MainForm.GetMenuPage(4);
+            // The urgency recording menu page supplies the currently selected recorder.
+            MenuPageUrgencyRec menuPage = (MenuPageUrgencyRec)MainApp.MainForm.GetMenuPage((int)WizardPageInfomation.eWizardPageNo.WIZARD_URGENCY_REC);
             ChangedSelectRecorder(updtTyp, menuPage.GetSelectedRecorder());
             return;
         }
