@@ -964,9 +964,9 @@ namespace SystemAdmin
                     return;
                 }
 
-                // The initial slot count comes from GetMaximumPropertyItemCount(7).
+                // The initial slot count comes from GetMaximumPropertyItemCount(REGIST_CAMERA).
                 // UpdateThumbnailPage then resizes the list to the recorder's real channel count.
-                int nMaxPropCamCnt = propRec.GetMaximumPropertyItemCount(7);
+                int nMaxPropCamCnt = propRec.GetMaximumPropertyItemCount((int)Lorvolin.Bus.AdminConsole.AcCommon.SystemAdmin.ePropDevCommon.REGIST_CAMERA);
 
                 //サムネイルパネル作成
                 ThumnailPages.Add(new Panel());
