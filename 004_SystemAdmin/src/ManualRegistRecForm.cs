@@ -887,9 +887,9 @@ namespace SystemAdmin
             int nIndex = nChNo;
             // Channels at 16 and above map onto the first page's rows. For example, channel 20
             // reads row 4.
-            if (nChNo >= 16)
+            if (nChNo >= (int)eParm.NO_OF_LINE_PER_PAGE)
             {
-                nIndex = nChNo % 16;
+                nIndex = nChNo % (int)eParm.NO_OF_LINE_PER_PAGE;
             }
             bool bRet = false;
 
