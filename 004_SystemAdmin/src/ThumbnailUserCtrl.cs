@@ -251,17 +251,13 @@ namespace SystemAdmin
         }
         else
         {
-          ThumbnailLabel thumbnailLabel = this.lblModelIP;
           string format = "{0:s} - {1:s}";
-          object[] objArray = new object[2];
-          int index1 = 0;
+          object[] formatArgs = new object[2];
           string modelName = SADeviceProperty.GetModelName(Lorvolin.Bus.AdminConsole.AcCommon.SystemAdmin.eSaDeviceKinds.Camera, this.m_PropCam.ModelNo);
-          objArray[index1] = (object) modelName;
-          int index2 = 1;
-          string str = Lorvolin.Bus.AdminConsole.AcCommon.ConvertIp.ToString(this.m_PropCam.IpAddrInfo.IpAddr);
-          objArray[index2] = (object) str;
-          string text = string.Format(format, objArray);
-          thumbnailLabel.Text = text;
+          formatArgs[0] = (object) modelName;
+          string strIpAddr = Lorvolin.Bus.AdminConsole.AcCommon.ConvertIp.ToString(this.m_PropCam.IpAddrInfo.IpAddr);
+          formatArgs[1] = (object) strIpAddr;
+          this.lblModelIP.Text = string.Format(format, formatArgs);
         }
       }
     }
