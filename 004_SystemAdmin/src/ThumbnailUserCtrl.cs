@@ -158,7 +158,7 @@ namespace SystemAdmin
       // Drag-image calls work in this form's client coordinates, not the control's.
       this.m_ParentForm = MainApp.MainForm;
       this.lblModelIP.Text = "-----";
-      this.Image = (Image) Properties.Resources.ThumbDef;
+      this.Image = Properties.Resources.ThumbDef;
     }
 
     private void InitializeComponent()
@@ -193,9 +193,9 @@ namespace SystemAdmin
       this.AutoScaleMode = AutoScaleMode.Inherit;
       this.BackColor = Color.FromArgb(189, 211, 255);
       this.BorderStyle = BorderStyle.FixedSingle;
-      this.Controls.Add((Control) this.lblChNo);
-      this.Controls.Add((Control) this.lblModelIP);
-      this.Controls.Add((Control) this.picSnapshotImg);
+      this.Controls.Add(this.lblChNo);
+      this.Controls.Add(this.lblModelIP);
+      this.Controls.Add(this.picSnapshotImg);
       this.Name = "ThumbnailUserCtrl";
       this.Size = new Size(163, 123);
       this.picSnapshotImg.EndInit();
@@ -220,16 +220,16 @@ namespace SystemAdmin
     {
       if (this.InvokeRequired)
       {
-        this.Invoke((Delegate) new ThumbnailUserCtrl.ClearDelegate(this.Clear));
+        this.Invoke(new ThumbnailUserCtrl.ClearDelegate(this.Clear));
       }
       else
       {
         this.lblModelIP.Text = "-----";
         this.Used = false;
-        this.Image = (Image) Properties.Resources.ThumbDef;
+        this.Image = Properties.Resources.ThumbDef;
         // Setting this to null also resets the label through UpdateDispIpAddress.
-        this.CameraProperty = (PropCamera) null;
-        this.Tag = (object) null;
+        this.CameraProperty = null;
+        this.Tag = null;
       }
     }
 
@@ -241,7 +241,7 @@ namespace SystemAdmin
     {
       if (this.InvokeRequired)
       {
-        this.Invoke((Delegate) new ThumbnailUserCtrl.UpdateDispIpAddressDelegate(this.UpdateDispIpAddress));
+        this.Invoke(new ThumbnailUserCtrl.UpdateDispIpAddressDelegate(this.UpdateDispIpAddress));
       }
       else
       {
@@ -254,9 +254,9 @@ namespace SystemAdmin
           string format = "{0:s} - {1:s}";
           object[] formatArgs = new object[2];
           string modelName = SADeviceProperty.GetModelName(Lorvolin.Bus.AdminConsole.AcCommon.SystemAdmin.eSaDeviceKinds.Camera, this.m_PropCam.ModelNo);
-          formatArgs[0] = (object) modelName;
+          formatArgs[0] = modelName;
           string strIpAddr = Lorvolin.Bus.AdminConsole.AcCommon.ConvertIp.ToString(this.m_PropCam.IpAddrInfo.IpAddr);
-          formatArgs[1] = (object) strIpAddr;
+          formatArgs[1] = strIpAddr;
           this.lblModelIP.Text = string.Format(format, formatArgs);
         }
       }
@@ -333,11 +333,11 @@ namespace SystemAdmin
       Bitmap bitmap = new Bitmap(this.Width, this.Height);
       Rectangle srcRect = new Rectangle(new Point(0, 0), this.m_imageList.ImageSize);
       this.DrawToBitmap(bitmap, srcRect);
-      this.m_imageList.Images.Add((Image) bitmap);
+      this.m_imageList.Images.Add(bitmap);
       if (DragImage.ImageList_BeginDrag(this.m_imageList.Handle, 0, 0, 0))
       {
         // DoDragDrop blocks until the drop ends or is cancelled, so EndDrag runs afterwards.
-        this.DoDragDrop((object) this.m_ICameraThumnail.DragData, DragDropEffects.Copy);
+        this.DoDragDrop(this.m_ICameraThumnail.DragData, DragDropEffects.Copy);
         DragImage.ImageList_EndDrag();
       }
       // This is reset so one press starts at most one drag.
@@ -392,7 +392,7 @@ namespace SystemAdmin
         this.m_ICameraThumnail.OnDragDrop(dragData, this.ChNo, ref errNo);
       }
       // The shared drag data is cleared whether or not the drop was accepted.
-      this.m_ICameraThumnail.DragData = (RegCameraDragData) null;
+      this.m_ICameraThumnail.DragData = null;
       this.m_MouseDownPos = Point.Empty;
     }
 
