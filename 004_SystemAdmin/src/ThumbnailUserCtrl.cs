@@ -316,7 +316,7 @@ namespace SystemAdmin
         throw new ArgumentNullException("e");
       this.Cursor = Cursors.Arrow;
       // Only a pending left press can start a drag. Right presses never set m_MouseDownPos.
-      if (!(Point.Empty != this.m_MouseDownPos))
+      if (Point.Empty == this.m_MouseDownPos)
         return;
       // With a 4x4 drag size and a press at (50,40), the rectangle covers x 48..51 and y 38..41.
       // The pointer must leave it before a drag starts.
