@@ -157,7 +157,7 @@ namespace SystemAdmin
       this.m_BackColor = this.BackColor;
       // Drag-image calls work in this form's client coordinates, not the control's.
       this.m_ParentForm = MainApp.MainForm;
-      this.lblModelIP.Text = "-----";
+      this.lblModelIP.Text = DEFAULT_MODEL_IP;
       this.Image = Properties.Resources.ThumbDef;
     }
 
@@ -224,7 +224,7 @@ namespace SystemAdmin
       }
       else
       {
-        this.lblModelIP.Text = "-----";
+        this.lblModelIP.Text = DEFAULT_MODEL_IP;
         this.Used = false;
         this.Image = Properties.Resources.ThumbDef;
         // Setting this to null also resets the label through UpdateDispIpAddress.
@@ -247,7 +247,7 @@ namespace SystemAdmin
       {
         if (this.m_PropCam == null)
         {
-          this.lblModelIP.Text = "-----";
+          this.lblModelIP.Text = DEFAULT_MODEL_IP;
         }
         else
         {
