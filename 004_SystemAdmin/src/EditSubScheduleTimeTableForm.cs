@@ -798,24 +798,24 @@ namespace SystemAdmin
                     }
                     else
                     {
-                        int randomYear = 2000;
-                        int randomMonth = 1;
-                        int randomDay = 1;
-                        int randomSecond = 0;
-                        DateTime dtTimeInRandom = new DateTime(randomYear, randomMonth, randomDay, m_PropRec.SchRecDay[i].SchRecTime[j].HourFrom, m_PropRec.SchRecDay[i].SchRecTime[j].MinFrom, randomSecond);
+                        int iBaseYear = 2000;
+                        int iBaseMonth = 1;
+                        int iBaseDay = 1;
+                        int iBaseSecond = 0;
+                        DateTime dtSlotIn = new DateTime(iBaseYear, iBaseMonth, iBaseDay, m_PropRec.SchRecDay[i].SchRecTime[j].HourFrom, m_PropRec.SchRecDay[i].SchRecTime[j].MinFrom, iBaseSecond);
 
-                        int randomOut = m_PropRec.SchRecDay[i].SchRecTime[j].HourTo;
-                        int randomDayTemp = randomDay;
+                        int iSlotOutHour = m_PropRec.SchRecDay[i].SchRecTime[j].HourTo;
+                        int iSlotOutDay = iBaseDay;
                         // Stored slots also use HourTo 24 for the end of the day.
                         if (m_PropRec.SchRecDay[i].SchRecTime[j].HourTo == 24)
                         {
-                            randomOut = 0;
-                            randomDayTemp = randomDay + 1;
+                            iSlotOutHour = 0;
+                            iSlotOutDay = iBaseDay + 1;
                         }
-                        DateTime dtTimeOutRandom = new DateTime(randomYear, randomMonth, randomDayTemp,randomOut, m_PropRec.SchRecDay[i].SchRecTime[j].MinTo, randomSecond);
+                        DateTime dtSlotOut = new DateTime(iBaseYear, iBaseMonth, iSlotOutDay,iSlotOutHour, m_PropRec.SchRecDay[i].SchRecTime[j].MinTo, iBaseSecond);
 
                         // 時間帯が重なっていれば、エラー。
-                        if ((dtTimeInRandom < dtTimeOut) && (dtTimeOutRandom > dtTimeIn) && (m_SchCheckBoxes[i].Checked) && (m_SchCheckBoxes[i].Enabled))
+                        if ((dtSlotIn < dtTimeOut) && (dtSlotOut > dtTimeIn) && (m_SchCheckBoxes[i].Checked) && (m_SchCheckBoxes[i].Enabled))
                         {
                             MainApp.MainForm.ShowErrMsg((int)eErrProgram.PopupTextTimeDuplicatedRange, (int)eErrProgram.ErrorTitle);
                             return false;
@@ -955,23 +955,23 @@ namespace SystemAdmin
                             }
                             else
                             {
-                                int randomYear = 2000;
-                                int randomMonth = 1;
-                                int randomDay = 1;
-                                int randomSecond = 0;
-                                DateTime dtTimeInRandom = new DateTime(randomYear, randomMonth, randomDay, m_PropRec.SchRecDay[i4].SchRecTime[i5].HourFrom, m_PropRec.SchRecDay[i4].SchRecTime[i5].MinFrom, randomSecond);
+                                int iBaseYear = 2000;
+                                int iBaseMonth = 1;
+                                int iBaseDay = 1;
+                                int iBaseSecond = 0;
+                                DateTime dtSlotIn = new DateTime(iBaseYear, iBaseMonth, iBaseDay, m_PropRec.SchRecDay[i4].SchRecTime[i5].HourFrom, m_PropRec.SchRecDay[i4].SchRecTime[i5].MinFrom, iBaseSecond);
 
-                                int randomOut = m_PropRec.SchRecDay[i4].SchRecTime[i5].HourTo;
-                                int randomDayTemp = randomDay;
+                                int iSlotOutHour = m_PropRec.SchRecDay[i4].SchRecTime[i5].HourTo;
+                                int iSlotOutDay = iBaseDay;
                                 if (m_PropRec.SchRecDay[i4].SchRecTime[i5].HourTo == 24)
                                 {
-                                    randomOut = 0;
-                                    randomDayTemp = randomDay + 1;
+                                    iSlotOutHour = 0;
+                                    iSlotOutDay = iBaseDay + 1;
                                 }
-                                DateTime dtTimeOutRandom = new DateTime(randomYear, randomMonth, randomDayTemp, randomOut, m_PropRec.SchRecDay[i4].SchRecTime[i5].MinTo, randomSecond);
+                                DateTime dtSlotOut = new DateTime(iBaseYear, iBaseMonth, iSlotOutDay, iSlotOutHour, m_PropRec.SchRecDay[i4].SchRecTime[i5].MinTo, iBaseSecond);
 
                                 // 時間帯が重なっていれば、エラー。
-                                if ((dtTimeInRandom < dtTimeOut) && (dtTimeOutRandom > dtTimeIn))
+                                if ((dtSlotIn < dtTimeOut) && (dtSlotOut > dtTimeIn))
                                 {
                                     MainApp.MainForm.ShowErrMsg((int)eErrProgram.PopupTextTimeDuplicatedRange, (int)eErrProgram.ErrorTitle);
                                     indx.Initialize();
