@@ -218,8 +218,8 @@ namespace SystemAdmin
 
             iNo = lstVwSetSumTime.Items.Count;
 
-                SummertimeRange cls = new SummertimeRange();
-            cls = subSummerForm.GetSummerTime();
+                SummertimeRange sumTime = new SummertimeRange();
+            sumTime = subSummerForm.GetSummerTime();
 
                 String wkNo;
                 // Single-digit numbers are padded to two characters so the text sort below keeps
@@ -232,7 +232,7 @@ namespace SystemAdmin
                 }
                 ListViewItem l = new ListViewItem(wkNo);
                 // When a period is added, the row text comes from the dialog's controls, not from
-                // cls.
+                // sumTime.
                 l.SubItems.Add( subSummerForm.dateTimeIn.Value.ToString("yyyy/MM/dd") + " " + 
                                 subSummerForm.cmbHourIn.Text    + ":" +                     
                                 subSummerForm.cmbMiniIn.Text);
@@ -242,7 +242,7 @@ namespace SystemAdmin
                                 subSummerForm.cmbMiniOut.Text);
             
             
-                l.Tag = cls;
+                l.Tag = sumTime;
                 lstVwSetSumTime.Items.Add(l);
 
             // Adding is capped only by disabling this button. The handler itself never checks the
@@ -287,9 +287,9 @@ private void btnRevSumTime_Click(object sender, EventArgs e)
             // more than one row is selected.
             ListViewItem item = lstVwSetSumTime.SelectedItems[0];
 
-            SummertimeRange addsumTime = (SummertimeRange)item.Tag;
+            SummertimeRange editSumTime = (SummertimeRange)item.Tag;
 
-            EditSubSumtimeForm subSummerForm = new EditSubSumtimeForm(addsumTime);
+            EditSubSumtimeForm subSummerForm = new EditSubSumtimeForm(editSumTime);
             
             
             // The title uses the item text, including any leading space, such as " 3".
@@ -300,22 +300,22 @@ private void btnRevSumTime_Click(object sender, EventArgs e)
                 return;
             }
 
-            addsumTime = subSummerForm.GetSummerTime();
+            editSumTime = subSummerForm.GetSummerTime();
 
             // The Tag is replaced by the object from the dialog. The row text is rebuilt from it
             // because the dialog may have changed the period.
-            item.Tag = addsumTime;
+            item.Tag = editSumTime;
 
-            item.SubItems[1].Text = ConvertDateTimeString(addsumTime.YearFrom,
-                                                             addsumTime.MonthFrom,
-                                                             addsumTime.DayFrom,
-                                                             addsumTime.HourFrom,
-                                                             addsumTime.MinFrom);
-            item.SubItems[2].Text = ConvertDateTimeString(addsumTime.YearTo,
-                                                             addsumTime.MonthTo,
-                                                             addsumTime.DayTo,
-                                                             addsumTime.HourTo,
-                                                             addsumTime.MinTo);
+            item.SubItems[1].Text = ConvertDateTimeString(editSumTime.YearFrom,
+                                                             editSumTime.MonthFrom,
+                                                             editSumTime.DayFrom,
+                                                             editSumTime.HourFrom,
+                                                             editSumTime.MinFrom);
+            item.SubItems[2].Text = ConvertDateTimeString(editSumTime.YearTo,
+                                                             editSumTime.MonthTo,
+                                                             editSumTime.DayTo,
+                                                             editSumTime.HourTo,
+                                                             editSumTime.MinTo);
 
          }
 
@@ -335,15 +335,15 @@ private void btnDelSumTime_Click(object sender, EventArgs e)
                 return;
             }
 
-            int LISTView = 0;
+            int nSelectedCount = 0;
             int cnt = 0;
 
             //リストビュ依存削除
-            LISTView = lstVwSetSumTime.SelectedItems.Count;
+            nSelectedCount = lstVwSetSumTime.SelectedItems.Count;
 
             // Each removal shrinks SelectedItems, so the last selected item is always taken. A
             // forward loop with a fixed index would skip items or run past the end.
-            for (cnt = LISTView; cnt > 0; cnt--)
+            for (cnt = nSelectedCount; cnt > 0; cnt--)
             {
                 lstVwSetSumTime.Items.Remove(lstVwSetSumTime.SelectedItems[cnt- 1]);
             }
@@ -564,9 +564,9 @@ private void btnDelSumTime_Click(object sender, EventArgs e)
             AddItem(nDatType, cmbShowDay, nMinVal, nMaxVal, nSetVal, nSkipVal);
 
             //サマータイム切り替え設定
-            int Wkon = (int)SUMMERTIME_CHANGE_SETTING_KIND.SUMMERTIME_CHANGE_SETTING_KIND_OFF;
+            int nOffKind = (int)SUMMERTIME_CHANGE_SETTING_KIND.SUMMERTIME_CHANGE_SETTING_KIND_OFF;
             // Only the OFF kind selects OUT; any other stored value selects AUTO.
-            if(Wkon == MainApp.DevicePropertyCtrl.CommonDeviceProperty.SummerTimeSwitch)
+            if(nOffKind == MainApp.DevicePropertyCtrl.CommonDeviceProperty.SummerTimeSwitch)
             {
                 radioSumTimeOut.Checked = true;
             }
