@@ -218,8 +218,7 @@ namespace SystemAdmin
 
             iNo = lstVwSetSumTime.Items.Count;
 
-                SummertimeRange sumTime = new SummertimeRange();
-            sumTime = subSummerForm.GetSummerTime();
+                SummertimeRange sumTime = subSummerForm.GetSummerTime();
 
                 String wkNo;
                 // Single-digit numbers are padded to two characters so the text sort below keeps
