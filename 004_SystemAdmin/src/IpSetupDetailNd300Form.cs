@@ -724,17 +724,17 @@ namespace SystemAdmin
 			// This returns the stored flag, which reflects the user's choice only after a save
 			// that ended as OK.
 			int nWkVal = cmbDhcpBranchPort.GetInternalVal();
-			bool nDHCP = false;
+			bool bDhcp = false;
 
 			// Combo value 0 means the camera port. Any other value falls to the PC entry.
 			if (nWkVal == 0) {
 
-				nDHCP = m_IpAddrInfos[0].EnableDhcp;
+				bDhcp = m_IpAddrInfos[0].EnableDhcp;
 			} else {
 
-				nDHCP = m_IpAddrInfos[1].EnableDhcp;
+				bDhcp = m_IpAddrInfos[1].EnableDhcp;
 			}
-			return nDHCP;
+			return bDhcp;
 		}
 		/// <summary>全カメラに適用するサブネットマスクを取得する</summary>
 		/// <returns></returns>
