@@ -2202,10 +2202,10 @@ namespace SystemAdmin
                 if (nDropedChNo >= 0)
                 {
                     //登録済みのカメラがドラッグされた場合
-                    int nReg = dragData.ChNo;
+                    int nDragChNo = dragData.ChNo;
                     // A negative ChNo marks a camera that is not yet on any channel, so it is
                     // written into the target slot directly.
-                    if (nReg < 0)
+                    if (nDragChNo < 0)
                     {
                         // 登録
                         m_ActivePropRec.RegistCamera[nDropedChNo].op_Assign(dragData.PropCam);
@@ -2225,14 +2225,14 @@ namespace SystemAdmin
                         else
                         {
                             // 移動
-                            RegistCameraInfo regCamInfo = m_ActivePropRec.RegistCamera[nReg];
-                            m_ActivePropRec.RegistCamera[nReg] = m_ActivePropRec.RegistCamera[nDropedChNo];
+                            RegistCameraInfo regCamInfo = m_ActivePropRec.RegistCamera[nDragChNo];
+                            m_ActivePropRec.RegistCamera[nDragChNo] = m_ActivePropRec.RegistCamera[nDropedChNo];
                             m_ActivePropRec.RegistCamera[nDropedChNo] = regCamInfo;
                         }
                         ThumbnailList thbLst = GetThumbnailList(m_ActivePropRec);
                         // The source slot's thumbnail is cleared. UpdateThumbnailPage below then
                         // redraws both slots from the swapped data.
-                        thbLst.Clear(nReg);
+                        thbLst.Clear(nDragChNo);
 
                     }
                     // ツリー更新
