@@ -566,7 +566,7 @@ public class ManualRegistCamTabPageMpeg1NP502 : ManualRegistCamTabPageMpeg {
 		base.AdjustCameraProperty();
 		// 方式値(0:NTSC, 1:PAL)の取得.
 		this.ParentForm.SaveValues(this.ParentForm.WorkCameraProperty);
-		int PropPAL = (int)this.ParentForm.VideoEncodingFormat;
+		int nEncodingFormat = (int)this.ParentForm.VideoEncodingFormat;
 		
 		////////////////////////////////////////////////////////////////
 		//
