@@ -110,7 +110,7 @@ namespace SystemAdmin
                 this.txtReUserPassword.Text = DEFAULT_DISPLAY_PASSWORD_TEXT;
                 // AccessLevel must be 0 to 3, one of the four items loaded above, or setting
                 // SelectedIndex throws.
-                this.cmbAccessLevel.SelectedIndex = (int)m_RecorderUserAccount.AccessLevel;
+                this.cmbAccessLevel.SelectedIndex = m_RecorderUserAccount.AccessLevel;
                 // Remembers the original name so that keeping it does not count as a duplicate.
                 // For a new user this stays null, so the duplicate check always runs.
                 strUserName = this.m_RecorderUserAccount.UserName;
