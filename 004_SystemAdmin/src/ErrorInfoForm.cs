@@ -109,12 +109,12 @@ namespace SystemAdmin
         {
             string messageWord = string.Empty;
 
-            if ((int)ErrorInformationCategory.SaveFile == taskCode)
+            if (ErrorInformationCategory.SaveFile == taskCode)
             {
                 // ファイル保存エラー
                 messageWord = WordCtrl.GetWord((int)eWordIDs.ErrSaveFile);
             }
-            else if ((int)ErrorInformationCategory.LoadFile == taskCode)
+            else if (ErrorInformationCategory.LoadFile == taskCode)
             {
                 switch (errorCode)
                 {
@@ -142,7 +142,7 @@ namespace SystemAdmin
                         break;
                 }
             }
-            else if ((int)ErrorInformationCategory.RecCamConnect == taskCode)
+            else if (ErrorInformationCategory.RecCamConnect == taskCode)
             {
                 // 録画装置接続テストエラー
                 int errClass = ProtocolCommon.GetDllErrClass(errorCode);
@@ -159,19 +159,19 @@ namespace SystemAdmin
                 }
 
             }
-            else if ((int)ErrorInformationCategory.RecCamChangeIP == taskCode)
+            else if (ErrorInformationCategory.RecCamChangeIP == taskCode)
             {
                 // 録画装置ネットワーク設定変更エラー
                 messageWord = string.Format(WordCtrl.GetWord((int)eWordIDs.ERR_FAIL_CHANGEIP));
 
             }
-            else if ((int)ErrorInformationCategory.RecCamGetParam == taskCode)
+            else if (ErrorInformationCategory.RecCamGetParam == taskCode)
             {
                 // 録画装置パラメータ取得エラー
                 messageWord = string.Format(WordCtrl.GetWord((int)eWordIDs.ERR_FAIL_GETRECCAM), errorCode);
 
             }
-            else if ((int)ErrorInformationCategory.BldDevControllerCommunication.SearchSendReq == taskCode || (int)ErrorInformationCategory.BldDevControllerCommunication.SearchDevice == taskCode)
+            else if (ErrorInformationCategory.BldDevControllerCommunication.SearchSendReq == taskCode || ErrorInformationCategory.BldDevControllerCommunication.SearchDevice == taskCode)
             {
                 string errorText = WordCtrl.GetWord((int)eWordIDs.ErrUpDownload);
                 messageWord = string.Format(errorText, errorCode);
