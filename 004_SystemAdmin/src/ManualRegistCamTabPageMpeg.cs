@@ -38,7 +38,7 @@ namespace SystemAdmin
             LblMultAddr = 200385,
             LblMultPortNo = 200386,
             LblMultTTL = 200387,
-            LblMpeg4BitRate = 200346,      //<-getset_2010対応
+            LblMpeg4BitRate = 200346,
             ButtonMulticastAutoSet = 200312,
             TipHelpMpegDeliveryModeDes = 200377,
         }
@@ -53,7 +53,7 @@ namespace SystemAdmin
         private System.ComponentModel.IContainer components;
         #endregion
 
-        #region getset_2010対応
+        #region ビットレート・RTSP・配信モード・マルチキャスト関連
         // RTSPインクルードポート番号用 固有変数 ----------
         /// <summary>MPEG-4 1クライアントあたりのビットレートパネル</summary>
         private Panel pnlMpeg4BitRate;
@@ -208,7 +208,7 @@ namespace SystemAdmin
         /// <summary>配信コピー対象チェックボックス</summary>
         private CheckBox chkBoxCopyMpegDelivery;
 
-        //---2012_v25 要件mpeg設定対応-------
+        //---配信モードCGIの選択状態-------
         /// <summary>
         /// 配信モードCGIが選択されているか
         /// </summary>
@@ -309,7 +309,7 @@ namespace SystemAdmin
             this.lblMultcastAddr.Text = MainApp.GetWord((int)eWordID.LblMultAddr);
             this.lblMultcastPortNo.Text = MainApp.GetWord((int)eWordID.LblMultPortNo);
             this.lblMpegMultcastTTL.Text = MainApp.GetWord((int)eWordID.LblMultTTL);
-            this.lblMpeg4BitRate.Text = MainApp.GetWord((int)eWordID.LblMpeg4BitRate);      //<-getset_2010対応
+            this.lblMpeg4BitRate.Text = MainApp.GetWord((int)eWordID.LblMpeg4BitRate);
             btnMulcastAutoSet.Text = MainApp.GetWord((int)eWordID.ButtonMulticastAutoSet);
 
             if (MainApp.EnableMpegRtspPort)
@@ -458,7 +458,7 @@ namespace SystemAdmin
             parentForm.AddCopyTargetCheckBoxInstance(m_PropertyTypes[PropCamera.DeviceProperty.MPEG_MULTCAST_TTL], chkBoxCopyMultcastTTL);
 
 
-            //---2012_v25 要件mpeg設定対応-------
+            //---マルチキャストアドレス生成の基本アドレス-------
             m_basicMulticastAddress = ConvertIp.ToInt("239.0.0.0");
         }
 
@@ -728,7 +728,7 @@ namespace SystemAdmin
             }
         }
 
-        #region 問合せ対応修正　見直し事項　「mpeg-4登録カメラ数の確保数改善要件にていいえの場合に、カメラ数が表示されないのを直して下さい。」対応
+        #region 圧縮方式に合わせた表示文言の調整
         /// <summary>
         /// カメラプロパティに合わせて表示文言を調整する仮想メソッド
         /// </summary>
@@ -982,7 +982,7 @@ namespace SystemAdmin
             }
         }
 
-        //---2012_v25 要件mpeg設定対応-------
+        //---マルチキャスト自動割り当て-------
         /// <summary>
         /// マルチキャスト自動割り当てボタン押下時のイベント
         /// </summary>
