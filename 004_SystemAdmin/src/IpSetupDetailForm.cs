@@ -901,7 +901,7 @@ namespace SystemAdmin
             }
 
 
-            //お客様要望対応　DHCPがOFFの時はそのまま固定IP扱い
+            //DHCPがOFFの時はそのまま固定IP扱い
             if (this.IpAddrInfo.EnableDhcp)
             {
                 // 旧式のカメラNAVCAM・F15 or カメラBB
