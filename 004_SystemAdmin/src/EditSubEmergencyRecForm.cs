@@ -596,7 +596,7 @@ namespace SystemAdmin
                 picCameraThumb.BackgroundImage = MainApp.DeviceControl.ThumbCamInfo.m_ThumbImage;
             }
 
-            // 200 No55は、再取得しない (再取得するのはチャンネル切替で 即ダイアログ作り直しに対応)
+            // 受信済みなら再取得しない (再取得するのはチャンネル切替で 即ダイアログ作り直しに対応)
             // タイマー監視対象
             if (MainApp.DeviceControl.ThumbCamInfo.m_ThumbImage != null)
             {
