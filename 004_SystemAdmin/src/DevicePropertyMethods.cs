@@ -248,7 +248,7 @@ namespace SystemAdmin
             // row 3. Otherwise the recorder model picks row 1, row 0, or row 2 for any other
             // model.
             if (!propCam.IsSupportProperty(eSaDevicePropTypes.proNewInfo))
-            //● (ver2.30→)Version1.60対応：新規カメラ追加
+            //● 新情報を持たない旧カメラ
             {
                 nMovieMode = 3;     // old WV-NC352, NC352W
             }
@@ -369,7 +369,7 @@ namespace SystemAdmin
                     // objTmp is modified in place, so this only takes effect if GetValue returns
                     // the stored object rather than a copy.
                     objTmp.EnableAlarm = true;
-                    objTmp.EnableDiagnosis = true;      // Version4.5対応
+                    objTmp.EnableDiagnosis = true;
                     objTmp.IPAddress = ipaddr.IpAddr;
                     break;
                 }
