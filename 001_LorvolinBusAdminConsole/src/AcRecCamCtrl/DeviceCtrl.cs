@@ -240,7 +240,7 @@ namespace Lorvolin.Bus.AdminConsole.AcRecCamCtrl
 
             // The response body is not examined. The result depends only on the return code
             // checked below.
-            nRetCode = http.HttpPost("/cgi-bin/set_kmskey", "application/x-www-form-urlencoded", strBody, ref nErrorNo, ref strRetCGI);
+            nRetCode = http.HttpPost("/cgi-bin/set_kmskey", FORM, strBody, ref nErrorNo, ref strRetCGI);
 
             //---------------------------
             // 機種依存部
@@ -323,7 +323,7 @@ namespace Lorvolin.Bus.AdminConsole.AcRecCamCtrl
                 strBody = "func=" + "2";
             }
 
-            nRetCode = http.HttpPost("/cgi-bin/del_kmskey", "application/x-www-form-urlencoded", strBody, ref nErrorNo, ref strRetCGI);
+            nRetCode = http.HttpPost("/cgi-bin/del_kmskey", FORM, strBody, ref nErrorNo, ref strRetCGI);
 
             //---------------------------
             // 機種依存部
@@ -801,7 +801,7 @@ namespace Lorvolin.Bus.AdminConsole.AcRecCamCtrl
             // POST-BODY
             string strBody = "methodName=getCameraId";
 
-            nRetCode = http.HttpPost("/cgi-bin/adam.cgi", "application/x-www-form-urlencoded", strBody, ref nErrorNo, ref strRetCGI);
+            nRetCode = http.HttpPost(CGI_ADAM, FORM, strBody, ref nErrorNo, ref strRetCGI);
 
             //---------------------------
             // 機種依存部
@@ -1133,7 +1133,7 @@ namespace Lorvolin.Bus.AdminConsole.AcRecCamCtrl
             string strBody = "methodName=getApplicationList";
 
 
-            nRetCode = http.HttpPost("/cgi-bin/adam.cgi", "application/x-www-form-urlencoded", strBody, ref nErrorNo, ref strRetCGI);
+            nRetCode = http.HttpPost(CGI_ADAM, FORM, strBody, ref nErrorNo, ref strRetCGI);
 
             //---------------------------
             // 機種依存部
@@ -1208,7 +1208,7 @@ namespace Lorvolin.Bus.AdminConsole.AcRecCamCtrl
             // POST-BODY
             string strBody = "methodName=getCameraInfo";
 
-            nRetCode = http.HttpPost("/cgi-bin/adam.cgi", "application/x-www-form-urlencoded", strBody, ref nErrorNo, ref strRetCGI);
+            nRetCode = http.HttpPost(CGI_ADAM, FORM, strBody, ref nErrorNo, ref strRetCGI);
 
             //---------------------------
             // 機種依存部
@@ -1293,7 +1293,7 @@ namespace Lorvolin.Bus.AdminConsole.AcRecCamCtrl
             string strBody = "methodName=addRegistrationKey"
                   + "&key=" + strRegKey;
 
-            nRetCode = http.HttpPost("/cgi-bin/adam.cgi", "application/x-www-form-urlencoded", strBody, ref nErrorNo, ref strRetCGI);
+            nRetCode = http.HttpPost(CGI_ADAM, FORM, strBody, ref nErrorNo, ref strRetCGI);
 
             //---------------------------
             // 機種依存部
@@ -1369,7 +1369,7 @@ namespace Lorvolin.Bus.AdminConsole.AcRecCamCtrl
             string strBody = "methodName=removeRegistrationKey"
                   + "&key=" + strRegKey;
 
-            nRetCode = http.HttpPost("/cgi-bin/adam.cgi", "application/x-www-form-urlencoded", strBody, ref nErrorNo, ref strRetCGI);
+            nRetCode = http.HttpPost(CGI_ADAM, FORM, strBody, ref nErrorNo, ref strRetCGI);
 
             //---------------------------
             // 機種依存部
@@ -1481,7 +1481,7 @@ namespace Lorvolin.Bus.AdminConsole.AcRecCamCtrl
 
             // The result is ignored, and ERR_NONE is always returned, because the query and
             // removal flow only checks and reads.
-            http.HttpPost("/cgi-bin/adam.cgi", "application/x-www-form-urlencoded", strBody, ref nErrorNo, ref strRetCGI);
+            http.HttpPost(CGI_ADAM, FORM, strBody, ref nErrorNo, ref strRetCGI);
 
             //--------------------------------------------------
             // 機種依存部
@@ -1535,7 +1535,7 @@ namespace Lorvolin.Bus.AdminConsole.AcRecCamCtrl
       + "&installId=" + strInstId;
 
             // Any failure, including 401, is reported as the single code CANCELLING_FAILED_ERR.
-            nRetCode = http.HttpPost("/cgi-bin/adam.cgi", "application/x-www-form-urlencoded", strBody, ref nErrorNo, ref strRetCGI);
+            nRetCode = http.HttpPost(CGI_ADAM, FORM, strBody, ref nErrorNo, ref strRetCGI);
 
             //--------------------------------------------------
             // 機種依存部
