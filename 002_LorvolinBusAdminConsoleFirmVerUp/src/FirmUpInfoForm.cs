@@ -244,9 +244,9 @@ namespace Lorvolin.Bus.AdminConsole.FirmVerUp
             }
 
             //---- IPマルチチェック
-            uint multicast = 0;
+            uint gateway = 0;
             // Any nonzero return from IpValid rejects the address.
-            if (0 != CheckParam.IpValid(ConvertIp.ToInt(strIpAddress), 0, multicast, 1))
+            if (0 != CheckParam.IpValid(ConvertIp.ToInt(strIpAddress), 0, gateway, 1))
             {
                 ShowErrMsg((int)eErrMsg.msgErrIPAddressSetting, (int)eErrMsg.lblInputError);
                 this.txtIPAddress.Focus();
@@ -472,10 +472,9 @@ namespace Lorvolin.Bus.AdminConsole.FirmVerUp
 
             byte[] byRecieve = new Byte[16];
             int iRecieveSize = 0;
-            int iSelect = 0;
             bool receiveOk = false;
 
-            TcpClient TcpClient = null;
+            TcpClient tcpClient = null;
 
             NetworkStream networkStream = null;
 
@@ -487,9 +486,9 @@ namespace Lorvolin.Bus.AdminConsole.FirmVerUp
             try
             {
                 // The unit listens for firmware on TCP port 7601.
-                TcpClient = new TcpClient(FirmUpParam[0], 7601);
+                tcpClient = new TcpClient(FirmUpParam[0], 7601);
 
-                networkStream = TcpClient.GetStream();
+                networkStream = tcpClient.GetStream();
 
                 // iThreadStep stays 0 only if the connection was never made; the finally block
                 // parses a reply only when it is nonzero.
@@ -543,7 +542,7 @@ namespace Lorvolin.Bus.AdminConsole.FirmVerUp
 
                 bufferStream.Close();
                 networkStream.Close();
-                TcpClient.Close();
+                tcpClient.Close();
             }
             catch (IOException)
             {
@@ -555,9 +554,9 @@ namespace Lorvolin.Bus.AdminConsole.FirmVerUp
                 {
                     networkStream.Close();
                 }
-                if (TcpClient != null)
+                if (tcpClient != null)
                 {
-                    TcpClient.Close();
+                    tcpClient.Close();
                 }
                 this.firmUpResult = 0x33;   //'3'             // ファームウェアバージョンンプ失敗2
             }
@@ -570,8 +569,7 @@ namespace Lorvolin.Bus.AdminConsole.FirmVerUp
             finally
             {
                 // Once connected, this block overrides any result set by the catch blocks.
-                iSelect = iThreadStep;
-                if (iSelect != 0)
+                if (iThreadStep != 0)
                 {
                     if (false == receiveOk)
                     {

@@ -157,8 +157,8 @@ namespace SystemAdmin
       this.m_BackColor = this.BackColor;
       // Drag-image calls work in this form's client coordinates, not the control's.
       this.m_ParentForm = MainApp.MainForm;
-      this.lblModelIP.Text = "-----";
-      this.Image = (Image) Properties.Resources.ThumbDef;
+      this.lblModelIP.Text = DEFAULT_MODEL_IP;
+      this.Image = Properties.Resources.ThumbDef;
     }
 
     private void InitializeComponent()
@@ -193,9 +193,9 @@ namespace SystemAdmin
       this.AutoScaleMode = AutoScaleMode.Inherit;
       this.BackColor = Color.FromArgb(189, 211, 255);
       this.BorderStyle = BorderStyle.FixedSingle;
-      this.Controls.Add((Control) this.lblChNo);
-      this.Controls.Add((Control) this.lblModelIP);
-      this.Controls.Add((Control) this.picSnapshotImg);
+      this.Controls.Add(this.lblChNo);
+      this.Controls.Add(this.lblModelIP);
+      this.Controls.Add(this.picSnapshotImg);
       this.Name = "ThumbnailUserCtrl";
       this.Size = new Size(163, 123);
       this.picSnapshotImg.EndInit();
@@ -220,16 +220,16 @@ namespace SystemAdmin
     {
       if (this.InvokeRequired)
       {
-        this.Invoke((Delegate) new ThumbnailUserCtrl.ClearDelegate(this.Clear));
+        this.Invoke(new ThumbnailUserCtrl.ClearDelegate(this.Clear));
       }
       else
       {
-        this.lblModelIP.Text = "-----";
+        this.lblModelIP.Text = DEFAULT_MODEL_IP;
         this.Used = false;
-        this.Image = (Image) Properties.Resources.ThumbDef;
+        this.Image = Properties.Resources.ThumbDef;
         // Setting this to null also resets the label through UpdateDispIpAddress.
-        this.CameraProperty = (PropCamera) null;
-        this.Tag = (object) null;
+        this.CameraProperty = null;
+        this.Tag = null;
       }
     }
 
@@ -241,27 +241,23 @@ namespace SystemAdmin
     {
       if (this.InvokeRequired)
       {
-        this.Invoke((Delegate) new ThumbnailUserCtrl.UpdateDispIpAddressDelegate(this.UpdateDispIpAddress));
+        this.Invoke(new ThumbnailUserCtrl.UpdateDispIpAddressDelegate(this.UpdateDispIpAddress));
       }
       else
       {
         if (this.m_PropCam == null)
         {
-          this.lblModelIP.Text = "-----";
+          this.lblModelIP.Text = DEFAULT_MODEL_IP;
         }
         else
         {
-          ThumbnailLabel thumbnailLabel = this.lblModelIP;
           string format = "{0:s} - {1:s}";
-          object[] objArray = new object[2];
-          int index1 = 0;
+          object[] formatArgs = new object[2];
           string modelName = SADeviceProperty.GetModelName(Lorvolin.Bus.AdminConsole.AcCommon.SystemAdmin.eSaDeviceKinds.Camera, this.m_PropCam.ModelNo);
-          objArray[index1] = (object) modelName;
-          int index2 = 1;
-          string str = Lorvolin.Bus.AdminConsole.AcCommon.ConvertIp.ToString(this.m_PropCam.IpAddrInfo.IpAddr);
-          objArray[index2] = (object) str;
-          string text = string.Format(format, objArray);
-          thumbnailLabel.Text = text;
+          formatArgs[0] = modelName;
+          string strIpAddr = Lorvolin.Bus.AdminConsole.AcCommon.ConvertIp.ToString(this.m_PropCam.IpAddrInfo.IpAddr);
+          formatArgs[1] = strIpAddr;
+          this.lblModelIP.Text = string.Format(format, formatArgs);
         }
       }
     }
@@ -320,7 +316,7 @@ namespace SystemAdmin
         throw new ArgumentNullException("e");
       this.Cursor = Cursors.Arrow;
       // Only a pending left press can start a drag. Right presses never set m_MouseDownPos.
-      if (!(Point.Empty != this.m_MouseDownPos))
+      if (Point.Empty == this.m_MouseDownPos)
         return;
       // With a 4x4 drag size and a press at (50,40), the rectangle covers x 48..51 and y 38..41.
       // The pointer must leave it before a drag starts.
@@ -337,11 +333,11 @@ namespace SystemAdmin
       Bitmap bitmap = new Bitmap(this.Width, this.Height);
       Rectangle srcRect = new Rectangle(new Point(0, 0), this.m_imageList.ImageSize);
       this.DrawToBitmap(bitmap, srcRect);
-      this.m_imageList.Images.Add((Image) bitmap);
+      this.m_imageList.Images.Add(bitmap);
       if (DragImage.ImageList_BeginDrag(this.m_imageList.Handle, 0, 0, 0))
       {
         // DoDragDrop blocks until the drop ends or is cancelled, so EndDrag runs afterwards.
-        this.DoDragDrop((object) this.m_ICameraThumnail.DragData, DragDropEffects.Copy);
+        this.DoDragDrop(this.m_ICameraThumnail.DragData, DragDropEffects.Copy);
         DragImage.ImageList_EndDrag();
       }
       // This is reset so one press starts at most one drag.
@@ -396,7 +392,7 @@ namespace SystemAdmin
         this.m_ICameraThumnail.OnDragDrop(dragData, this.ChNo, ref errNo);
       }
       // The shared drag data is cleared whether or not the drop was accepted.
-      this.m_ICameraThumnail.DragData = (RegCameraDragData) null;
+      this.m_ICameraThumnail.DragData = null;
       this.m_MouseDownPos = Point.Empty;
     }
 

@@ -89,29 +89,29 @@ namespace SystemAdmin
             this.InitForm();
             // 緊急録画設定リスト ヘッダ設定
             string header = CmnApp.WordCtrl.GetWord((int)elstVwEmergencyRec.elstVwEmergencyRec_No);
-            int Width = 35;
-            this.lstVwEmergencyRec.Columns.Add(header, Width);
+            int nColumnWidth = 35;
+            this.lstVwEmergencyRec.Columns.Add(header, nColumnWidth);
             header = CmnApp.WordCtrl.GetWord((int)elstVwEmergencyRec.elstVwEmergencyRec_CAMERA);
-            Width = 85;
-            this.lstVwEmergencyRec.Columns.Add(header, Width);
+            nColumnWidth = 85;
+            this.lstVwEmergencyRec.Columns.Add(header, nColumnWidth);
             header = CmnApp.WordCtrl.GetWord((int)elstVwEmergencyRec.elstVwEmergencyRec_IP);
-            Width = 110;
-            this.lstVwEmergencyRec.Columns.Add(header, Width);
+            nColumnWidth = 110;
+            this.lstVwEmergencyRec.Columns.Add(header, nColumnWidth);
             header = CmnApp.WordCtrl.GetWord((int)elstVwEmergencyRec.elstVwEmergencyRec_Compression);
-            Width = 100;
-            this.lstVwEmergencyRec.Columns.Add(header, Width);
+            nColumnWidth = 100;
+            this.lstVwEmergencyRec.Columns.Add(header, nColumnWidth);
             header = CmnApp.WordCtrl.GetWord((int)elstVwEmergencyRec.elstVwEmergencyRec_Audio);
-            Width = 70;
-            this.lstVwEmergencyRec.Columns.Add(header, Width);
+            nColumnWidth = 70;
+            this.lstVwEmergencyRec.Columns.Add(header, nColumnWidth);
             header = CmnApp.WordCtrl.GetWord((int)elstVwEmergencyRec.elstVwEmergencyRec_EmergencyRec);
-            Width = 100;
-            this.lstVwEmergencyRec.Columns.Add(header, Width);
+            nColumnWidth = 100;
+            this.lstVwEmergencyRec.Columns.Add(header, nColumnWidth);
             header = CmnApp.WordCtrl.GetWord((int)elstVwEmergencyRec.elstVwEmergencyRec_RecSound);
-            Width = 70;
-            this.lstVwEmergencyRec.Columns.Add(header, Width);
+            nColumnWidth = 70;
+            this.lstVwEmergencyRec.Columns.Add(header, nColumnWidth);
             header = CmnApp.WordCtrl.GetWord((int)elstVwEmergencyRec.elstVwEmergencyRec_SD);
-            Width = 110;
-            this.lstVwEmergencyRec.Columns.Add(header, Width);
+            nColumnWidth = 110;
+            this.lstVwEmergencyRec.Columns.Add(header, nColumnWidth);
             //Visibleプロパティに明示的にFalseを設定しときます。
             this.Visible = false;
         }
@@ -193,7 +193,7 @@ namespace SystemAdmin
             int nDatType = (int)(eSaOptionsRecorder.RECODER_URGENT_EXTABLISH_TM);
             int nDatCount = 0;
             int nDatStart = 0;
-            int m_nDat = 0;
+            int nSetVal = 0;
             // Each model group uses its own slice of the recording-time entries: 0 to 28, 29 to
             // 40, or 41 to 52.
             if (((ModelRecorder)propRec.ModelNo == ModelRecorder.NV_SP2500 ) || ((ModelRecorder)propRec.ModelNo == ModelRecorder.NV_SP2000 ))
@@ -222,8 +222,8 @@ namespace SystemAdmin
             }
 
             // 緊急録画時間
-            m_nDat = propRec.EmergencyRecTime;
-            AddItem((ModelRecorder)propRec.ModelNo, (eSaOptionsRecorder)nDatType, cmbRecTime, nDatStart, nDatCount, m_nDat, 1);
+            nSetVal = propRec.EmergencyRecTime;
+            AddItem((ModelRecorder)propRec.ModelNo, (eSaOptionsRecorder)nDatType, cmbRecTime, nDatStart, nDatCount, nSetVal, 1);
 
             // 緊急録画設定リストへ追加
             ListViewItem item = null;
@@ -361,11 +361,11 @@ namespace SystemAdmin
                         // recorder model number: 6 for 2, 0 for 0 or 1, and 10 otherwise.
                         if (14 == m_propRec.EmergencyRecRate[nIdx].SDMemoryRecRate)
                         {
-                            if (2 == (int)(m_propRec.ModelNo))
+                            if ((int)ModelRecorder.ND200 == m_propRec.ModelNo)
                             {
                                 nSDRec = 6;
                             }
-                            else if ((int)(m_propRec.ModelNo) == 0 || 1 == (int)(m_propRec.ModelNo))
+                            else if (m_propRec.ModelNo == (int)ModelRecorder.ND300 || (int)ModelRecorder.ND300A == m_propRec.ModelNo)
                             {
                                 nSDRec = 0;
                             }
@@ -441,9 +441,9 @@ namespace SystemAdmin
                 return;
             }
 
-            // Menu page 4 supplies the currently selected recorder.
-            MenuPageUrgencyRec m_Urgency = (MenuPageUrgencyRec)MainApp.MainForm.GetMenuPage(4);
-            ChangedSelectRecorder(updtTyp, m_Urgency.GetSelectedRecorder());
+            // The urgency recording menu page supplies the currently selected recorder.
+            MenuPageUrgencyRec menuPage = (MenuPageUrgencyRec)MainApp.MainForm.GetMenuPage((int)WizardPageInfomation.eWizardPageNo.WIZARD_URGENCY_REC);
+            ChangedSelectRecorder(updtTyp, menuPage.GetSelectedRecorder());
             return;
         }
         /// <summary>
