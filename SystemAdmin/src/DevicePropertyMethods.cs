@@ -710,51 +710,40 @@ namespace SystemAdmin
 
                     // Create property element
                     int nRslt = SADeviceProperty.CreateInstance(eSaDeviceKinds.Recorder, (int)newKey, ref tmpCam);
-                    // Before an early return at this point, the entries removed above are put
-                    // back into both hashes.
-                    if (false == SADeviceProperty.IsSuccess(nRslt))
+                    // When no instance can be made for the new model, the recorder keeps its
+                    // model, and the hash entries removed above are added back below.
+                    if (SADeviceProperty.IsSuccess(nRslt))
                     {
-                        // restore the hash entries.
-                        AddPropertyMacHash(MainApp.DevicePropertyCtrl.ConvertMacString(propRec.SameSubnet.MacAddr), propRec);
-                        lock (m_PropRecHash)
-                        {
-                            if (false == m_PropRecHash.ContainsKey(strKey))
-                            {
-                                m_PropRecHash.Add(strKey, propRec);
-                            }
-                        }
-                        return;
+                        PropRecorder tmpRec = (PropRecorder)tmpCam;
+
+                        // Copy the model-independent data
+                        // ・sub net
+                        propRec.Copy(ref tmpRec);
+                        tmpRec.SameSubnet = propRec.SameSubnet;
+
+                        // UnRegist Rec or MNO from DeviceTree Menu (Rules Page...)
+                        MainApp.MainForm.UpdateAllWizardPages(
+                                    CommonDefine.eUpdateRecTypes.DeleteRecorder, propRec);
+                        // The wizard pages and menu pages are told to unregister the old recorder
+                        // before it leaves the registry.
+                        MainApp.MainForm.UpdateAllMenuPages(
+                                    CommonDefine.eUpdateRecTypes.DeleteRecorder, propRec);
+                        RemovePropertyRecorder(propRec);
+
+                        // Move the model data
+                        tmpRec.ModelNo = (int)newKey;
+
+                        // The saved name and version are written back to the old instance. The saved
+                        // status is applied to the new instance only after it has been added.
+                        propRec.ModelName = strModelName;
+                        propRec.Version = strVersion;
+                        AddPropertyRecorder(tmpRec);
+                        tmpRec.DeviceStatus = tmpState;
+
+                        // Because propRec is passed by ref, the caller's variable now points to the
+                        // new instance that the hashes below store.
+                        propRec = tmpRec;
                     }
-
-                    PropRecorder tmpRec = (PropRecorder)tmpCam;
-
-                    // Copy the model-independent data
-                    // ・sub net
-                    propRec.Copy(ref tmpRec);
-                    tmpRec.SameSubnet = propRec.SameSubnet;
-
-                    // UnRegist Rec or MNO from DeviceTree Menu (Rules Page...)
-                    MainApp.MainForm.UpdateAllWizardPages(
-                                CommonDefine.eUpdateRecTypes.DeleteRecorder, propRec);
-                    // The wizard pages and menu pages are told to unregister the old recorder
-                    // before it leaves the registry.
-                    MainApp.MainForm.UpdateAllMenuPages(
-                                CommonDefine.eUpdateRecTypes.DeleteRecorder, propRec);
-                    RemovePropertyRecorder(propRec);
-
-                    // Move the model data
-                    tmpRec.ModelNo = (int)newKey;
-
-                    // The saved name and version are written back to the old instance. The saved
-                    // status is applied to the new instance only after it has been added.
-                    propRec.ModelName = strModelName;
-                    propRec.Version = strVersion;
-                    AddPropertyRecorder(tmpRec);
-                    tmpRec.DeviceStatus = tmpState;
-
-                    // Because propRec is passed by ref, the caller's variable now points to the
-                    // new instance that the hashes below store.
-                    propRec = tmpRec;
                 }
 
                 strKey = MainApp.DevicePropertyCtrl.ConvertMacString(((PropRecorder)propRec).SameSubnet.MacAddr);

@@ -251,13 +251,9 @@ namespace SystemAdmin
         }
         else
         {
-          string format = "{0:s} - {1:s}";
-          object[] formatArgs = new object[2];
           string modelName = SADeviceProperty.GetModelName(Lorvolin.Bus.AdminConsole.AcCommon.SystemAdmin.eSaDeviceKinds.Camera, this.m_PropCam.ModelNo);
-          formatArgs[0] = modelName;
           string strIpAddr = Lorvolin.Bus.AdminConsole.AcCommon.ConvertIp.ToString(this.m_PropCam.IpAddrInfo.IpAddr);
-          formatArgs[1] = strIpAddr;
-          this.lblModelIP.Text = string.Format(format, formatArgs);
+          this.lblModelIP.Text = string.Format("{0:s} - {1:s}", modelName, strIpAddr);
         }
       }
     }
