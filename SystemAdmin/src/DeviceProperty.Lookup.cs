@@ -152,6 +152,7 @@ namespace SystemAdmin
                 // any other entry ends the copy here.
                 if (SADeviceProperty.CreateTypes.ManualAdd != plus1Cam.CreateType)
                     return;
+                orgPropCam.SetValue(plus1Cam);
             }
             else
             {
@@ -181,10 +182,10 @@ namespace SystemAdmin
             SetCommonProperty(orgPropCam);
         }
 
-        private static void CopyIPAddrWithoutMAC(InfoIpAddr to, InfoIpAddr from)
+        private static void CopyIPAddrWithoutMAC(ref InfoIpAddr to, InfoIpAddr from)
         {
             byte[] toMac = (byte[])to.MacAddr.Clone();
-            to = from;
+            to = from.Clone();
             to.MacAddr = toMac;
         }
 
@@ -623,15 +624,15 @@ namespace SystemAdmin
         public bool FindPropertyDecoder(InfoIpAddr IpAddr, int nModelNo, 
                                        ref PropDecoder propDec)
         {
-            if ( PropCamTableHash == null ) return( false );
+            if ( PropDecTableHash == null ) return( false );
 
             // Same MAC + IP + model key format that CreatePropertyKeyString uses for decoders.
             string hashKey = MainApp.DevicePropertyCtrl.ConvertMacString(IpAddr.MacAddr) + IpAddr.IpAddr.ToString() + nModelNo.ToString();
-            if (!PropCamTableHash.ContainsKey( hashKey ))
+            if (!PropDecTableHash.ContainsKey( hashKey ))
             {
                 return (false);
             }
-            propDec = (PropDecoder)PropCamTableHash[hashKey];
+            propDec = (PropDecoder)PropDecTableHash[hashKey];
             return (true);
         }
 

@@ -100,6 +100,14 @@ namespace AdminConsole.Tests
 			Assert.Equal(2, ((SaPropCameraNT304Latest)ch3).ChNo);
 			Assert.Equal(1, store.GetDevicePropertyCount(eSaDeviceKinds.Unknown));
 
+			// A decoder added by hand is found by its address and model.
+			PropDecoder dec = new PropDecoder(0);
+			dec.IpAddrInfo = Found("", 6, 0x40);
+			store.AddDeviceProperty(eSaDeviceKinds.Decoder, dec);
+			PropDecoder foundDec = null;
+			Assert.True(store.FindPropertyDecoder(dec.IpAddrInfo, 0, ref foundDec));
+			Assert.Same(dec, foundDec);
+
 			// The same recorder found again keeps one entry.
 			store.AddDetectDevices(0, new Hashtable { { "rec", rec } });
 			Assert.Equal(1, store.GetDevicePropertyCount(eSaDeviceKinds.Recorder));
@@ -172,6 +180,17 @@ namespace AdminConsole.Tests
 			Assert.Equal(5, downloaded.GetValue((int)PropCamera.DeviceProperty.JpegQuality));
 			Assert.Equal("S1", downloaded.SerialNo);
 			Assert.Equal(2, downloaded.GetValue((int)PropCamera.DeviceProperty.ViewDateFormat));
+
+			// A camera added by hand (no MAC yet) gives its settings to the same camera read back with its MAC.
+			PropCamera manual = new PropCamera(cam.ModelNo);
+			manual.IpAddrInfo = new InfoIpAddr(ConvertIp.ToInt("127.0.0.7"), "00-00-00-00-00-00");
+			manual.CreateType = SADeviceProperty.CreateTypes.ManualAdd;
+			manual.SetValue((int)PropCamera.DeviceProperty.JpegQuality, 6);
+			store.AddDeviceProperty(eSaDeviceKinds.Camera, manual);
+			downloaded = new PropCamera(cam.ModelNo);
+			downloaded.IpAddrInfo = new InfoIpAddr(ConvertIp.ToInt("127.0.0.7"), "02-00-00-00-00-70");
+			store.CopyUserSetupProperty(downloaded);
+			Assert.Equal(6, downloaded.GetValue((int)PropCamera.DeviceProperty.JpegQuality));
 		}
 
 		[Fact]
