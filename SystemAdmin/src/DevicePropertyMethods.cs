@@ -68,8 +68,6 @@ namespace SystemAdmin
                     for (int i = 0; i < nCount; i++)
                     {
                         objTemp = GetDeviceProperty(eSaDeviceKinds.MultiCamera, i);
-                        // The index found in the Mno list is then used to fetch from the Router
-                        // list. This assumes both lists line up by position.
                         if ((ProtocolCommon.IsMatchMacAddr(propMNO.SameSubnet.MacAddr, objTemp.SameSubnet.MacAddr))
                             && (propMNO.ModelNo == objTemp.ModelNo))
                         {
@@ -77,7 +75,7 @@ namespace SystemAdmin
                             objTemp = GetDeviceProperty(eSaDeviceKinds.MultiCamera, i);
                             // this camera change to router if exsit camera
                             RemoveDeviceProperty(eSaDeviceKinds.MultiCamera, objTemp);
-                            // From here on propMNO refers to the Router entry, so the MAC-hash
+                            // From here on propMNO refers to the matched entry, so the MAC-hash
                             // removal below uses that entry's subnet MAC and reference.
                             propMNO = objTemp;
                             break;
