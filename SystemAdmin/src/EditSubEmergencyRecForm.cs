@@ -214,6 +214,7 @@ namespace SystemAdmin
                 cmbEmergencyRecRate.SelectedIndex = nTarget;
 
             nRec = m_PropRec.EmergencyRecRate[m_nChNo].SDMemoryRecRate;
+            nTarget = 0;
             for (int ii = 0; ii < cmbSDRec.Items.Count; ii++)
             {
                 ComboItem item = (ComboItem)cmbSDRec.Items[ii];

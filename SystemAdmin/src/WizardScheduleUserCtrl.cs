@@ -632,7 +632,10 @@ namespace SystemAdmin
             }
 
             //--- イベント内蔵ブザーを適用
-            m_propRec.EventBuzzer = cmbEventBuzzer.GetInternalVal();
+            // The combo is empty when this recorder's model has no buzzer list (see
+            // ChangedSelectRecorder); its stored value is then kept.
+            if (cmbEventBuzzer.Items.Count > 0)
+                m_propRec.EventBuzzer = cmbEventBuzzer.GetInternalVal();
 
             return;
         }
@@ -763,7 +766,9 @@ namespace SystemAdmin
             else
             {
                 // Models other than these three stop here, before the combos and the list are
-                // filled.
+                // filled; the buzzer combo is emptied so that the last recorder's value is not
+                // shown or written back for this one.
+                cmbEventBuzzer.Clear();
                 return;
             }
             AddFlg = 1;

@@ -280,6 +280,14 @@ namespace AdminConsole.Tests
 			Find<ComboBoxExt>(page, "cmbEventBuzzer").SetInternalVal(2);
 			Assert.True(MainApp.MainForm.ChangeWizardPage(4));
 			Assert.Equal(2, rec.EventBuzzer);
+			// A recorder whose model has no buzzer list keeps its own value when the selection moves on.
+			PropRecorder other = Add<PropRecorder>("ND300", 42);
+			other.EventBuzzer = 1;
+			OpenPage<WizardScheduleUserCtrl>(3);
+			ListView recorders = Find<ListView>(MainApp.MainForm.GetMenuPage(3), "lstVwRecorder");
+			foreach (PropRecorder r in new[] { other, rec })
+				recorders.Items.Cast<ListViewItem>().First(i => i.Tag == r).Selected = true;
+			Assert.Equal(1, other.EventBuzzer);
 			string sent = Upload();
 			Assert.All(new[] { "SchRecDay[0].SchRecTime[0].HourFrom=8", "SchRecDay[0].SchRecTime[0].HourTo=12", "SchRecProgram[0].RateLive[0]=7", "EventBuzzer=2" }, l => Assert.Contains(l + "\r\n", sent));
 		}
@@ -292,6 +300,14 @@ namespace AdminConsole.Tests
 			Regist(rec, Add<PropCamera>("NT304_V1", 52));
 			WizardUrgencyRecordingUserCtrl page = OpenPage<WizardUrgencyRecordingUserCtrl>(4);
 			Assert.Equal(2, Find<ListView>(page, "lstVwEmergencyRec").Items.Count);
+
+			// With voice off, a stored SD rate that the list lacks selects the first SD item, whatever emergency rate is stored.
+			rec.EmergencyRecRate[0].EmergencyRecRate = 3;
+			rec.EmergencyRecRate[0].SDMemoryRecRate = 99;
+			rec.EmergencyRecRate[0].SoundRec = 1;
+			int sdIndex = -1;
+			Drive(Find<Button>(page, "btnEdit").PerformClick, On<EditSubEmergencyRecForm>(f => sdIndex = Find<ComboBox>(f, "cmbSDRec").SelectedIndex, "btnCancel"));
+			Assert.Equal(0, sdIndex);
 
 			Drive(Find<Button>(page, "btnEdit").PerformClick, On<EditSubEmergencyRecForm>(f => { Find<ComboBox>(f, "cmbEmergencyRecRate").SelectedIndex = 3; f.chkAllCam.Checked = true; }, "btnSave"));
 			Assert.Equal(new[] { 3, 3 }, rec.EmergencyRecRate.Take(2).Select(r => r.EmergencyRecRate));
