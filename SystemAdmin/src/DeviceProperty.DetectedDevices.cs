@@ -308,12 +308,12 @@ namespace SystemAdmin
 
                                 // 新規のデバイスプロパティ領域を確保する。
                                 bStat = SADeviceProperty.CreateInstance((SaDefine.eSaDeviceKinds)iDeviceKind, iModelNo, ref pNewProperty);
-                                // On creation failure an unknown camera replaces the old entry,
-                                // and the old entry is still removed.
+                                // On creation failure an unknown device of the detected kind replaces the old
+                                // entry, and the old entry is still removed.
                                 if (!SADeviceProperty.IsSuccess(bStat))
                                 {
                                     // 失敗した場合　・・・ UNKNOWNとして扱う。
-                                    pNewProperty = new PropCamera(-1);
+                                    pNewProperty = ((int)SaDefine.eSaDeviceKinds.Decoder == iDeviceKind) ? (SADeviceProperty)new PropDecoder(-1) : new PropCamera(-1);
                                 }
 
                                 else
@@ -368,7 +368,7 @@ namespace SystemAdmin
                                     if (!SADeviceProperty.IsSuccess(bStat))
                                     {
                                         // 失敗した場合　・・・ UNKNOWNとして扱う。
-                                        pNewProperty = new PropCamera(-1);
+                                        pNewProperty = ((int)SaDefine.eSaDeviceKinds.Decoder == iDeviceKind) ? (SADeviceProperty)new PropDecoder(-1) : new PropCamera(-1);
                                     }
                                     else
                                     {
@@ -437,13 +437,13 @@ namespace SystemAdmin
                             {
                                 // カメラ／エンコーダー／デコーダー用の設定領域を確保する。
                                 bStat = SADeviceProperty.CreateInstance((SaDefine.eSaDeviceKinds)iDeviceKind, iModelNo, ref pNewProperty);
-                                // If creation fails, a camera with model -1 is used whatever kind
-                                // was detected, and the raw model name is kept so it can be shown
+                                // If creation fails, a camera or decoder (as detected) with model
+                                // -1 is used, and the raw model name is kept so it can be shown
                                 // to the user.
                                 if (!SADeviceProperty.IsSuccess(bStat))
                                 {
                                     // 失敗した場合　・・・ Unknownとして扱う。
-                                    pNewProperty = new PropCamera(-1);
+                                    pNewProperty = ((int)SaDefine.eSaDeviceKinds.Decoder == iDeviceKind) ? (SADeviceProperty)new PropDecoder(-1) : new PropCamera(-1);
                                     pNewProperty.ModelName = infoCamera.ModelName;
                                 }
                             }
